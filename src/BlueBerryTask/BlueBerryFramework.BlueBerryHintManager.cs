@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using Brimeto.TELMELIX.BlueBerryTask;
+
+namespace Brimeto.TELMELIX.BlueBerryTask
+{
+    public class BlueBerryHintManager
+    {
+        protected List<BlueBerryHint> Hints;
+
+        protected Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper> TaskKnowledges;
+
+        protected List<IBlueBerryTask> Tasks;
+
+        protected static BlueBerryHintManager _globalManager;
+
+        protected int CounterOnEnumerateHints;
+
+        protected List<BlueBerryHint> AddedHints;
+
+        protected int CounterOnEnumerateTasks;
+
+        protected List<IBlueBerryTask> RegisterTasks;
+
+        protected List<IBlueBerryTask> UnregisterTasks;
+
+        public static BlueBerryHintManager GetInstance()
+        {
+            if (_globalManager == null)
+            {
+                _globalManager = new BlueBerryHintManager();
+            }
+            return _globalManager;
+        }
+
+        public void SetInstantHint(int hint, object hintObject)
+        {
+            BlueBerryHint blueBerryHint = new BlueBerryHint();
+            blueBerryHint.Hint = hint;
+            blueBerryHint.Task = null;
+            blueBerryHint.HintMessage = hintObject;
+            foreach (IBlueBerryTask current in this.Tasks)
+            {
+                current.OnHint(blueBerryHint);
+            }
+        }
+
+        public void SetHint(int hint, IBlueBerryTask sourceTask, object hintObject)
+        {
+            if (this.CounterOnEnumerateHints > 0)
+            {
+                this.AddedHints.Add(new BlueBerryHint
+                {
+                    Hint = hint,
+                    Task = sourceTask,
+                    HintMessage = hintObject
+                });
+                return;
+            }
+            this.Hints.Add(new BlueBerryHint
+            {
+                Hint = hint,
+                Task = sourceTask,
+                HintMessage = hintObject
+            });
+        }
+
+        public void BroadcastHints()
+        {
+            this.CounterOnEnumerateTasks = 1;
+            using (List<IBlueBerryTask>.Enumerator enumerator = this.Tasks.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    enumerator.Current.OnHints();
+                }
+            }
+            this.CounterOnEnumerateTasks = 0;
+            using (List<IBlueBerryTask>.Enumerator enumerator = this.RegisterTasks.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    IBlueBerryTask registerTask = enumerator.Current;
+                    RegisterTask(registerTask);
+                }
+            }
+            this.RegisterTasks.Clear();
+            using (List<IBlueBerryTask>.Enumerator enumerator = this.UnregisterTasks.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    IBlueBerryTask unregisterTask = enumerator.Current;
+                    this.UnregisterTask(unregisterTask);
+                }
+            }
+            this.UnregisterTasks.Clear();
+            this.RemoveUsedHints();
+        }
+
+        protected void SummarizeHints()
+        {
+            this.Hints.AddRange(this.AddedHints);
+            this.AddedHints.Clear();
+        }
+
+        public BlueBerryHint FindHint(int hint)
+        {
+            return this.Hints.Find((BlueBerryHint a) => a.Hint == hint);
+        }
+
+        public bool ProcessHintTask(IBlueBerryTask task)
+        {
+            if (this.Tasks.Contains(task))
+            {
+                this.CounterOnEnumerateHints++;
+                int index = -1;
+                using (List<BlueBerryHint>.Enumerator enumerator = this.Hints.GetEnumerator())
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        BlueBerryHint current = enumerator.Current;
+                        index++;
+                        bool flag = index < this.TaskKnowledges[task].Value;
+                        if (!flag)
+                        {
+                            this.TaskKnowledges[task].Value = index;
+                            task.OnHint(current);
+                        }
+                    }
+                }
+                this.CounterOnEnumerateHints--;
+                bool flag3 = this.CounterOnEnumerateHints == 0;
+                if (flag3)
+                {
+                    this.SummarizeHints();
+                }
+                return true;
+            }
+            return false;
+        }
+
+        public void RemoveUsedHints()
+        {
+            int num = this.Hints.Count - 1;
+            using (Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper>.Enumerator enumerator = this.TaskKnowledges.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    bool flag = enumerator.Current.Value.Value < num;
+                    if (flag)
+                    {
+                        num = enumerator.Current.Value.Value;
+                    }
+                }
+            }
+            bool flag2 = num >= 0;
+            if (flag2)
+            {
+                this.Hints.RemoveRange(0, num + 1);
+                using (Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper>.Enumerator enumerator = this.TaskKnowledges.GetEnumerator())
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        enumerator.Current.Value.Value -= num + 1;
+                    }
+                }
+            }
+        }
+
+        public void RegisterTask(IBlueBerryTask task)
+        {
+            bool flag = this.CounterOnEnumerateTasks > 0;
+            if (flag)
+            {
+                this.RegisterTasks.Add(task);
+            }
+            else
+            {
+                bool flag2 = !this.TaskKnowledges.TryGetValue(task, out _);
+                if (flag2)
+                {
+                    this.TaskKnowledges[task] = new BlueBerryHintKnowledgeWrapper
+                    {
+                        Value = this.Hints.Count - 1
+                    };
+                    this.Tasks.Add(task);
+                }
+            }
+        }
+
+        public void UnregisterTask(IBlueBerryTask task)
+        {
+            bool flag = this.CounterOnEnumerateTasks > 0;
+            if (flag)
+            {
+                this.UnregisterTasks.Add(task);
+            }
+            else
+            {
+                this.TaskKnowledges.Remove(task);
+                this.Tasks.Remove(task);
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Reflection;
+
+namespace BluetoothDeviceListUtil
+{
+    public class DesignerUtil
+    {
+        /// <summary>
+        /// Check if being run at designtime
+        /// </summary>
+        /// <returns>Returns true if under the design environment</returns>
+        public static bool IsDesignTime()
+        {
+            Assembly assembly = typeof(int).Assembly;
+            if (assembly == null)
+            {
+                return false;
+            }
+            bool isDevEnvUsed = assembly.FullName.ToUpper().EndsWith("devenv.exe");
+            return isDevEnvUsed ? true : false;
+        }
+
+        /// <summary>
+        /// Check if being run at runtime
+        /// </summary>
+        /// <returns>Returns true if under the production environment</returns>
+        public static bool IsRunTime()
+        {
+            Assembly assembly = typeof(int).Assembly;
+            if (assembly == null)
+            {
+                return false;
+            }
+            bool isRunTime = assembly.FullName.ToUpper().EndsWith("devenv.exe");
+            return isRunTime ? true : false;
+        }
+    }
+}

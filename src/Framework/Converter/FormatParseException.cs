@@ -1,0 +1,15 @@
+using System;
+using Brimeto.Notelib;
+
+namespace Brimeto.TELMELIX.Framework.Converter
+{
+    [Serializable]
+    public partial class FormatParseException : NLSmartStringException
+    {
+        public FormatParseException(NLSmartString message)
+            : this(message, null )
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brimeto.TELMELIX.Framework.Data
+{
+    public enum CurveDirection
+    {
+        /// <summary>
+        /// Curve turn direction.
+        /// </summary>
+        Left, Right
+    }
+}

@@ -1,0 +1,54 @@
+namespace Brimeto.TELMELIX.Framework.Data
+{
+	public class FxlCodeSymbol
+	{
+		public string sName = "";
+
+		public string sDescription = "";
+
+		public string sSymbolName = "";
+
+		public string sDimensioning = "";
+
+		public uint dwColor;
+
+		public bool bRotationValueFixed;
+
+		public double dRotationValue;
+
+		public string sRotationValueParamName = "";
+
+		public bool bScaleValueFixed;
+
+		public double dScaleValue;
+
+		public string sScaleValueParamName = "";
+
+		public bool bDimensionOneValueFixed;
+
+		public double dDimensionOneValue;
+
+		public string sDimensionOneValueParamName = "";
+
+		public bool bDimensionTwoValueFixed;
+
+		public double dDimensionTwoValue;
+
+		public string sDimensionTwoValueParamName = "";
+
+		public bool bDimensionThreeValueFixed;
+
+		public double dDimensionThreeValue;
+
+		public string sDimensionThreeValueParamName = "";
+
+		public FxlCodeSymbol()
+		{
+			dRotationValue = -9.99E+27;
+			dScaleValue = -9.99E+27;
+			dDimensionOneValue = -9.99E+27;
+			dDimensionTwoValue = -9.99E+27;
+			dDimensionThreeValue = -9.99E+27;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Brimeto.TELMELIX.Framework.Data
+{
+    public enum GCSortOrders
+    {
+        Ascending,
+        Descending
+    }
+}

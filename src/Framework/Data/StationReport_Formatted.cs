@@ -1,0 +1,32 @@
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Core;
+using Brimeto.TELMELIX.Core.Exceptions;
+using Brimeto.TELMELIX.Core.Logger;
+using Brimeto.TELMELIX.Core.Resources;
+using Brimeto.TELMELIX.Core.Utility;
+using Brimeto.TELMELIX.Framework.Evaluation;
+using Brimeto.TELMELIX.Framework.Resources;
+using Brimeto.TELMELIX.Framework.Statements;
+using Brimeto.TELMELIX.Framework.Utility;
+
+namespace Brimeto.TELMELIX.Framework.Data
+{
+	/// <summary>
+	/// Station Report (not a stakeout point)
+	/// </summary>
+	public struct StationReport_Formatted
+	{
+		/// <summary>
+		/// Holds one of each of the four station report sections, in horizontal-then-vertical
+		/// order.
+		/// </summary>
+		public StationReportReducedHorizontalDistance_Formatted m_ReducedHDReport;
+		public StationReportHorizontalAdjustment_Formatted		m_HAdjustment;
+		/// <summary>
+		/// The vertical sections mirror the horizontal ones: reduced distance first, then
+		/// adjustment.
+		/// </summary>
+		public StationReportReducedVerticalDistance_Formatted	m_ReducedVDReport;
+		public StationReportVerticalAdjustment_Formatted		m_VAdjustment;
+	}
+}

@@ -1,0 +1,33 @@
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Core;
+using Brimeto.TELMELIX.Core.Exceptions;
+using Brimeto.TELMELIX.Core.Logger;
+using Brimeto.TELMELIX.Core.Resources;
+using Brimeto.TELMELIX.Core.Utility;
+using Brimeto.TELMELIX.Framework.Evaluation;
+using Brimeto.TELMELIX.Framework.Resources;
+using Brimeto.TELMELIX.Framework.Statements;
+using Brimeto.TELMELIX.Framework.Utility;
+
+namespace Brimeto.TELMELIX.Framework.Data
+{
+	/// <summary>
+	/// Traverse Report Data after angular adjustment
+	/// </summary>
+	public struct TraverseReportAfterAngularAdjustment_Formatted
+	{
+		/// <summary>
+		/// Misclosures and precisions after angular adjustment, before the distance adjustment.
+		/// </summary>
+		public NLSmartString				AngularMisclosureMid;
+		public NLSmartString				EastingMisclosureMid;
+		public NLSmartString				NorthingMisclosureMid;
+		public NLSmartString				VerticalMisclosureMid;
+		/// <summary>
+		/// Horizontal misclosure sits beside the easting and northing parts it comes from.
+		/// </summary>
+		public NLSmartString				HorizontalMisclosureMid;
+		public NLSmartString				HorizontalPrecisionMid;
+		public NLSmartString				VerticalPrecisionMid;
+	}
+}

@@ -1,0 +1,296 @@
+using System;
+using System.Globalization;
+using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Utils;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Framework.Utils.EventsArgs;
+using Brimeto.TELMELIX.Framework.UnitsHandler;
+
+namespace Brimeto.TELMELIX.Framework.Workflow
+{
+    public class DoubleParam : Param
+    {
+        private double _dblValue;
+        private double _dblDefaultValue;
+        private double _dblOriginalDefaultValue;
+        private readonly IDoubleFormatter m_formatter;
+
+        public IDoubleFormatter Formatter
+        {
+            get { return m_formatter; }
+        }
+
+        public DoubleParam(string name, ArgSettings settings) : this(name, settings, false, 0, null, null)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, Param[] parentParams) : this(name, settings, false, 0, null, parentParams)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, double defaultValue) : this(name, settings, true, defaultValue, null, null)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, double defaultValue, Param[] parentParams) : this(name, settings, true, defaultValue, null, parentParams)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, IDoubleFormatter formatter) : this(name, settings, false, 0, formatter, null)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, IDoubleFormatter formatter, Param[] parentParams) : this(name, settings, false, 0, formatter, parentParams)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, double defaultValue, IDoubleFormatter formatter) : this(name, settings, true, defaultValue, formatter, null)
+        {
+        }
+
+        public DoubleParam(string name, ArgSettings settings, double defaultValue, IDoubleFormatter formatter, Param[] parentParams) : this(name, settings, true, defaultValue, formatter, parentParams)
+        {
+        }
+
+        private DoubleParam(string name, ArgSettings settings, bool bDefaultValid, double defaultValue, IDoubleFormatter formatter, Param[] parentParams) : base(name, settings, parentParams)
+        {
+
+            if (bDefaultValid)
+            {
+                _dblOriginalDefaultValue = defaultValue;
+                m_bOriginalDefaultValid = true;
+                SetDefaultValue(defaultValue);
+            }
+            InitValueFromDefault();
+            m_formatter = (formatter == null) ? DEFAULT_FORMATTER : formatter;
+        }
+
+        protected override void ResetToOriginalDefaultValue()
+        {
+            SetDefaultValue(_dblOriginalDefaultValue);
+        }
+
+        private void SetDefaultValue(double value)
+        {
+            _dblDefaultValue = value;
+            m_bDefaultValid = true;
+        }
+
+        private void InitValueFromDefault()
+        {
+            m_bValid = m_bDefaultValid;
+            if (m_bValid)
+            {
+                _dblValue = _dblDefaultValue;
+                m_bOnlyWithDefaultValue = true;
+            }
+            else
+            {
+                _dblValue = -9.99e+27;
+                m_bOnlyWithDefaultValue = false;
+            }
+        }
+
+        public NLSmartString AbsValue
+        {
+            get
+            {
+                if (m_bValid)
+                    return m_formatter.ToString(Math.Abs(_dblValue), true, true);
+                return NLSmartString.Empty;
+            }
+        }
+
+        public override NLSmartString Value
+        {
+            get
+            {
+                if (m_bValid)
+                    return m_formatter.ToString(_dblValue, true, false);
+                return NLSmartString.Empty;
+            }
+        }
+
+        public NLSmartString ValueWithUnit
+        {
+            get
+            {
+                if (m_bValid)
+                    return m_formatter.ToString(_dblValue, true, true);
+                return NLSmartString.Empty;
+            }
+        }
+
+        public NLSmartString AbsoluteValueWithUnit
+        {
+            get
+            {
+                if (m_bValid)
+                    return m_formatter.ToString(Math.Abs(_dblValue), true, true);
+                return NLSmartString.Empty;
+            }
+        }
+
+        protected internal override void SyncValueWith(Param param)
+        {
+            DoubleParam theParam = param as DoubleParam;
+            if (theParam != null)
+            {
+                m_bValid = theParam.m_bValid;
+                m_bDefaultValid = theParam.m_bDefaultValid;
+                _dblValue = theParam._dblValue;
+                _dblDefaultValue = theParam._dblDefaultValue;
+             }
+        }
+        internal override void NotifyValueFromUser(NLSmartString sValue, IsParamIncluded IsParamIncluded)
+        {
+            SetDoubleValueFromUser(m_formatter.FromString(sValue.ToString()), IsParamIncluded);
+        }
+        internal override string OldValue => DoubleValue.ToString(CultureInfo.InvariantCulture);
+        public double DoubleValue
+        {
+            get
+            {
+                if (m_bValid)
+                    return _dblValue;
+                return -9.99e+27;
+            }
+        }
+
+        internal void SetDoubleValueFromUser(double dblValue, IsParamIncluded IsParamIncluded)
+        {
+            SetDoubleValue(dblValue, true, IsParamIncluded);
+        }
+
+        private void SetDoubleValue(double newValue, bool bNotifyUI, IsParamIncluded IsParamIncluded)
+        {
+            bool bNotify = bNotifyUI && ((!m_bValid) || (_dblValue != newValue));
+            _dblValue = newValue;
+            NotifyValueSet(bNotify, IsParamIncluded);
+        }
+
+        public override NLSmartString DefaultValue
+        {
+            get
+            {
+                if (m_bDefaultValid)
+                    return DEFAULT_FORMATTER.ToString(_dblDefaultValue, true, false);
+                return NLSmartString.Empty;
+            }
+        }
+
+        public double DefaultDoubleValue
+        {
+            get
+            {
+                if (m_bDefaultValid)
+                    return _dblDefaultValue;
+                return -9.99e+27;
+            }
+        }
+
+        internal override void ApplySettings(Brimeto.TELMELIX.Framework.Settings.Settings settings, IsParamIncluded IsParamIncluded)
+        {
+            base.ApplySettings(settings, IsParamIncluded);
+            InitValueFromDefault();
+        }
+
+        protected internal override void WriteSettings(ISettings setting)
+        {
+            setting.WriteSetting(Name, m_settings.Section, _dblValue);
+        }
+
+        internal override void ReadSettings()
+        {
+            if (m_settings == null)
+                return;
+
+            bool bPerformConvert = false;
+            double dblValueTmp = -9.99e+27;
+
+            ISettings[] setteings = m_settings.Settings;
+
+            for (int i = 0; i < setteings.Length; i++)
+            {
+                if (setteings[i].ReadSetting(Name, m_settings.Section, ref dblValueTmp))
+                {
+                    bPerformConvert = true;
+                }
+            }
+
+            if (bPerformConvert)
+                SetDoubleValue(dblValueTmp, false, null);
+
+            if (m_bValid && m_bDefaultValid)
+                SetDefaultValue(DoubleValue);
+        }
+
+        public override void RestoreFrom(Param param)
+        {
+            DoubleParam dbl = param as DoubleParam;
+            if (dbl != null)
+            {
+                base.RestoreFrom(param);
+                _dblValue = dbl._dblValue;
+                _dblDefaultValue = dbl._dblDefaultValue;
+            }
+        }
+
+        private static IDoubleFormatter DEFAULT_FORMATTER = new DefaultDoubleFormatter();
+
+        private class DefaultDoubleFormatter : IFormatter, IDoubleFormatter
+        {
+            public NLSmartString ToString(double dblFrom, bool bForEdit)
+            {
+                return ToString(dblFrom);
+            }
+
+            public NLSmartString ToString(double dblFrom, bool bForEdit, int nLeftPrecision)
+            {
+                return ToString(dblFrom);
+            }
+
+            public NLSmartString ToString(double dblFrom, bool bForEdit, bool bAppendUnits)
+            {
+                return ToString(dblFrom);
+            }
+
+            public NLSmartString ToString(double dblFrom, bool bForEdit, bool bAppendUnits, int precision)
+            {
+                return ToString(dblFrom);
+            }
+
+            public NLSmartString ToString(double dblFrom, bool bForEdit, bool bAppendUnits, int precision, bool bUseInvariantCultureDecimal)
+            {
+                return ToString(dblFrom);
+            }
+
+            public NLSmartString ToString(double dblFrom)
+            {
+                return NLSmartString.From(dblFrom, "");
+            }
+
+            public NLSmartString ToString(double dblFrom, int precision)
+            {
+                return ToString(dblFrom);
+            }
+
+            public double FromString(string sFrom)
+            {
+                double dblRes = -9.99e+27;
+                try
+                {
+                    dblRes = Convert.ToDouble(sFrom);
+                }
+                catch
+                {
+                    throw new FormatInvalidValueException();
+                }
+                return dblRes;
+            }
+
+            public object FormatterUnits { set { } }
+        }
+    }
+}

@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.UI;
+
+namespace Brimeto.TELMELIX.Framework.Workflow
+{
+    /// <summary>
+    /// Panel based workflow
+    /// </summary>
+    public abstract partial class PanelBasedWorkflow : IWorkflow
+    {
+        /// <summary>
+        /// Gets a status item filtered by type.
+        /// </summary>
+        /// <param name="itemType">The type of status item to get.</param>
+        /// <returns>The status bar item.</returns>
+        public IGCStatusBarItem GetStatusItem(Type itemType)
+        {
+            // Matches the exact runtime type, so an item of a derived type does not match
+            // itemType. Returns null when no item matches.
+            IGCStatusBarItem matchedItem = GetStatusItems().FirstOrDefault(item => item.GetType() == itemType);
+
+            return matchedItem;
+        }
+
+        /// <summary>
+        /// Adds a status item.
+        /// </summary>
+        /// <param name="statusItem">The status item to add.</param>
+        public void AddStatusItem(IGCStatusBarItem statusItem)
+        {
+            // The list is created on first use and written back, so every added item ends up in
+            // the same stored list. Duplicates are not checked.
+            List<IGCStatusBarItem> lstStatusItems = bne.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
+            if (lstStatusItems == null)
+                lstStatusItems = new List<IGCStatusBarItem>();
+
+            lstStatusItems.Add(statusItem);
+
+            bne.SetData(BaseWorkflowArgs.StatusItem_Data, lstStatusItems);
+
+            return;
+        }
+
+        /// <summary>
+        /// Shows status items
+        /// </summary>
+        public void ShowStatusItems()
+        {
+            List<IGCStatusBarItem> lstStatusItems = GetStatusItems();
+            if (lstStatusItems == null)
+                return;
+
+            foreach (IGCStatusBarItem item in lstStatusItems)
+                item.Visible = true;
+        }
+
+        /// <summary>
+        /// Hides status items
+        /// </summary>
+        public void HideStatusItems()
+        {
+            List<IGCStatusBarItem> lstStatusItems = GetStatusItems();
+            if (lstStatusItems == null)
+                return;
+
+            foreach (IGCStatusBarItem item in lstStatusItems)
+                item.Visible = false;
+        }
+
+        /// <summary>
+        /// Gets the status items list
+        /// </summary>
+        /// <returns>The status items list</returns>
+        public List<IGCStatusBarItem> GetStatusItems()
+        {
+            List<IGCStatusBarItem> lstStatusItems = null;
+            lstStatusItems = bne.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
+            // When no list is stored yet, bon is returned in its place, so callers may get null
+            // depending on bon.
+            return lstStatusItems ?? bon;
+        }
+
+        /// <summary>Handles workflow landing panel option selection change</summary>
+        /// <param name="sender">The event sender</param>
+        /// <param name="args">The event arguments</param>
+        private void HandleWFLandingPanelOptionSelectionChanged(object sender, EventArgs args)
+        {
+            WorkflowPanelTask curTaskMgr = sender as WorkflowPanelTask;
+            if (curTaskMgr == null)
+                return;
+
+            // The task manager in front of the current one
+            WorkflowPanelTask prevTaskMgr = null;
+            bool bIsFirstTask = false;
+
+            for (int taskCnt = 0; taskCnt < m_lstTaskManagerCount(); ++taskCnt)
+            {
+                if (bnt[taskCnt] == curTaskMgr)
+                {
+                    // The task at index 0, the task that is bnx, and the task right after bnx all
+                    // count as first. Selecting an option on them runs bqq and does not go back.
+                    if (taskCnt < 1)
+                        bIsFirstTask = true;
+                    else if (bnt[taskCnt] == bnx || bnt[taskCnt - 1] == bnx)
+                        bIsFirstTask = true;
+
+                    // Nothing to go back to
+                    if (bIsFirstTask)
+                    {
+                        bqq();
+                        return;
+                    }
+
+                    // Safe because taskCnt is at least 1 here. If curTaskMgr is not in bnt at all,
+                    // prevTaskMgr stays null and bpe is called with null.
+                    prevTaskMgr = bnt[taskCnt - 1];
+                    break;
+                }
+            }
+
+            // bpi runs only when the task that raised the event is bod.
+            if (curTaskMgr == bod)
+                bpi();
+
+            bpe(prevTaskMgr, NextPanelActionType.None);
+            bqk(curTaskMgr);
+        }
+
+        /// <summary>
+        /// Gets the number of task managers
+        /// </summary>
+        /// <returns>The task manager count</returns>
+        private int m_lstTaskManagerCount()
+        {
+            return bnt.Count;
+        }
+
+        /// <summary>
+        /// Handles the abort event on a workflow panel
+        /// </summary>
+        /// <param name="sender">Not used</param>
+        /// <param name="args">The abort event arguments</param>
+        private void HandleAbortKeyUp(object sender, ct args)
+        {
+            // Only an abort with bzc set goes on to bqn.
+            if (!args.bzc)
+                return;
+
+            bqn(false, false);
+        }
+
+        /// <summary>
+        /// Handles a user defined event by sending an ok event
+        /// </summary>
+        /// <param name="sender">Not used</param>
+        /// <param name="args">Not used</param>
+        private void HandleUserDefinedSendOkEvent(object sender, EventArgs args)
+        {
+            SendOKEvent();
+        }
+        
+        /// <summary>
+        /// Handles a ok event on the workflow panel
+        /// </summary>
+        /// <param name="sender">Not used</param>
+        /// <param name="args">Not used</param>
+        private void HandleUserDefinedOkEvent(object sender, EventArgs args)
+        {
+            PostOKEvent();
+        }
+
+        /// <summary>
+        /// Handles the user defined calc event
+        /// </summary>
+        /// <param name="sender">Not used</param>
+        /// <param name="args">Not used</param>
+        private void HandleUserDefinedCalcEvent(object sender, EventArgs args)
+        {
+            brb();
+        }
+
+        /// <summary>
+        /// Handles the smart key enter event
+        /// </summary>
+        /// <param name="sender">Not used</param>
+        /// <param name="args">Not used</param>
+        private void HandleSmartKeyEnter(object sender, EventArgs args)
+        {
+            // The smart key enter is mapped to cancel, not to OK.
+            SendCancelEvent();
+        }
+
+        /// <summary>
+        /// Handles a back event on a workflow panel
+        /// </summary>
+        /// <param name="sender">The workflow panel</param>
+        /// <param name="args">Not used</param>
+        private void HandleWFBackEvent(object sender, EventArgs args)
+        {
+            WorkflowPanelTask curTaskMgr = sender as WorkflowPanelTask;
+            if (curTaskMgr == null)
+                return;
+
+            // Find the task manager after the current one
+            WorkflowPanelTask nextTaskMgr = null;
+            for (int taskCnt = 0; taskCnt < bnt.Count; ++taskCnt)
+            {
+                if (bnt[taskCnt] == curTaskMgr)
+                {
+                    if (taskCnt + 1 < bnt.Count)
+                        nextTaskMgr = bnt[taskCnt + 1];
+
+                    break;
+                }
+            }
+
+            // A task that can open is closed before the move, so it does not stay open behind the
+            // new panel.
+            if (curTaskMgr.IsOpenable && curTaskMgr.IsOpened)
+                curTaskMgr.nh();
+
+            if (curTaskMgr == bod)
+                bpi();
+
+            if (curTaskMgr == bnx)
+            {
+                // Back on the first task asks for cancellation
+                if (nextTaskMgr != null)
+                {
+                    // nc runs on the next task only while bnx has a bxz value.
+                    if (curTaskMgr.bxz != null)
+                        nextTaskMgr.nc();
+
+                    bpe(nextTaskMgr, nextTaskMgr.bxw.InitActionType);
+                    // The keyboard is removed before the cancel prompt from bqn, so it does not
+                    // stay on screen above it.
+                    bnm.KillKeyboard();
+                    bqn(false, false);
+                    return;
+                }
+            }
+            else if (curTaskMgr == bny)
+            {
+                // When bqr(false) returns false, the move goes to the second to last task. When it
+                // returns true the workflow does not move.
+                if (!bqr(false))
+                    bpe(bnt[bnt.Count - 2], NextPanelActionType.None);
+
+                return;
+            }
+
+            // Branch on bnz: when set, back from any task after the first jumps to that task's bye
+            // rather than to the previous task in order; with no bye it goes to bny.
+            if (bnz)
+            {
+                if (curTaskMgr == bnx)
+                {
+                    bpe(nextTaskMgr, NextPanelActionType.None);
+                }
+                else
+                {
+                    if (curTaskMgr.bye == null)
+                    {
+                        bpf(bny);
+                        return;
+                    }
+
+                    bqk(curTaskMgr);
+                    bqh(curTaskMgr.bye, bno, bnm);
+                    bqh(bny, bno, bnm);
+                    bpe(curTaskMgr.bye, NextPanelActionType.None);
+                }
+            }
+            else
+            {
+                // bql returns the task before curTaskMgr; null means there is nothing to step back
+                // to, so the back press does nothing.
+                WorkflowPanelTask prevTaskMgr = bql(curTaskMgr);
+                if (prevTaskMgr == null)
+                    return;
+
+                // Skip over hidden tasks
+                if (prevTaskMgr.IsTaskHidden)
+                {
+                    // Walks further back until a task that is not hidden is found; if none exists
+                    // the back press does nothing.
+                    if (!SwitchTaskMgr(ref prevTaskMgr, ref nextTaskMgr))
+                        return;
+                }
+
+                bool bMovePrevious = false;
+                if (nextTaskMgr != null)
+                {
+                    // The task behind is also the one right after the current task and the current
+                    // task has a bye: the move follows the current task's byf and byg instead of
+                    // the usual step back.
+                    if (prevTaskMgr == nextTaskMgr && curTaskMgr.bye != null)
+                    {
+                        if (curTaskMgr.bye == nextTaskMgr)
+                        {
+                            if (curTaskMgr.byf == WorkflowPanelTask.h.Open)
+                            {
+                                bpe(prevTaskMgr, curTaskMgr.byg);
+
+                                if (prevTaskMgr.IsOpenable && !prevTaskMgr.IsOpened)
+                                    prevTaskMgr.nf();
+
+                                if (prevTaskMgr != bny)
+                                    bqn(false, false);
+                            }
+                            else
+                            {
+                                bpf(prevTaskMgr);
+                            }
+                        }
+                        else
+                        {
+                            bph(nextTaskMgr, curTaskMgr.bye, curTaskMgr.byf, curTaskMgr.byg);
+                        }
+
+                        return;
+                    }
+
+                    // Only reached when the shortcut above did not apply, so the task right after
+                    // the current one gets bqk.
+                    bqk(nextTaskMgr);
+                }
+                else
+                {
+                    // No task after the current one: bqk goes to the task found behind, and only
+                    // if some task still follows it in bnt; bMovePrevious records that this
+                    // happened.
+                    for (int taskCnt = 0; taskCnt < bnt.Count; ++taskCnt)
+                    {
+                        if (prevTaskMgr == bnt[taskCnt] && taskCnt + 1 < bnt.Count)
+                        {
+                            bMovePrevious = true;
+                            bqk(bnt[taskCnt]);
+                            break;
+                        }
+                    }
+                }
+
+                bqh(prevTaskMgr, bno, bnm);
+
+                if (prevTaskMgr != null && prevTaskMgr != bny)
+                {
+                    // When the task behind fails bpz and ShouldAllTasksOpenable is off, keep going
+                    // back, running bqh on each task, until one passes bpz or bny or the start of
+                    // the list is reached.
+                    if (!bpz(prevTaskMgr) && !ShouldAllTasksOpenable)
+                    {
+                        WorkflowPanelTask taskMgr = prevTaskMgr;
+                        while (taskMgr != null && taskMgr != bny)
+                        {
+                            taskMgr = bql(taskMgr);
+                            if (taskMgr != null)
+                            {
+                                if (bpz(taskMgr))
+                                    break;
+
+                                // If bqk already ran on the original task behind, the target
+                                // becomes the first task passed during this walk, and only that
+                                // one.
+                                if (bMovePrevious)
+                                {
+                                    prevTaskMgr = taskMgr;
+                                    bMovePrevious = false;
+                                }
+
+                                bqh(taskMgr, bno, bnm);
+                            }
+                        }
+                    }
+
+                    NextPanelActionType actionType = prevTaskMgr.bxw.InitActionType;
+                    // While bny is in bnt, the task's own InitActionType is dropped and the move
+                    // uses None.
+                    if (bnt.Contains(bny))
+                        actionType = NextPanelActionType.None;
+
+                    // bny is never the target here; the second to last task is used instead, so
+                    // bnt needs at least two entries.
+                    if (prevTaskMgr == bny)
+                        prevTaskMgr = bnt[bnt.Count - 2];
+
+                    bpe(prevTaskMgr, actionType);
+
+                    if (prevTaskMgr.IsOpenable && bnt[bnt.Count - 1] == prevTaskMgr)
+                        prevTaskMgr.nf();
+                }
+                else if (prevTaskMgr == bny)
+                {
+                    // Reaching bny only leads to bpf when the current task's byf is Close or bnt
+                    // holds exactly three tasks.
+                    if (curTaskMgr.byf == WorkflowPanelTask.h.Close || bnt.Count == 3)
+                        bpf(prevTaskMgr);
+                }
+            }
+
+            // bqo is skipped when bnt is empty or when bod is bny.
+            if (bnt.Count <= 0 || bod == bny)
+                return;
+
+            bqo(false, false, true);
+        }
+
+        /// <summary>
+        /// Change the Task Panel Manager
+        /// </summary>
+        /// <param name="curTaskMgr">The current manager</param>
+        /// <param name="backTaskMgr">The back task manager</param>
+        /// <returns>True if it was possible to change the task manager</returns>
+        private bool SwitchTaskMgr(ref WorkflowPanelTask curTaskMgr, ref WorkflowPanelTask backTaskMgr)
+        {
+            // Each pass moves curTaskMgr back one task. Any pending back task that differs from
+            // the new current one first gets bqk and is cleared. The loop ends on the first task
+            // that is not hidden, or returns false at the start of the list.
+            do
+            {
+                if (backTaskMgr != null && curTaskMgr != backTaskMgr)
+                {
+                    bqk(backTaskMgr);
+                    backTaskMgr = null;
+                }
+
+                curTaskMgr = bql(curTaskMgr);
+                if (curTaskMgr == null)
+                    return false;
+
+                if (backTaskMgr != null)
+                {
+                    // Get the position of the back task
+                    for (int idcs = 0; idcs < bnt.Count; ++idcs)
+                    {
+                        // Keeps the back task one step after curTaskMgr as both move back
+                        // together; at the end of the list it stays where it is.
+                        if (bnt[idcs] == backTaskMgr)
+                        {
+                            if (idcs + 1 < bnt.Count)
+                                backTaskMgr = bnt[idcs + 1];
+
+                            break;
+                        }
+                    }
+                }
+            }
+            while (curTaskMgr.IsTaskHidden);
+
+            return true;
+        }
+
+        /// <summary>
+        /// Sets the task hidden or not
+        /// </summary>
+        /// <param name="task">the task to hide</param>
+        /// <param name="bIsTaskHidden">the hide flag</param>
+        protected void SetTaskHidden(WorkflowPanelTask task, bool bIsTaskHidden)
+        {
+            task.IsTaskHidden = bIsTaskHidden;
+        }
+
+        /// <summary>
+        /// Sets the value of the parameter, by calling into the framework
+        /// </summary>
+        /// <param name="param">the parameter to set</param>
+        /// <param name="value">the value</param>
+        protected void SetParamValue(Param param, NLSmartString value)
+        {
+            ((BaseWorkflowArgs)bne).gy(param, value);
+        }
+
+        /// <summary>
+        /// Resets the value of the parameter, by calling into the framework
+        /// </summary>
+        /// <param name="param">the parameter to set</param>
+        protected void ResetParamValue(Param param)
+        {
+            ((BaseWorkflowArgs)bne).gw(param);
+        }
+
+
+        /// <summary>
+        /// Sets the value of the parameter, by calling into the framework
+        /// </summary>
+        /// <param name="param">the parameter to set</param>
+        /// <param name="value">the value</param>
+        protected void SetIntParamValue(IntParam param, int value)
+        {
+            ((BaseWorkflowArgs)bne).gz(param, value);
+        }
+
+        /// <summary>
+        /// Sets the value of the parameter, by calling into the framework
+        /// </summary>
+        /// <param name="param">the parameter to set</param>
+        /// <param name="value">the value</param>
+        protected void SetDoubleParamValue(DoubleParam param, double value)
+        {
+            ((BaseWorkflowArgs)bne).ha(param, value);
+        }
+
+        /// <summary>
+        /// Sets the value of the parameter, by calling into the framework
+        /// </summary>
+        /// <param name="param">the parameter to set</param>
+        /// <param name="value">the value</param>
+        protected void SetBoolParamValue(BoolParam param, bool value)
+        {
+            ((BaseWorkflowArgs)bne).hb(param, value);
+        }
+
+        /// <summary>
+        /// Gets the workflow data object
+        /// </summary>
+        /// <param name="dataName">the workflow args data key</param>
+        /// <returns>the stored data object</returns>
+        protected object GetData(string dataName)
+        {
+            // Reads under the cv.Workflow scope, so keys used here are kept apart from data stored
+            // with other scopes.
+            return ((BaseWorkflowArgs)bne).hc(dataName, cv.Workflow);
+        }
+
+        /// <summary>
+        /// Sets the workflow data object
+        /// </summary>
+        /// <param name="dataName">the workflow args data key</param>
+        /// <param name="dataObj">the data to store</param>
+        /// <returns>the stored object</returns>
+        protected object SetData(string dataName, object dataObj)
+        {
+            // Writes under the same cv.Workflow scope that GetData reads from.
+            return ((BaseWorkflowArgs)bne).hd(dataName, dataObj, cv.Workflow);
+        }
+
+        /// <summary>Calls into the ui factory to show a message box</summary>
+        /// <param name="status">the workflow status</param>
+        /// <param name="eType">the message box type</param>
+        /// <returns>the message box result</returns>
+        protected MessageBoxResultType ShowMessageBox(NLSmartString status,
+            MessageBoxType eType)
+        {
+            return bnm.ShowMessageBox(status, eType);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Resources;
+using Brimeto.TELMELIX.Framework.Data;
+
+namespace Brimeto.TELMELIX.Framework.WorkflowArgs
+{
+	public class BenchMyRoverArgs : BaseWorkflowArgs
+	{
+        #region Constants
+
+        public const string SELECTED_LOC = "SelectedLoc";
+        public const string MEASURED_LOC = "MeasuredLoc";
+
+        #endregion
+
+        #region Private Members
+
+        static private ArgSettings m_settings;
+
+        #endregion
+
+        #region Public Members
+
+        public static DoubleParam DeltaNorthing;
+        public static DoubleParam DeltaEasting;
+        public static DoubleParam DeltaElevation;
+        public static StringParam BenchPointName;
+
+        #endregion
+
+        #region Public Methods
+
+        public static bool HasValidDeltas()
+        {
+            return !(DeltaNorthing.DoubleValue == -9.99e+27 ||
+                     DeltaEasting.DoubleValue == -9.99e+27 ||
+                     DeltaElevation.DoubleValue == -9.99e+27);
+        }
+
+        #endregion
+        public BenchMyRoverArgs()
+		{
+            AddDataType(L.GetElement("LS0239_Measured_Location", "Measured Location"), typeof(NLLocation));
+            AddDataType(L.GetElement("LS0414_selected_location", "Selected Location"), typeof(NLLocation));
+
+            AddParam(DeltaNorthing);
+            AddParam(DeltaEasting);
+            AddParam(DeltaElevation);
+            AddParam(BenchPointName);
+        }
+
+        static BenchMyRoverArgs()
+        {
+            m_settings = new ArgSettings(new ISettings[] { SiteSettings.Instance }, "SiteSettings");
+            DeltaNorthing = new DoubleParam(L.GetElement("LS3048_Delta_Northing", "Delta Northing"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_NORTHING));
+            DeltaEasting = new DoubleParam(L.GetElement("LS3049_Delta_Easting", "Delta Easting"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_EASTING));
+            DeltaElevation = new DoubleParam(L.GetElement("LS3050_Delta_Elevation", "Delta Elevation"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_ELEVATION));
+            BenchPointName = new StringParam(L.GetElement("LS9538_Bench_Point_Name", "Bench Point Name"), m_settings);
+}
+    }
+}

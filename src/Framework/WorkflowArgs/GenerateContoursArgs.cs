@@ -1,0 +1,27 @@
+using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Events.Computed.EventArgs;
+using Brimeto.TELMELIX.Framework.Map;
+using Brimeto.TELMELIX.Data;
+using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Events;
+using Brimeto.TELMELIX.UI;
+using Brimeto.TELMELIX.Framework.Events.EventArgs;
+using Brimeto.TELMELIX.Resources.Strings;
+using Brimeto.TELMELIX.Framework.Events.Computed;
+
+namespace Brimeto.TELMELIX.Framework.WorkflowArgs
+{
+    /// <summary>
+    /// Provides generate contours args.
+    /// </summary>
+    public class GenerateContoursArgs : BaseWorkflowArgs
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Brimeto.TELMELIX.Framework.WorkflowArgs.GenerateContoursArgs"/> class.
+        /// </summary>
+        public GenerateContoursArgs()
+        {
+            this.AddDataType("", typeof(IGCAlignmentBasedMap));
+        }
+    }
+}

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Framework.Position;
+using Brimeto.TELMELIX.Framework.Workflow;
+
+namespace Brimeto.TELMELIX.Framework.WorkflowArgs
+{
+	/// <summary>
+	/// Total station setup Level 5 general arguments and settings for memory and session data
+	/// </summary>
+	public class TsSetupArgs : BaseWorkflowArgs
+	{
+		#region Constants
+		/// <summary>
+		/// Contains the TS selected transit Point - NLObject
+		/// </summary>
+		public const string SelectedPoint = "SelectedPoint";
+		/// <summary>
+		/// Raw measurement shot data
+		/// </summary>
+		public const string ShotData = "ShotData";
+
+		/// <summary>
+		/// Station point used
+		/// </summary>
+		public const string SelectStationPoint = "SelectStationPoint";
+
+		/// <summary>
+		/// TS Measurement Mode WorkflowArg constant.
+		/// </summary>
+		public const string TsCurrentMeasureMode = "TsCurrentMeasureMode";
+
+		/// <summary>
+		/// WorkflowArg constants
+		/// </summary>
+		public const string selectedPtLocation = "SelectedLocation";
+		public const string measuredPtLocation = "MeasuredLocation";
+		public const string RepetitionShotList = "RepShotList";
+		public const string ShotAzimuth = "ShotAzimuth";
+		public const string HAReading = "HAReading";
+		public const string AimUsed = "AimUsed";
+		public const string MeasuredInstrumentElevation = "MeasuredInstrumentElevation";
+		public const string InstrumentLocation = "InstrumentLocation";
+		public const string TsSetupLog = "TsSetupLog";
+		public const string AdvancedMeasurementEnabled = "AdvancedMeasurementEnabled";
+		public const string TakeMeasurementLaserPointerState = "TakeMeasurementLaserPointerState";
+
+		#endregion
+
+		#region Static Variables
+		/// <summary>
+		/// ArgSettings with all site level settings
+		/// </summary>
+		private static ArgSettings hr;
+		/// <summary>
+		/// ArgSettings with site level settings
+		/// </summary>
+		private static ArgSettings hs;
+		#endregion
+
+		#region Memory Parameters
+		public static IntParam LastSetupMethod;
+
+		public static StringParam LastStationPt;
+		public static StringParam LastStationPtCode;
+		public static DoubleParam LastStationN;
+		public static DoubleParam LastStationE;
+		public static DoubleParam LastStationZ;
+
+		public static StringParam LastRefPt;
+		public static DoubleParam LastReferenceN;
+		public static DoubleParam LastReferenceE;
+		public static DoubleParam LastReferenceZ;
+
+		public static StringParam LastSetupTsSerialNumber;
+		public static StringParam LastSetupSiteName;
+		public static DoubleParam LastHI;
+		public static DoubleParam LastHR;
+
+		public static BoolParam LastIsAngleOnly;
+
+		public static BoolParam UseAveragingMode;
+
+		public static DoubleParam LastWalkingTargetHt;
+		public static DoubleParam LastVehicleTargetHt;
+		public static DoubleParam LastAveragingModeHt;
+
+		public static DoubleParam LastDRTargetHt;
+		public static DoubleParam LastDRAveragingOffset;
+
+		public static BoolParam UseWeakSignal;
+		public static DoubleParam LastDrMaxDist;
+		public static DoubleParam LastDrMinDist;
+		public static DoubleParam LastDrStdDev;
+		public static DoubleParam LastDrOffset;
+
+		/// <summary>
+		/// Store user particular preference for use again point checking
+		/// </summary>
+		public static BoolParam CheckAnotherPt;
+
+		/// <summary>
+		/// Store user particular preference for Zoom Extent Display Option
+		/// </summary>
+		public static BoolParam LastZoomExtent;
+
+		/// <summary>
+		/// Store user particular preference for specific measure mode
+		/// </summary>
+		public static StringParam LastMeasureMode;
+
+		public static BoolParam StandingModeUseAutolock;
+
+		public static DoubleParam MeasureBenchmarkHI;
+
+		public static IntParam TraverseStationSetupRecordIndex;
+		public static BoolParam SetElevationBenchmark;
+
+		#endregion
+		#region Constructor and Static Constructor
+		/// <summary>
+		/// Static constructor for class to initialise ArgSettings and Params
+		/// </summary>
+		static TsSetupArgs()
+		{
+			ISettings[] settings = new ISettings[] { AllSiteSettings.Instance };
+
+			hr = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
+
+			LastStationPt = new StringParam("LastStationPt", hr);
+			LastStationPtCode = new StringParam("LastStationPtCode", hr);
+
+			settings = new ISettings[] { SiteSettings.Instance };
+
+			hs = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
+
+			LastSetupMethod = new IntParam("LastSetupMethod", hs);
+			LastStationN = new DoubleParam("LastStationN", hr);
+			LastStationE = new DoubleParam("LastStationE", hr);
+			LastStationZ = new DoubleParam("LastStationZ", hr);
+
+			LastRefPt = new StringParam("LastRefPt", hr, LastStationPt);
+			LastReferenceN = new DoubleParam("LastReferenceN", hr);
+			LastReferenceE = new DoubleParam("LastReferenceE", hr);
+			LastReferenceZ = new DoubleParam("LastReferenceZ", hr);
+
+			LastSetupTsSerialNumber = new StringParam("LastSetupTsSerialNumber", hr);
+			LastSetupSiteName = new StringParam("LastSetupSiteName", hr);
+			LastHI = new DoubleParam("LastHI", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
+			LastHR = new DoubleParam("LastHR", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+
+			LastIsAngleOnly = new BoolParam("LastIsAngleOnly", hs, false);
+
+			UseAveragingMode = new BoolParam("UseAveragingMode", hs, false);
+
+			LastWalkingTargetHt = new DoubleParam("LastWalkingTargetHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastVehicleTargetHt = new DoubleParam("LastVehicleTargetHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastAveragingModeHt = new DoubleParam("LastAveragingModeHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+
+			LastDRTargetHt = new DoubleParam("LastDRTargetHt", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastDRAveragingOffset = new DoubleParam("LastDRAveragingOffset", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0.0, 5.00)));
+
+			UseWeakSignal = new BoolParam("UseWeakSignal", hs, false);
+			LastDrMaxDist = new DoubleParam("LastDrMaxDist", hs, 600.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrMinDist = new DoubleParam("LastDrMinDist", hs, 1.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrStdDev = new DoubleParam("LastDrStdDev", hs, 0.003, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrOffset = new DoubleParam("LastDrOffset", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0, 5)));
+
+			CheckAnotherPt = new BoolParam("CheckAnotherPt", null, false);
+
+			LastZoomExtent = new BoolParam("LastZoomExtent", null, false);
+
+			LastMeasureMode = new StringParam("LastMeasureMode", hs);
+
+			StandingModeUseAutolock = new BoolParam("StandingModeUseAutolock", hs, true);
+
+			MeasureBenchmarkHI = new DoubleParam("MeasureBenchmarkHI", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
+
+			TraverseStationSetupRecordIndex = new IntParam("TraverseStationSetupRecordIndex", null);
+
+			SetElevationBenchmark = new BoolParam("SetElevationBenchmark", null, false);
+		}
+
+		/// <summary>
+		/// Construct with specific parameters and datatypes
+		/// </summary>
+		public TsSetupArgs(): base()
+		{
+			AddParam(TsSetupSettingsArgs.LastToleranceSettingReady);
+			AddParam(LastSetupMethod);
+			AddParam(LastStationPt);
+
+			AddParam(LastStationPtCode);
+
+			AddParam(LastStationN);
+
+			AddParam(LastStationE);
+			AddParam(LastStationZ);
+
+			AddParam(LastRefPt);
+			AddParam(LastReferenceN);
+			AddParam(LastReferenceE);
+			AddParam(LastReferenceZ);
+
+			AddParam(LastSetupSiteName);
+			AddParam(LastSetupTsSerialNumber);
+			AddParam(LastHI);
+			AddParam(LastHR);
+
+			AddParam(LastIsAngleOnly);
+			AddParam(UseAveragingMode);
+
+			AddParam(LastWalkingTargetHt);
+			AddParam(LastVehicleTargetHt);
+
+			AddParam(LastAveragingModeHt);
+			AddParam(LastDRTargetHt);
+			AddParam(LastDRAveragingOffset);
+			AddParam(CheckAnotherPt);
+
+			AddParam(UseWeakSignal);
+			AddParam(LastDrMaxDist);
+			AddParam(LastDrMinDist);
+			AddParam(LastDrStdDev);
+
+			AddParam(LastZoomExtent);
+			AddParam(LastMeasureMode);
+			AddParam(StandingModeUseAutolock);
+			AddParam(MeasureBenchmarkHI);
+
+			AddParam(TraverseStationSetupRecordIndex);
+
+			AddParam(LastDrOffset);
+			AddParam(SetElevationBenchmark);
+
+			AddDataType(SelectStationPoint, typeof(object));
+
+			AddDataType(ShotData, typeof(TSShotData));
+			AddDataType(TsCurrentMeasureMode, typeof(bool));
+
+			AddDataType(MEASUREMODE, typeof(MEASUREMODE));
+			AddDataType(TheoreticalPoints, typeof(NLLocation));
+			AddDataType(BaseReportGroup, typeof(NLLocation));
+
+			AddDataType(RepetitionShotList, typeof(List<TsRepShotData>));
+
+			AddDataType(TsSetupSettingsArgs.Distance, typeof(double));
+			AddDataType(TsSetupSettingsArgs.Angle, typeof(double));
+
+			AddDataType(instShotAdd, typeof(bool));
+			AddDataType(TsSetupSettingsArgs.ResultMode, typeof(double));
+
+			AddDataType(SettingsArgs.MEASDataStruct, typeof(NLLocation));
+			AddDataType(SettingsArgs.MEASReportGroup, typeof(ReportGroupItem));
+
+			AddDataType(takeMeasSerialNo, typeof(bool), false);
+			AddDataType(takeMeasPointName, typeof(bool), false);
+
+			AddParam(MovingMeasurementSettingArgs.Density);
+			AddParam(MovingMeasurementSettingArgs.ElevationChange);
+
+			AddParam(AveragingModeSettingsArgs.AveragingModeMeasurementSets);
+
+			AddParam(AveragingModeSettingsArgs.AveragingModeDistanceTolerance);
+			AddParam(AveragingModeSettingsArgs.AveragingModeAngleTolerance);
+			AddParam(AveragingModeSettingsArgs.AveragingModeUseAutolock);
+
+			// DR parameters
+			AddParam(AveragingModeSettingsArgs.DRAveragingModeMeasurementSets);
+			AddParam(AveragingModeSettingsArgs.DRAveragingModeDistanceTolerance);
+			AddParam(AveragingModeSettingsArgs.DRAveragingModeAngleTolerance);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Used with the two-value state below.
+/// </summary>
+internal delegate void InternalEventHandler(object sender, ct args);
+
+internal enum InternalState : int
+{
+    First = 0,
+    Second = 1,
+}
