@@ -1,0 +1,2 @@
+// Stand-in for the outside Brimeto.Notelib library: only what src/ calls.
+namespace Brimeto.Notelib { }
