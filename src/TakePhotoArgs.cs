@@ -12,6 +12,12 @@ public class TakePhotoArgs : BaseWorkflowArgs
     private string _locationDataKey = "TakePhoto.GeodeticLocation";
     private string _photoFilenamePath = "TakePhoto.PhotoFilename";
 
+    public TakePhotoArgs()
+    {
+        AddDataType(_locationDataKey, typeof(NLGeodeticLocation));
+        AddDataType(_photoFilenamePath, typeof(string));
+    }
+
     public string PhotoFilename
     {
         // The cast returns null when no file name has been stored under this key.

@@ -13,17 +13,17 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         /// <summary>
         /// Tasks owned by this composite task
         /// </summary>
-        protected List<WeakReference> Tasks;
+        protected List<WeakReference> Tasks = new List<WeakReference>();
 
         /// <summary>
         /// Tasks that were added while GetTasks was enumerating
         /// </summary>
-        protected List<IBlueBerryTask> AddedTasks;
+        protected List<IBlueBerryTask> AddedTasks = new List<IBlueBerryTask>();
 
         /// <summary>
         /// Tasks that were removed while GetTasks was enumerating
         /// </summary>
-        protected List<IBlueBerryTask> RemovedTasks;
+        protected List<IBlueBerryTask> RemovedTasks = new List<IBlueBerryTask>();
 
         /// <summary>
         /// Is this Task already disposed?

@@ -1,28 +1,27 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.TELMELIX.BlueBerryTask;
 
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
     public class BlueBerryHintManager
     {
-        protected List<BlueBerryHint> Hints;
+        protected List<BlueBerryHint> Hints = new List<BlueBerryHint>();
 
-        protected Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper> TaskKnowledges;
+        protected Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper> TaskKnowledges = new Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper>();
 
-        protected List<IBlueBerryTask> Tasks;
+        protected List<IBlueBerryTask> Tasks = new List<IBlueBerryTask>();
 
         protected static BlueBerryHintManager _globalManager;
 
         protected int CounterOnEnumerateHints;
 
-        protected List<BlueBerryHint> AddedHints;
+        protected List<BlueBerryHint> AddedHints = new List<BlueBerryHint>();
 
         protected int CounterOnEnumerateTasks;
 
-        protected List<IBlueBerryTask> RegisterTasks;
+        protected List<IBlueBerryTask> RegisterTasks = new List<IBlueBerryTask>();
 
-        protected List<IBlueBerryTask> UnregisterTasks;
+        protected List<IBlueBerryTask> UnregisterTasks = new List<IBlueBerryTask>();
 
         public static BlueBerryHintManager GetInstance()
         {

@@ -64,6 +64,9 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 }
             }                        
 
+            if (_isFinished || _isCancelled)//the loop has already ended the task and run OnStopped
+                return true;
+
             _isFinished = true;
             _status = BlueBerryTaskStatus.idle;
             _lockTable.ReleaseAllLocks();
@@ -150,7 +153,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         /// </summary>
         public override void ExecuteOneStep(BlueBerryTaskFrequency frequency)
         {
-            if ((frequency!=BlueBerryTaskFrequency.low) || !IsUpdatedAtLowFrequency())
+            if ((frequency!=BlueBerryTaskFrequency.high) || !IsUpdatedAtLowFrequency())
             {//在满足频率的时候，执行循环
                 if (_isFinished || _isCancelled ||//执行终止了
                     _status == BlueBerryTaskStatus.idle || !_isStartSignal)//没有设定流程开始

@@ -16,12 +16,12 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         /// <summary>
         /// Internal comment
         /// </summary>
-        protected Dictionary<uint, TasksOnBlueBerryResource> _mapResourceToLockingTasks;
+        protected Dictionary<uint, TasksOnBlueBerryResource> _mapResourceToLockingTasks = new Dictionary<uint, TasksOnBlueBerryResource>();
 
         /// <summary>
         /// Internal comment
         /// </summary>
-        protected Dictionary<IBlueBerryTask, List<uint>> _mapTaskToLockedResources;
+        protected Dictionary<IBlueBerryTask, List<uint>> _mapTaskToLockedResources = new Dictionary<IBlueBerryTask, List<uint>>();
 
         /// <summary>
         /// Internal GlogbalManager

@@ -135,13 +135,15 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                     return false;
 
                 //Finish Current Step, Go to next Step
+                // The task is taken before ExecuteToNext, which clears it when the step disposes it.
+                IBlueBerryTask stepTask = _nextStep.Task;
                 BlueBerrySequenceTaskStep nextStep = _nextStep.ExecuteToNext(BlueBerryTaskFrequency.low);
                 if (nextStep != _nextStep)
                 {//Transistion to another state
                     // Resources and hints of the step being left are released before the next step
                     // starts, so the two steps never hold them together.
-                    BlueBerryReourceManager.GetInstance().UnLockTaskResources(_nextStep.Task);
-                    BlueBerryHintManager.GetInstance().UnregisterTask(_nextStep.Task); //Disable hints process for curreent step
+                    BlueBerryReourceManager.GetInstance().UnLockTaskResources(stepTask);
+                    BlueBerryHintManager.GetInstance().UnregisterTask(stepTask); //Disable hints process for curreent step
                 }
 
                 if (nextStep != _nextStep)
@@ -231,6 +233,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 // Only the hint registration is undone here; the step's locked resources are not
                 // released on cancel.
                 BlueBerryHintManager.GetInstance().UnregisterTask(_nextStep.Task); //Disable hints process for curreent step
+                _nextStep = null; // no step runs any more, so Status reports idle
                 _isCancelled = true;
                 OnStopped();
                 _isCancelRequested = false;
@@ -251,12 +254,14 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 else if (Status != BlueBerryTaskStatus.idle)
                 {
                     // The frequency is handed to the step, which returns itself while still
-                    // working or its successor when done.
+                    // working or its successor when done. The task is taken first, since a step that
+                    // disposes its task clears it.
+                    IBlueBerryTask stepTask = _nextStep.Task;
                     BlueBerrySequenceTaskStep nextStep = _nextStep.ExecuteToNext(frequency);
                     if (nextStep != _nextStep)
                     {//Transistion to another state
-                        BlueBerryReourceManager.GetInstance().UnLockTaskResources(_nextStep.Task);
-                        BlueBerryHintManager.GetInstance().UnregisterTask(_nextStep.Task); //Disable hints process for curreent step
+                        BlueBerryReourceManager.GetInstance().UnLockTaskResources(stepTask);
+                        BlueBerryHintManager.GetInstance().UnregisterTask(stepTask); //Disable hints process for curreent step
                     }
 
                     if (nextStep != _nextStep)

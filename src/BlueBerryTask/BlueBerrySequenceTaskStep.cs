@@ -1,6 +1,3 @@
-using Brimeto.TELMELIX.Common;
-using Brimeto.TELMELIX.Notification;
-
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
@@ -21,6 +20,11 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         public virtual bool IsFinished { get { return _isFinished; } }
         public virtual bool IsCancelled { get { return _isCancelled; } }
         public BlueBerryTaskLockTable Locks { get { return _lockTable; } }
+
+        public BlueBerryTask()
+        {
+            _lockTable = new BlueBerryTaskLockTable(this);
+        }
 
         #region IDispose implementation
         public void Dispose()

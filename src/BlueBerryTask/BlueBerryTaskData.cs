@@ -10,8 +10,8 @@ namespace Brimeto.TELMELIX.BlueBerryTask
     {
         #region Member Variables
 
-        private Dictionary<int, BlueBerryTaskDataItem> m_TaskData = null;
-        protected Stack<Dictionary<int, BlueBerryTaskDataItem>> _stack = null;
+        private Dictionary<int, BlueBerryTaskDataItem> m_TaskData = new Dictionary<int, BlueBerryTaskDataItem>();
+        protected Stack<Dictionary<int, BlueBerryTaskDataItem>> _stack = new Stack<Dictionary<int, BlueBerryTaskDataItem>>();
 
         #region IDisposable members....
 

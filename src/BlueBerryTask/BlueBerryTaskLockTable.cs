@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Brimeto.TELMELIX.BlueBerry;
-using Brimeto.TELMELIX.Common;
-using Brimeto.TELMELIX.Debug;
-using Brimeto.TELMELIX.Notification;
 
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
@@ -26,12 +22,21 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         /// <summary>
         /// Temporary lock
         /// </summary>
-        protected SortedList<uint, TasksOnBlueBerryResource.ResourceLockType> _listOfTemporaryLock = null;
+        protected SortedList<uint, TasksOnBlueBerryResource.ResourceLockType> _listOfTemporaryLock = new SortedList<uint, TasksOnBlueBerryResource.ResourceLockType>();
 
         /// <summary>
         /// Permanent lock
         /// </summary>
-        protected SortedList<uint, TasksOnBlueBerryResource.ResourceLockType> _listOfPermanentLock = null;
+        protected SortedList<uint, TasksOnBlueBerryResource.ResourceLockType> _listOfPermanentLock = new SortedList<uint, TasksOnBlueBerryResource.ResourceLockType>();
+
+        /// <summary>
+        /// Creates the lock table of a task.
+        /// </summary>
+        /// <param name="task">The task that asks for the locks.</param>
+        public BlueBerryTaskLockTable(IBlueBerryTask task)
+        {
+            _task = task;
+        }
 
         #region IDisposable Members
         /// <summary>Releases unmanaged resources and performs other cleanup operations before the

@@ -18,6 +18,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         //to make this class to be a singleton
         private BlueBerryTaskManager()
         {
+            m_compositeTask = new BlueBerryCompositeTask();
         }
 
         public System.Action StartDrawAllTasksDelegate { get; set; }
@@ -173,7 +174,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
 
         public void AppendTask(IBlueBerryTask task)
         {
-            m_compositeTask.AppendTask(task); //append child to the compositeTask
+            m_compositeTask.AppendTask(task, null); //append child to the compositeTask
         }
 
         public void RemoveTask(IBlueBerryTask task)

@@ -3,11 +3,11 @@ namespace Brimeto.TELMELIX.BlueBerryTask
     public class BlueBerryThreadOnceTask : BlueBerryTask, System.IDisposable, IBlueBerryTask, IBlueBerryTaskWithCancelRequest
     {
         #region Private member variables
-        protected Notelib.NLManualResetEvent _eventForPause;
-        protected Notelib.NLManualResetEvent _eventForCancel;
-        protected Notelib.NLManualResetEvent _eventForResume;
-        protected Notelib.NLManualResetEvent _eventForFinish;
-        protected Notelib.NLManualResetEvent _eventForBeingPaused;
+        protected Notelib.NLManualResetEvent _eventForPause = new Notelib.NLManualResetEvent(false);
+        protected Notelib.NLManualResetEvent _eventForCancel = new Notelib.NLManualResetEvent(false);
+        protected Notelib.NLManualResetEvent _eventForResume = new Notelib.NLManualResetEvent(false);
+        protected Notelib.NLManualResetEvent _eventForFinish = new Notelib.NLManualResetEvent(false);
+        protected Notelib.NLManualResetEvent _eventForBeingPaused = new Notelib.NLManualResetEvent(false);
         // true for the task has been started and not been terminated yet
         private volatile bool _isStarted;
         // true once the task thread has been started since the last reset
@@ -17,9 +17,9 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         private volatile bool _isCancelStarted;
         // true once the background thread has been queued
         private bool _isThreadCreated;
-        private Notelib.NLManualResetEvent _eventForThreadStart;
-        private Notelib.NLManualResetEvent _eventForThreadTerminate;
-        private Notelib.NLManualResetEvent _eventForThreadEnd;
+        private Notelib.NLManualResetEvent _eventForThreadStart = new Notelib.NLManualResetEvent(false);
+        private Notelib.NLManualResetEvent _eventForThreadTerminate = new Notelib.NLManualResetEvent(false);
+        private Notelib.NLManualResetEvent _eventForThreadEnd = new Notelib.NLManualResetEvent(false);
         #endregion
         public override bool IsUpdatedAtLowFrequency()
         {
@@ -246,7 +246,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         {
             // A low-frequency task ignores high-frequency ticks, so it advances only on
             // low-frequency calls.
-            if (frequency == BlueBerryTaskFrequency.highFreq)
+            if (frequency == BlueBerryTaskFrequency.high)
             {
                 if (IsUpdatedAtLowFrequency())
                 {
@@ -420,8 +420,8 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 Cancel();
                 _eventForThreadTerminate.Set();
                 _eventForThreadEnd.WaitOne(100);
-                _isDisposed = true;
             }
+            // The base sets _isDisposed after disposing the lock table.
             base.Dispose(isDisposing);
         }
         #endregion

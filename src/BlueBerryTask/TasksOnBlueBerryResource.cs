@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading; 
 
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
@@ -14,7 +13,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         }
         #endregion
         #region Properties
-        protected List<IBlueBerryTask> _List;
+        protected List<IBlueBerryTask> _List = new List<IBlueBerryTask>();
         public ResourceLockType LockType { get; private set; }
         #endregion
         #region public Methods

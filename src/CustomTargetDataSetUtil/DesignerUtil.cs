@@ -27,7 +27,7 @@ namespace CustomTargetDataSetUtil
             if (kernel32 != null)
             {
                 bool endsWith = kernel32.FullName.ToUpper().EndsWith("BUILD.FX.CS");
-                if (endsWith)
+                if (!endsWith)
                 {
                     bRetVal = true;
                 }

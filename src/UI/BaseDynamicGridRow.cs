@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Utilities;
@@ -328,6 +327,6 @@ namespace Brimeto.TELMELIX.UI
 
         #endregion
 
-        protected List<IDataGridDynamicCell> m_cells;
+        protected List<IDataGridDynamicCell> m_cells = new List<IDataGridDynamicCell>();
     }
 }

@@ -4,6 +4,9 @@ namespace Brimeto.TELMELIX.UI
 {
     public abstract class BaseElementTable<T> :DynamicGridDataTable, IElementTable<T>
     {
+        protected BaseElementTable(int columnNum, string tableName) : base(columnNum, tableName)
+        {
+        }
 
         /// <summary>
         /// Returns the element list

@@ -38,7 +38,7 @@ namespace Brimeto.TELMELIX.UI
                 suffix = SCS900Strings.Item_CameraWbCloudy;
             else return NLSmartString.From(value);
 
-            return NLSmartString.FromFixedText(@" (", suffix, NLSmartString.From(value));
+            return NLSmartString.FromFixedText(@"{0} ({1})", suffix, NLSmartString.From(value));
         }
 
         /// <summary>

@@ -123,5 +123,15 @@ namespace Brimeto.TELMELIX.UI
             UseAuto = useAuto;
             UseDefault = useDefault;
         }
+
+        /// <summary>
+        /// Ctor for a property that is not in automatic mode.
+        /// </summary>
+        /// <param name="useDefault">Flag for whether the setting must be default</param>
+        /// <param name="value">Value for the camera setting</param>
+        public CameraVideoProperty(bool useDefault, int value)
+            : this(value, false, useDefault)
+        {
+        }
     }
 }

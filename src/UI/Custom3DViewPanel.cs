@@ -7,10 +7,7 @@ using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Application;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Event;
 using Brimeto.TELMELIX.Framework.Map;
-using Brimeto.TELMELIX.Framework.Resource;
-using Brimeto.TELMELIX.Framework.Service;
 using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI

@@ -1,4 +1,5 @@
 using System;
+using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.UI
 {
@@ -7,6 +8,14 @@ namespace Brimeto.TELMELIX.UI
     /// </summary>
     public class DataGridEmptyCell : BaseDataGridDynamicCell
     {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="colHeaderText">Text to be displayed in column header</param>
+        public DataGridEmptyCell(NLSmartString colHeaderText) : base(colHeaderText)
+        {
+        }
+
         /// <summary>
         /// The CellType
         /// </summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Brimeto.Notelib;
 
-using Brimeto.TELMELIX.Framework.Message;
 using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI

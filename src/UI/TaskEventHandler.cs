@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework.Task;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.UI.Workflows;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.UI.UserInput;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -11,5 +11,10 @@ namespace Brimeto.TELMELIX.Framework.Converter
         {
 
         }
+
+        public FormatParseException(NLSmartString message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
     }
 }

@@ -104,7 +104,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
             },
             new ColorInfo
             {
-                ColorName = Names[9],
+                ColorName = Names[7],
                 Color = colorValues[7],
                 SystemColorName = "Green"
             },
@@ -116,7 +116,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
             },
             new ColorInfo
             {
-                ColorName = Names[7],
+                ColorName = Names[9],
                 Color = colorValues[9],
                 SystemColorName = "Lime"
             },

@@ -1,16 +1,7 @@
 using Brimeto.Notelib;
-using Brimeto.Notelib.Pipeline;
-using Brimeto.Notelib.Pipeline.Exceptions;
-using Brimeto.Notelib.Pipeline.Jobs;
-using Brimeto.Notelib.Pipeline.Machines.Traverse;
 using Brimeto.Notelib.Units;
-using Brimeto.TELMELIX.Constants;
 using Brimeto.TELMELIX.Resources;
-using System;
 using System.Globalization;
-using System.Linq;
-using Brimeto.TELMELIX.Language;
-using Brimeto.TELMELIX.Services;
 
 namespace Brimeto.TELMELIX.Framework.Converter
 {
@@ -69,11 +60,11 @@ namespace Brimeto.TELMELIX.Framework.Converter
 					}
 				case UnitRoots.Squared:
 					{
-						return NLSmartString.FromFixedText( "² " , unitText );
+						return NLSmartString.FromFixedText( "{0}²" , unitText );
 					}
 				case UnitRoots.Cubed:
 					{
-						return NLSmartString.FromFixedText( "³ " , unitText );
+						return NLSmartString.FromFixedText( "{0}³" , unitText );
 					}
             }
         }

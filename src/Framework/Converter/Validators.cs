@@ -3,14 +3,6 @@ using System.Collections.Generic;
 
 namespace Brimeto.TELMELIX.Framework.Converter
 {
-    public interface IDataValidation
-    {
-        bool Validate( object data );
-        Notelib.NLSmartString ErrorString { get;set; }
-        bool HasError { get; }
-        object Units { set; }
-    }
-
     public class Validators : IValidatorContainer
     {
         #region Public
@@ -98,6 +90,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
             {
                 double result = double.MinValue;
                 bool retval = Formatters.FormatX.TextToDouble( data.ToString(), out result );
+                m_hasError = !retval;
                 return retval;
             }
         }
@@ -109,6 +102,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
             {
                 double result = double.MinValue;
                 bool retval = Formatters.FormatX.ParsePlainStation( data.ToString(), m_units, out result );
+                m_hasError = !retval;
                 return retval;
             }
 

@@ -1,14 +1,3 @@
-using System;
-using System.Collections.Generic;
-using Brimeto.TELMELIX.Data;
-using Brimeto.TELMELIX.Data.MetaData;
-using Brimeto.TELMELIX.Data.CachedData;
-using Brimeto.TELMELIX.Data.JobData;
-using Brimeto.TELMELIX.Properties;
-using Brimeto.TELMELIX.Utilities;
-using Brimeto.TELMELIX.Resources;
-using Brimeto.Notelib.Net;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Position;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -7,10 +7,20 @@ namespace Brimeto.TELMELIX.Framework.Data
     public partial class ConditionalXSectionSlope : BasedXSectionSlope
     {
         /// <summary>
-        /// Stays null in this part of the class, so GetSlopes, AddSlope and the queries below
-        /// depend on it being assigned before use.
+        /// The child slopes, in the order they were added.
         /// </summary>
-        private List<IXSectionSlope> m_lstSlopes = null;
+        private List<IXSectionSlope> m_lstSlopes = new List<IXSectionSlope>();
+
+        public ConditionalXSectionSlope(NLSmartString sName, HingePoint hingePoint, SlopeType eType, SlopeDirectionType eDirectionType)
+            : base(sName, hingePoint, eType, eDirectionType)
+        {
+        }
+
+        public ConditionalXSectionSlope(NLSmartString sName, HingePoint hingePoint, SlopeType eType, SlopeDirectionType eDirectionType, bool bEnable)
+            : base(sName, hingePoint, eType, eDirectionType, bEnable)
+        {
+        }
+
         public IEnumerable<IXSectionSlope> GetSlopes()
         {
             foreach (IXSectionSlope slope in m_lstSlopes)

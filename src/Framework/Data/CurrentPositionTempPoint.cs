@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -17,6 +15,15 @@ namespace Brimeto.TELMELIX.Framework.Data
     {
         private readonly NLSmartString _name;
         private readonly NLLocation _location;
+
+        /// <summary>
+        /// A placeholder point with the given name at the given location
+        /// </summary>
+        public CurrentPositionTempPoint(NLSmartString name, NLLocation location)
+        {
+            _name = name;
+            _location = location;
+        }
 
         /// <summary>
         /// Get point name

@@ -1,8 +1,6 @@
 using System.Drawing;
 using Brimeto.Notelib;
 
-using Brimeto.TELMELIX.Framework.Utility;
-using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -87,7 +85,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 		/// </summary>
 		public static DesignValue CreateColorValue(Color color)
 		{
-			return new DesignValue(DesignValueTypes.Color, DesignValueSubTypes.None, color, null, null);
+			return new DesignValue(DesignValueTypes.Color, DesignValueSubTypes.NA, color, null, null);
 		}
 
 		/// <summary>
@@ -100,11 +98,11 @@ namespace Brimeto.TELMELIX.Framework.Data
 		}
 
 		/// <summary>
-		/// Same as the sub-kind overload with DesignValueSubTypes.None.
+		/// Same as the sub-kind overload with DesignValueSubTypes.NA.
 		/// </summary>
 		public static DesignValue CreateDistanceValue(double distance, double? tolerance)
 		{
-			return CreateDistanceValue(DesignValueSubTypes.None, distance, tolerance);
+			return CreateDistanceValue(DesignValueSubTypes.NA, distance, tolerance);
 		}
 
 		public static DesignValue CreateDistanceValue(DesignValueSubTypes subType, double distance, double? tolerance)
@@ -121,12 +119,12 @@ namespace Brimeto.TELMELIX.Framework.Data
 			val.Northing = northing;
 			val.Easting = easting;
 
-			return new DesignValue(DesignValueTypes.NorthingEasting, DesignValueSubTypes.None, val, designLoc, tolerance);
+			return new DesignValue(DesignValueTypes.NE, DesignValueSubTypes.NA, val, designLoc, tolerance);
 		}
 
 		public static DesignValue CreateTextValue(string text)
 		{
-			return new DesignValue(DesignValueTypes.Text, DesignValueSubTypes.None, text, null, null);
+			return new DesignValue(DesignValueTypes.Text, DesignValueSubTypes.NA, text, null, null);
 		}
 
 		/// <summary>
@@ -135,7 +133,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 		/// </summary>
 		public static DesignValue CreateUnrecognizedValue(string text)
 		{
-			return new DesignValue(DesignValueTypes.Text, DesignValueSubTypes.Unrecognized, text, null, null);
+			return new DesignValue(DesignValueTypes.Text, DesignValueSubTypes.UnrecognizedValue, text, null, null);
 		}
 
 		public static DesignValue CreateGradeValue(DesignValueSubTypes subType, double grade, NLLocation designLoc, double? tolerance)

@@ -42,7 +42,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
         public override FXLAttribute.AttributeType Type()
         {
-            FXLAttribute.AttributeType ret = FXLAttribute.AttributeType.Base;
+            FXLAttribute.AttributeType ret;
 
             ret = FXLAttribute.AttributeType.Date;
 
@@ -67,7 +67,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             if (m_eDateFormat == FXLDateAttribute.DATEFORMAT.FULLDATE)
                 return CultureInfo.InvariantCulture.DateTimeFormat.LongDatePattern;
             if ( m_eDateFormat == FXLDateAttribute.DATEFORMAT.FULLDATE_SHORTTIME )
-                return CultureInfo.InvariantCulture.DateTimeFormat.LongDatePattern + " " + CultureInfo.InvariantCulture.DateTimeFormat.LongTimePattern;
+                return CultureInfo.InvariantCulture.DateTimeFormat.LongDatePattern + " " + CultureInfo.InvariantCulture.DateTimeFormat.ShortTimePattern;
 
             return CultureInfo.InvariantCulture.DateTimeFormat.FullDateTimePattern;
         }
@@ -152,7 +152,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
             if (!bRet)
             {
-                if ( m_eKeyinProperties == KeyinProperties.Tabular )
+                if ( m_eKeyinProperties == KeyinProperties.Normal )
                 {
                     bRet = (m_stDate == m_zeroDate);
                 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	public class FXLFileAttribute : FXLStringAttribute

@@ -1,6 +1,3 @@
-using System;
-using Brimeto.Notelib;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

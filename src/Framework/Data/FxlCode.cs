@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Xml;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,6 +1,5 @@
 #region System Using Directives
 
-using System;
 using System.Linq;
 using System.Collections.Generic;
 #endregion

@@ -29,19 +29,20 @@ namespace Brimeto.TELMELIX.Framework.Data
         public double dLineStyleScale;
 
         /// <summary>
-        /// Strings start out null, not empty, so callers must check for null.
+        /// Strings start out empty, as the reader leaves an absent attribute, so properties that
+        /// are never read (a control code's category, a point code's line styles) are not null.
         /// </summary>
         public FxlCodeProperty()
         {
-            sName = null;
-            sCategory = null;
-            sLayer = null;
+            sName = "";
+            sCategory = "";
+            sLayer = "";
             dwColor = 0;
             bReverseDirection = false;
             bIsBreakline = false;
             bIncludeInSurface = false;
-            sFieldLineStyle = null;
-            sLineStyleName = null;
+            sFieldLineStyle = "";
+            sLineStyleName = "";
             dLineStyleScale = 0.0;
         }
     }

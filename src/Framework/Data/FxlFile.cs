@@ -1,13 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml;
-using System.Windows.Forms;
 
-using Brimeto.TELMELIX.Framework.UI;
 using Brimeto.TELMELIX.Framework.Data.Serialization;
-using Brimeto.TELMELIX.Framework.Data.Serialization.Details;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -56,6 +52,18 @@ namespace Brimeto.TELMELIX.Framework.Data
         {
             get { return m_DefaultCodeAttribute; }
             set { m_DefaultCodeAttribute = value; }
+        }
+
+        /// <summary>
+        /// An empty library; LoadFromFile fills it.
+        /// </summary>
+        public FxlFile()
+        {
+            m_CodeLists = new List<FxlCode>();
+            m_GroupLists = new List<FxlGroup>();
+            m_CategoryGroupList = new List<FxlGroup>();
+            m_LayerDefinitions = new List<FxlCodeLayerDefinition>();
+            m_LineStyleDefinitions = new List<FxlCodeLineStyleDefinition>();
         }
 
         /// <summary>

@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;   
-
-using Brimeto.TELMELIX.Framework.Runtime;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -13,9 +10,18 @@ namespace Brimeto.TELMELIX.Framework.Data
         public string m_sGroupName;
         public string m_sDescription;
         /// <summary>
-        /// This must be assigned before any add or lookup, since nothing here creates it.
+        /// Created empty by the constructor.
         /// </summary>
         public List<FxlCode> m_GroupFeatureCodes;
+
+        /// <summary>
+        /// A named group without codes.
+        /// </summary>
+        public FxlGroup(string sGroupName)
+        {
+            m_sGroupName = sGroupName;
+            m_GroupFeatureCodes = new List<FxlCode>();
+        }
 
         //- Function to add FeatureCode to group, where groupname already set
         //- Return the index in the list the item is added at (returns -1 for fail)

@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Xml;
 
-using Brimeto.TELMELIX.Data.Notelib;
-using Brimeto.TELMELIX.Framework.Types;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	//This class has member functions that are used to read/write a .fxl document
@@ -742,6 +739,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 							if( GetAttribute( attribute_map, fa.bxr("", 63106), out code_name ) )
 							{
 								NewCode = new FxlCode( code_name, FXLFILE_FEATURE.FXL_FEATURE_CONTROLCODE );
+								NewCode.m_FXLSource = control_code_node;
 								NewCode.m_eControlCodeType = FXLFILE_CONTROLCODETYPE.FXL_CONTROLCODE_UNKNOWN;
 							}
 							if( NewCode != null )

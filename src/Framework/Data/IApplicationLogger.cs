@@ -1,57 +1,9 @@
 namespace Brimeto.TELMELIX.Framework.Data
 {
     /// <summary>
-    /// The various logging levels supported by the CApplicationLogger.
-    /// </summary>
-    public enum LoggingLevels 
-    {
-        /// <summary>
-        /// No messages are written to the log.
-        /// </summary>
-        NoneLoggingLevel,
-
-        /// <summary>
-        /// Only fatal messages are written to the log.
-        /// </summary>
-        FatalLoggingLevel,
-
-        /// <summary>
-        /// Only fatal and error messages are written to the log.
-        /// </summary>
-        ErrorLoggingLevel,
-
-        /// <summary>
-        /// Only fatal, error, and warning messages are written to the log.
-        /// </summary>
-        WarnLoggingLevel,
-        
-        /// <summary>
-        /// Only fatal, error, warning and informational messages are written to
-        /// the log.
-        /// </summary>
-        InfoLoggingLevel,
-        
-        /// <summary>
-        /// Informational messages, of some importance, and above are written to the log.
-        /// </summary>
-        ImportantInfoLoggingLevel,
-
-        /// <summary>
-        /// Debug messages and above are written to the log.
-        /// </summary>
-        DebugLoggingLevel,
-        
-        /// <summary>
-        /// Most detailed level; the order of members matters because each level includes the ones
-        /// before it.
-        /// </summary>
-        VerboseLoggingLevel
-    };
-
-    /// <summary>
     /// Functionality for logging messages at various levels. The methods
-    /// available are based on the levels specified in the CApplicationLogger class:
-    /// FatalLoggingLevel, ErrorLoggingLevel, WarnLoggingLevel, InfoLoggingLevel, and DebugLoggingLevel.
+    /// available are based on the levels of LoggingLevels (LoggerFlags.cs):
+    /// Fatal, Error, Warning, Info and Debug.
     /// </summary>
     public interface IApplicationLogger
     {

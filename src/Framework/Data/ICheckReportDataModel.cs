@@ -1,6 +1,5 @@
 using System;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
 using Brimeto.TELMELIX.UI;
 

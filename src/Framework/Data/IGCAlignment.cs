@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Framework.Map;
-using Brimeto.TELMELIX.Framework.Model;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
     /// <summary>
     /// An alignment can also format values, so stations are displayed in the alignment's own units.
     /// </summary>
-    public interface IGCAlignment : IGCShapeObject, ICustomDoubleFormatter
+    public interface IGCAlignment : IGCShapeObject, ICustomDoubleFormatter, IDisposable
     {
         #region Properties
 

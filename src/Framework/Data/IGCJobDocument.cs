@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 using Brimeto.TELMELIX.Data.JobData.IssueReports;
-using Brimeto.TELMELIX.Framework.Data.ReportGen;
 using Brimeto.TELMELIX.Framework.Services;
 
 namespace Brimeto.TELMELIX.Framework.Data

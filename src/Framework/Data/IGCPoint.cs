@@ -1,4 +1,3 @@
-using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

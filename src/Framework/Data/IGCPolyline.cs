@@ -1,4 +1,3 @@
-using System.Drawing;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,5 +1,4 @@
 using System;
-using Brimeto.TELMELIX.UI;
 using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
-using Brimeto.Notelib.NLMath;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

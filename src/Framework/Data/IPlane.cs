@@ -1,5 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Data.JobData.StakeOut;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -34,6 +34,11 @@ namespace Brimeto.TELMELIX.Framework.Data
 		/// </summary>
 		IGCPoint pointRecord { get; }
 
+		/// <summary>
+		/// When the point was measured; PointItemCollection sorts by it second.
+		/// </summary>
+		System.DateTime TimeMeasured { get; }
+
 		#endregion
 	}
 }

@@ -1,6 +1,4 @@
-using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.SCS910.CommonStore;
-using Brimeto.TELMELIX.Resources;
+using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -14,5 +12,12 @@ namespace Brimeto.TELMELIX.Framework.Data
         /// No setter, so callers cannot change the flag.
         /// </summary>
         public bool IsTangentSegment { get { return isTangentSegment; } }
+
+        public InspectionLineSegment(NLLocation L1, NLLocation L2, bool bUsePrevAzimuth,
+            double dStartStation, double dEndStation, bool bIsTangentSegment)
+            : base(L1, L2, bUsePrevAzimuth, dStartStation, dEndStation)
+        {
+            isTangentSegment = bIsTangentSegment;
+        }
     }
 }

@@ -1,14 +1,4 @@
 using System.Runtime.InteropServices;
-using Brimeto.TELMELIX.Core;
-using Brimeto.TELMELIX.Core.Data;
-using Brimeto.TELMELIX.Core.Exceptions;
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
-using Brimeto.TELMELIX.Core.Utility;
-using Brimeto.TELMELIX.Framework.Evaluation;
-using Brimeto.TELMELIX.Framework.Jobs.Storage;
-using Brimeto.TELMELIX.Framework.Widgets;
-using Brimeto.TELMELIX.TotalStation;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

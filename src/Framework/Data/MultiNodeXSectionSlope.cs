@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
-using Brimeto.TELMELIX.Testing.API;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data
@@ -138,7 +135,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 		    // This sentinel slope is returned when no slope intersects the location.
 		    dSlope = -9.99e+27;
 
-		    eType = SlopeType.Unknown;
+		    eType = SlopeType.None;
             s1 = NLLocation.GetInvalidLoc();
             xSlopeHinge = s1;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using Brimeto.TELMELIX.Data;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data

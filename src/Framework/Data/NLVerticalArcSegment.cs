@@ -33,7 +33,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             double dStartStation, double dEndStation ) : base()
         {
             // set type
-            m_type = PIDataBase.SegmentType.ST_VERTICAL_ARC;
+            m_type = SegmentType.ST_VERTICAL_ARC;
 
             // assign points
             V1 = L1;

@@ -20,7 +20,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             double dStartStation, double dEndStation ) : base()
         {
             // set type
-            m_type = PIDataBase.SegmentType.ST_VERTICAL_LINE;
+            m_type = SegmentType.ST_VERTICAL_LINE;
 
             // assign points
             V1 = L1;

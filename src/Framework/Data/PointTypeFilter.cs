@@ -1,17 +1,4 @@
 using System;
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Core;
-using Brimeto.TELMELIX.Core.Exceptions;
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
-using Brimeto.TELMELIX.Core.Utility;
-using Brimeto.TELMELIX.Framework.GPS;
-using Brimeto.TELMELIX.Framework.Jobs;
-using Brimeto.TELMELIX.Framework.Jobs.Storage;
-using Brimeto.TELMELIX.Framework.Resources;
-using Brimeto.TELMELIX.Framework.Statements;
-using Brimeto.TELMELIX.Framework.Utility;
-using Brimeto.TELMELIX.TotalStation;
 
 #pragma warning disable 1591
 

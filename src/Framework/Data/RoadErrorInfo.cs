@@ -1,6 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.GeometryEngine.Exceptions;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.Framework.Utilities;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -985,8 +984,8 @@ namespace Brimeto.TELMELIX.Framework.Data
 					double dGrade;
 
 					// When a vertical alignment exists but does not cover the station, the
-					// elevation is marked missing and the result becomes StationOutOfRange instead
-					// of Valid.
+					// elevation is marked missing and the result becomes MissingVertical instead
+					// of StationFound.
 					if (this.ElevationAndGradeAtStation(dStation, out dElevation, out dGrade))
 						locStation = new NLLocation(locStation.x, locStation.y, dElevation);
 					else
@@ -1006,7 +1005,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 			if (found)
 			{
-				resultValue = bOutOfRange ? StationLocationQuery.StationOutOfRange : StationLocationQuery.Valid;
+				resultValue = bOutOfRange ? StationLocationQuery.MissingVertical : StationLocationQuery.StationFound;
 			}
 			return resultValue;
 		}

@@ -25,6 +25,6 @@ namespace Brimeto.TELMELIX.Framework.Data
             }
         }
 
-        private Hashtable mMap;
+        private Hashtable mMap = new Hashtable();
     }
 }

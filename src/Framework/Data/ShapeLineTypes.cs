@@ -1,11 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Jobs;
-using Brimeto.TELMELIX.Framework.Jobs.Storage;
-using Brimeto.TELMELIX.Core;
-using Brimeto.TELMELIX.Core.Exceptions;
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
-using Brimeto.TELMELIX.Core.Utility;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

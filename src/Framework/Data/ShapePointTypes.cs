@@ -1,14 +1,5 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Jobs;
-using Brimeto.TELMELIX.Framework.Jobs.Storage;
 using Brimeto.TELMELIX.Framework.Resources;
-using Brimeto.TELMELIX.Core;
-using Brimeto.TELMELIX.Core.Controller;
-using Brimeto.TELMELIX.Core.Exceptions;
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
-using Brimeto.TELMELIX.Core.Survey;
-using Brimeto.TELMELIX.Core.Utility;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

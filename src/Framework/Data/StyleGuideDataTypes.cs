@@ -1,12 +1,3 @@
-using System.Xml.Serialization;
-using Brimeto.TELMELIX.Core;
-using Brimeto.TELMELIX.Core.Exceptions;
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
-using Brimeto.TELMELIX.Core.Utility;
-using Brimeto.TELMELIX.Framework.Widgets;
-
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Brimeto.TELMELIX.Core.Logger;
 
 
 namespace Brimeto.TELMELIX.Framework.Data

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
     public class ColorHelper
@@ -77,9 +74,6 @@ namespace Brimeto.TELMELIX.Framework.Data
 }
 namespace Brimeto.TELMELIX.Framework.Data
 {
-    using System;
-    using System.Collections.Generic;
-
     public class Tuple<T1>
     {
         public Tuple(T1 item1)
@@ -150,8 +144,6 @@ internal class BooleanEventArgs : System.EventArgs
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     using System;
-    using System.Collections.Generic;
-    using System.Windows.Forms;
     using Brimeto.TELMELIX.UI;
 
     /// <summary>
@@ -205,7 +197,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 }
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
-    using System;
     using System.Collections.Generic;
 
     /// <summary>

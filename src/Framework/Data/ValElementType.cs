@@ -1,5 +1,3 @@
-using Brimeto.TELMELIX.Core.Logger;
-using Brimeto.TELMELIX.Core.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

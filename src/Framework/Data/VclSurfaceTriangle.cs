@@ -1,5 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Core.Logger;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

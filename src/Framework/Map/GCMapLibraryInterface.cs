@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Collections;
 using System.Drawing;
-using System.Windows.Forms;
 using Brimeto.Notelib;
 
 
@@ -26,6 +24,7 @@ namespace Brimeto.TELMELIX.Framework.Map
     /// </summary>
     public enum MapObjectType
     {
+        None = -1,
         Point = 0,
         Line,
         Polyline,

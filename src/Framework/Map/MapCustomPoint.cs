@@ -1,7 +1,3 @@
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Views.Design.Viewport;
-using System.Drawing;
-
 namespace Brimeto.TELMELIX.Framework.Map
 {
     public class MapCustomPoint : MapPoint, IMapObject, IMapCustomObject

@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Views.Design.Viewport;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Resources.Design;
 
 namespace Brimeto.TELMELIX.Framework.Map
 {
@@ -15,7 +11,7 @@ namespace Brimeto.TELMELIX.Framework.Map
     /// </summary>
     public class MapPolyline : MapObject, IMapObject, IMapPolyLine
     {
-        protected List<IMapSegment> _segments;
+        protected List<IMapSegment> _segments = new List<IMapSegment>();
 
         protected bool _drawArrowsFlag;
 
@@ -174,9 +170,9 @@ namespace Brimeto.TELMELIX.Framework.Map
                 _segments.Add(arc);
                 return;
             }
-            arc.Location1.Traverse2D(offset, azimuth);
-            arc.Location2.Traverse2D(offset, azimuth);
-            arc.RadiusLocation.Traverse2D(offset, azimuth);
+            arc.Location1 = arc.Location1.Traverse2D(offset, azimuth);
+            arc.Location2 = arc.Location2.Traverse2D(offset, azimuth);
+            arc.RadiusLocation = arc.RadiusLocation.Traverse2D(offset, azimuth);
             _segments.Add(arc);
             return;
             

@@ -1,6 +1,5 @@
 using System.Drawing;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.Map
 {

@@ -2,7 +2,6 @@
 using System.Drawing;
 
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.UI;
 #endregion
 
 namespace Brimeto.TELMELIX.Framework.Map

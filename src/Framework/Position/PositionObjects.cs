@@ -75,6 +75,7 @@ namespace Brimeto.TELMELIX.Framework.Position
     /// </summary>
     public enum DeviceDataType
     {
+        dtUNKNOWN = -1,
         dtGpsRawData = 0,
         dtTsShotData = 1
     }

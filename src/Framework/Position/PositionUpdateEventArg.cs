@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Messaging;
 

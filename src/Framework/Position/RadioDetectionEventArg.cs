@@ -143,9 +143,9 @@ namespace Brimeto.TELMELIX.Framework.Position
                 if (sValuesPerSignalStrength.Length > 0)
                 {
                     // If the signal strength was being sent then
-                    if ((sValuesPerSignalStrength[0].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_DataDelimeter1) == 0 ||
-                         sValuesPerSignalStrength[0].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_AlternateDataDelimeter) == 0) &&
-                        sValuesPerSignalStrength[1].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_DataDelimeter2) == 0)
+                    if ((sValuesPerSignalStrength[0].Trim().CompareTo(RadioDetectionStrings.RadioDetection_DataDelimeter1) == 0 ||
+                         sValuesPerSignalStrength[0].Trim().CompareTo(RadioDetectionStrings.RadioDetection_AlternateDataDelimeter) == 0) &&
+                        sValuesPerSignalStrength[1].Trim().CompareTo(RadioDetectionStrings.RadioDetection_DataDelimeter2) == 0)
                     {
                         this.strFileIndex = sValuesPerSignalStrength[3].Trim();
                         this.strMode = sValuesPerSignalStrength[4].Trim(); 
@@ -157,10 +157,10 @@ namespace Brimeto.TELMELIX.Framework.Position
                         this.strSignalStrength = sValuesPerSignalStrength[12].Trim(); 
                         this.strGain = sValuesPerSignalStrength[13].Trim(); 
                     }
-                    else if (sValuesPerSignalStrength[0].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_TraceDelimeter) == 0)
+                    else if (sValuesPerSignalStrength[0].Trim().CompareTo(RadioDetectionStrings.RadioDetection_DataDelimeter1) == 0)
                     {
-                        if (sValuesPerSignalStrength[1].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_EnhancedTraceDelimeter) == 0 ||
-                            sValuesPerSignalStrength[1].Trim().CompareTo(Brimeto.TELMELIX.Resources.Strings.RadioDetection_TraceDelimeter) == 0)
+                        if (sValuesPerSignalStrength[1].Trim().CompareTo(RadioDetectionStrings.RadioDetection_EnhancedTraceDelimeter) == 0 ||
+                            sValuesPerSignalStrength[1].Trim().CompareTo(RadioDetectionStrings.RadioDetection_TraceDelimeter) == 0)
                         {
                             this.strFileIndex = sValuesPerSignalStrength[2].Trim();
                             this.strFrequencyInHz = sValuesPerSignalStrength[4].Trim(); 
@@ -201,7 +201,7 @@ namespace Brimeto.TELMELIX.Framework.Position
                     fValue /= 100;
                     break;
                 case eValueType.Feet:
-                    fValue *= 0.0254;
+                    fValue *= 0.3048;
                     break;
             }
             return fValue.ToString("0.0");

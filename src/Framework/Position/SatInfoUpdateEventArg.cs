@@ -1,5 +1,3 @@
-using Brimeto.TELMELIX.GPSDevice;
-
 namespace Brimeto.TELMELIX.Framework.Position
 {
   /// <summary>

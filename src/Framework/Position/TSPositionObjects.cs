@@ -115,6 +115,10 @@ namespace Brimeto.TELMELIX.Framework.Position
         CTCT_MAST_MEASUREUP_TOOL,
         BRIMETO_AT360,
         LASTPRISMTYPE,
+        /// <summary>
+        /// Other name of the user defined prism; the change target settings use it as their default target type.
+        /// </summary>
+        PRISM_BRYAN_OR_LAIPLY = BRIMETO_CUSTOM_DEFINED,
     }
 
     public enum TRACKLIGHT

@@ -1,7 +1,3 @@
-using System;
-using Brimeto.TELMELIX.Resources;
-using Brimeto.Notelib;
-
 namespace Brimeto.TELMELIX.Framework.Position
 {
     public class gpsRtkStatusData

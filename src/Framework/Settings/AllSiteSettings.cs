@@ -1,7 +1,4 @@
-using System.Data;
 using System;
-using System.Linq;
-using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 
@@ -19,6 +16,14 @@ namespace Brimeto.TELMELIX.Framework.Settings
     // For backwards compatibility, this value should not be changed.  
     // Settings init code is run from a static constructor to assure accessibility by other classes' static constructors.
     private static string projectPath = null;
+
+    /// <summary>Name of the registry value that holds the project path.</summary>
+    private const string regProjectPath = "regProjectPath";
+
+    private AllSiteSettings(Settings parentSettings)
+      : base(parentSettings)
+    {
+    }
 
     /// <summary>
     /// The folder where testing results are saved

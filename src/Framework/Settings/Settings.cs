@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
-using Brimeto.Resources.StringManager;
-using Brimeto.TELMELIX.Framework.Logger;
 
 namespace Brimeto.TELMELIX.Framework.Settings
 {

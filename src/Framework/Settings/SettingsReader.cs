@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.TELMELIX.Constants;
-using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Settings
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.IO;
 using Brimeto.TELMELIX.Framework.Workflow;
 
@@ -19,6 +18,11 @@ namespace Brimeto.TELMELIX.Framework.Settings
     /// <summary>The SCS site name</summary>
     private string site;
     #endregion
+
+    private SiteSettings(AllSiteSettings parentSettings)
+      : base(parentSettings)
+    {
+    }
 
     #region Properties
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using Brimeto.TELMELIX.Constants;
 
@@ -33,7 +32,12 @@ namespace Brimeto.TELMELIX.Framework.Settings
     /// <summary>
     /// The name of the current work order.
     /// </summary>
-    private string mWOName;
+    private string mWOName = "";
+
+    private WOSettings(SiteSettings parentSettings)
+      : base(parentSettings)
+    {
+    }
 
     /// <summary>
     /// Valids the settings.

@@ -55,7 +55,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     // DoAction goes through SafeInvoker so the handler runs on the screen's
                     // thread. If SafeInvoker is null the action is skipped, yet execution still
                     // reports success.
-                    this.Task.SafeInvoker(new System.Action(this.DoAction), new object[0]);
+                    this.Task.SafeInvoker.Invoke(new System.Action(this.DoAction), new object[0]);
                 }
             }
             return true;

@@ -1,16 +1,8 @@
 using System;
-using System.Linq;
 using System.Threading;
 
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Exceptions;
-using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Workflow.Data;
 
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework;
-using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.Framework.UI;
 using Brimeto.TELMELIX.UI;
 
 
@@ -79,7 +71,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             m_evtFinalized.Reset();
             m_evtCancelFinalized.Reset();
 
-            InitializeProgressDialog(InitMsg, Brimeto.TELMELIX.Resources.SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
+            ShowWaitMessageBox(InitMsg, Brimeto.TELMELIX.Resources.SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
 
             /// Fire off the command to a background thread and pass it the callback
             ThreadPool.QueueUserWorkItem(new WaitCallback(ExecuteCommand), ProgressDialog);            
@@ -152,6 +144,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         private void OnExecute(Object obj)
         {
             m_blnSuccess = OnExecute();
+            m_evtCancelFinalized.Set();
             m_evtFinalized.Set();
         }
 

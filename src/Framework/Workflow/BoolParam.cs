@@ -75,7 +75,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		{
 		}
 
-		public BoolParam(string name, ArgSettings settings, Param[] parentParams) :
+		public BoolParam(string name, ArgSettings settings, params Param[] parentParams) :
 			this(name, settings, false, false, null, parentParams)
 		{
 		}
@@ -85,7 +85,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		{
 		}
 
-		public BoolParam(string name, ArgSettings settings, bool defaultValue, Param[] parentParams) :
+		public BoolParam(string name, ArgSettings settings, bool defaultValue, params Param[] parentParams) :
 			this(name, settings, true, defaultValue, null, parentParams)
 		{
 		}
@@ -95,7 +95,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		{
 		}
 
-		public BoolParam(string name, ArgSettings settings, IBoolFormatter formatter, Param[] parentParams) :
+		public BoolParam(string name, ArgSettings settings, IBoolFormatter formatter, params Param[] parentParams) :
 			this(name, settings, false, false, formatter, parentParams)
 		{
 		}
@@ -105,7 +105,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		{
 		}
 
-		public BoolParam(string name, ArgSettings settings, bool defaultValue, IBoolFormatter formatter, Param[] parentParams) :
+		public BoolParam(string name, ArgSettings settings, bool defaultValue, IBoolFormatter formatter, params Param[] parentParams) :
 			this(name, settings, true, defaultValue, formatter, parentParams)
 		{
 		}
@@ -202,7 +202,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			boolDefaultValue = boolParam.boolDefaultValue;
 		}
 
-		internal override string byv { get { return BoolValue.ToString(); } }
+		internal override string XmlValueString { get { return BoolValue.ToString(); } }
 
 		public bool BoolValue
 		{
@@ -256,9 +256,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
 		#region IXmlSaveableParam
 
-		internal override void __n02b12c6625d8eb937a299901(Settings.Settings setting, IsParamIncluded handler)
+		internal override void InvalidateParam(Settings.Settings setting, IsParamIncluded handler)
 		{
-			base.__n02b12c6625d8eb937a299901(setting, handler);
+			base.InvalidateParam(setting, handler);
 			// Loading through the base can change the default state, so the value is reinitialised
 			// from it afterwards.
 			InitializeParam();
@@ -272,14 +272,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
 		#endregion
 
-		internal override void __naa52cd823b66ae2f51565341(NLSmartString textValue, IsParamIncluded handler)
+		internal override void SetValue(NLSmartString textValue, IsParamIncluded handler)
 		{
 			// Parsing uses the default formatter, so the text must be "true" or "false" in any
 			// case; other text makes Convert.ToBoolean throw FormatException.
 			LoadPersonalizedValue(defaultFormatter.FromString(textValue.ToString()), handler);
 		}
 
-		internal override void __n216a6bbd2653609466e44d1a()
+		internal override void ReadSettings()
 		{
 			if (m_settings == null)
 				return;

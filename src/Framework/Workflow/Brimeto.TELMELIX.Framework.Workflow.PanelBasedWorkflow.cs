@@ -23,8 +23,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="sTaskName">The name of the task.</param>
         protected void AddLeftBarButtonNoHelpClick(UIBitmapButton buttonType, IToolbar leftToolBar, EventHandler eventHandler, Type taskType, NLSmartString sTaskName)
         {
-            if (this.panelLeftMainButtonList == null)
-                this.panelLeftMainButtonList = new EntryItemList<IGCBitmapButtonControl>(2);
+            if (this.bindingEntries_Auto == null)
+                this.bindingEntries_Auto = new EntryItemList<IGCBitmapButtonControl>(3);
             IGCBitmapButtonControl buttonControl = m_UIFactory.CreateBitmapButtonControl(buttonType);
             // A button with no help handler is made sticky; one with a handler is not.
             buttonControl.IsStickyButton = (eventHandler == null) ? true : false;
@@ -37,16 +37,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // A button with neither a task type nor a handler is still placed on the toolbar and
             // wired to the click handler, but a click on it does nothing.
             if (taskType != null)
-                this.panelLeftMainButtonList.Add(buttonControl, sTaskName, taskType, UIBitmapButton.None);
+                this.bindingEntries_Auto.Add(buttonControl, sTaskName, taskType, UIBitmapButton.None, null);
 
             if (eventHandler != null)
             {
-                if (this.m_HelpButtonList == null)
-                    this.m_HelpButtonList = new EntryItemList<IGCBitmapButtonControl>(2);
+                if (this.bindingEntries_SKeys == null)
+                    this.bindingEntries_SKeys = new EntryItemList<IGCBitmapButtonControl>(3);
                 // Values[0] holds the help handler, which the click handler reads back as an
                 // EventHandler. The button type is stored as None here, so ExecuteTaskForButton
                 // cannot match this entry by type.
-                this.m_HelpButtonList.Add(buttonControl, sTaskName, eventHandler, UIBitmapButton.None);
+                this.bindingEntries_SKeys.Add(buttonControl, sTaskName, eventHandler, UIBitmapButton.None, null);
 
             }
 
@@ -63,8 +63,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="sTaskName">The name of the task.</param>
         protected void AddLeftBarButton(UIBitmapButton buttonType, IToolbar leftToolBar, EventHandler eventHandler, Type taskType, NLSmartString sTaskName)
         {
-            if (this.panelLeftMainButtonList == null)
-                this.panelLeftMainButtonList = new EntryItemList<IGCBitmapButtonControl>(2);
+            if (this.bindingEntries_Auto == null)
+                this.bindingEntries_Auto = new EntryItemList<IGCBitmapButtonControl>(3);
             IGCBitmapButtonControl buttonControl = m_UIFactory.CreateBitmapButtonControl(buttonType);
             buttonControl.IsStickyButton = (eventHandler == null) ? true : false;
             buttonControl.HasBorder = false;
@@ -76,13 +76,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // Values[0] holds the task type, read back by the click handler and by
             // ExecuteTaskForButton, which looks entries up by this button type.
             if (taskType != null)
-                this.panelLeftMainButtonList.Add(buttonControl, sTaskName, taskType, buttonControl.ButtonType);
+                this.bindingEntries_Auto.Add(buttonControl, sTaskName, taskType, buttonControl.ButtonType, null);
 
             if (eventHandler != null)
             {
-                if (this.m_HelpButtonList == null)
-                    this.m_HelpButtonList = new EntryItemList<IGCBitmapButtonControl>(2);
-                this.m_HelpButtonList.Add(buttonControl, sTaskName, eventHandler, buttonControl.ButtonType);
+                if (this.bindingEntries_SKeys == null)
+                    this.bindingEntries_SKeys = new EntryItemList<IGCBitmapButtonControl>(3);
+                this.bindingEntries_SKeys.Add(buttonControl, sTaskName, eventHandler, buttonControl.ButtonType, null);
 
             }
 
@@ -100,8 +100,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="sTaskName">The name of the task.</param>
         protected void AddLeftBarButton(UIBitmapButton buttonType, IToolbar leftToolBar, int toolBarIndex, EventHandler eventHandler, Type taskType, NLSmartString sTaskName)
         {
-            if (this.panelLeftMainButtonList == null)
-                this.panelLeftMainButtonList = new EntryItemList<IGCBitmapButtonControl>(3);
+            if (this.bindingEntries_Auto == null)
+                this.bindingEntries_Auto = new EntryItemList<IGCBitmapButtonControl>(3);
             IGCBitmapButtonControl buttonControl = m_UIFactory.CreateBitmapButtonControl(buttonType);
             // Sticky only when there is no help handler, as in the other overloads.
             buttonControl.IsStickyButton = (eventHandler == null) ? true : false;
@@ -112,15 +112,15 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             leftToolBar.AddControl(buttonControl);
 
             if (taskType != null)
-                this.panelLeftMainButtonList.Add(buttonControl, sTaskName, taskType, buttonControl.ButtonType, toolBarIndex);
+                this.bindingEntries_Auto.Add(buttonControl, sTaskName, taskType, buttonControl.ButtonType, toolBarIndex);
 
             if (eventHandler != null)
             {
-                if (this.m_HelpButtonList == null)
-                    this.m_HelpButtonList = new EntryItemList<IGCBitmapButtonControl>(3);
+                if (this.bindingEntries_SKeys == null)
+                    this.bindingEntries_SKeys = new EntryItemList<IGCBitmapButtonControl>(3);
                 // The help entry also carries the toolbar index so both lists share the same value
                 // layout.
-                this.m_HelpButtonList.Add(buttonControl, sTaskName, eventHandler, buttonControl.ButtonType, toolBarIndex);
+                this.bindingEntries_SKeys.Add(buttonControl, sTaskName, eventHandler, buttonControl.ButtonType, toolBarIndex);
 
             }
 
@@ -130,6 +130,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// Get the active task
         /// </summary>
         /// <returns>The active task</returns>
+        private WorkflowPanelTask m_ActiveTask = null;
+
         protected WorkflowPanelTask GetActiveTask()
         {
             return m_ActiveTask;
@@ -143,7 +145,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         private void Task_ResetActiveTask(object sender, EventArgs e)
         {
             if (m_ActiveTask != null)
-                m_ActiveTask.ResetActiveTask();
+                m_ActiveTask.ResetTaskPanel();
         }
 
         /// <summary>
@@ -162,9 +164,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 return;
 
             // Call the help handler associated with the button, if any.
-            if (this.m_HelpButtonList != null)
+            if (this.bindingEntries_SKeys != null)
             {
-                EntryItem<IGCBitmapButtonControl> helpItem = this.m_HelpButtonList.GetByKey(btn);
+                EntryItem<IGCBitmapButtonControl> helpItem = this.bindingEntries_SKeys.GetByKey(btn);
                 if (helpItem != null)
                 {
                     // The same button can appear in both lists; the help handler runs first, then
@@ -180,12 +182,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             // If no task then return.
-            if (this.panelLeftMainButtonList == null)
+            if (this.bindingEntries_Auto == null)
                 return;
 
             // A button with only a help handler has no entry here and stops after running the
             // help.
-            EntryItem<IGCBitmapButtonControl> ett = this.panelLeftMainButtonList.GetByKey(btn);
+            EntryItem<IGCBitmapButtonControl> ett = this.bindingEntries_Auto.GetByKey(btn);
             if (ett == null)
                 return;
 
@@ -193,7 +195,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             if (t == null)
                 return;
 
-            StartTask(t);
+            NextTask(t);
         }
 
         /// <summary>
@@ -203,7 +205,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         internal void ExecuteTaskForButton(UIBitmapButton buttonType)
         {
             // Iterate through the list to get the respective button.
-            foreach (var buttonItems in this.panelLeftMainButtonList)
+            foreach (var buttonItems in this.bindingEntries_Auto)
             {
                 // Only the first entry with a matching button type is used; later duplicates are
                 // never reached.
@@ -218,21 +220,35 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     // While a task is active, pass on the toolbar the button belongs to.
                     if (m_ActiveTask != null)
                     {
-                        // Entries added without a toolbar index hold two values, so no toolbar is
+                        // Entries added without a toolbar index hold no third value, so no toolbar is
                         // activated for them.
-                        if (buttonItems.Values.Count > 2)
+                        if (buttonItems.Values[2] is int)
                         {
                             // An unboxing cast; it throws if Values[2] is not a boxed int.
                             int toolBarIndex = (int)buttonItems.Values[2];
-                            ActivateToolbar(toolBarIndex);
+                            OnLeftBarChanged(toolBarIndex);
                         }
                     }
 
                     // Unlike the click handler, this starts the task even when another task is
                     // already active.
-                    StartTask(t);
+                    NextTask(t);
                     return;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Shows the left bar button of the given type as pressed and the others as released.
+        /// </summary>
+        internal void ActivateFlatUiBarButton(UIBitmapButton buttonType)
+        {
+            if (this.bindingEntries_Auto == null)
+                return;
+            for (int i = 0; i < this.bindingEntries_Auto.Count; i++)
+            {
+                IGCBitmapButtonControl buttonControl = this.bindingEntries_Auto.GetByIndex(i).Key;
+                buttonControl.Pressed = (buttonControl.ButtonType == buttonType);
             }
         }
 
@@ -278,13 +294,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // Subclass cleanup runs before the buttons are disposed, so it can still use them.
             OnCleanUp();
 
-            if (this.panelLeftMainButtonList != null)
+            if (this.bindingEntries_Auto != null)
             {
                 // Only buttons registered with a task type are in this list; buttons added with a
                 // help handler alone are not disposed here.
-                for (int i = 0; i < this.panelLeftMainButtonList.Count; i++)
+                for (int i = 0; i < this.bindingEntries_Auto.Count; i++)
                 {
-                    EntryItem<IGCBitmapButtonControl> ett = this.panelLeftMainButtonList.GetByIndex(i);
+                    EntryItem<IGCBitmapButtonControl> ett = this.bindingEntries_Auto.GetByIndex(i);
                     IGCBitmapButtonControl buttonControl = ett.Key;
 
                     // Destroy the object

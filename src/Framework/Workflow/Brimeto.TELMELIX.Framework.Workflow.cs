@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.FeatureSet;
-using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Settings;
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -189,7 +187,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             paramsChanged = true;
             if (HasParam(param))
             {
-                param.SetValue(null, new IsParamIncluded(HasParam));
+                param.InvalidateParam(null, new IsParamIncluded(HasParam));
             }
         }
 
@@ -197,7 +195,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             if (HasParam(param))
             {
-                param.Apply();
+                param.UpdateValidity();
             }
         }
 
@@ -206,7 +204,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             paramsChanged = true;
             if (HasParam(param))
             {
-                param.SetText(text, new IsParamIncluded(HasParam));
+                param.SetValue(text, new IsParamIncluded(HasParam));
             }
         }
 
@@ -215,7 +213,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             paramsChanged = true;
             if (HasParam(param))
             {
-                param.SetValue(value, new IsParamIncluded(HasParam));
+                param.SetFromInt(value, new IsParamIncluded(HasParam));
             }
         }
 
@@ -224,7 +222,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             paramsChanged = true;
             if (HasParam(param))
             {
-                param.SetValue(value, new IsParamIncluded(HasParam));
+                param.SetDoubleValueFromUser(value, new IsParamIncluded(HasParam));
             }
         }
 
@@ -233,7 +231,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             paramsChanged = true;
             if (HasParam(param))
             {
-                param.SetValue(value, new IsParamIncluded(HasParam));
+                param.LoadPersonalizedValue(value, new IsParamIncluded(HasParam));
             }
         }
 
@@ -340,7 +338,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 if (paramList[i].IsValid)
                 {
-                    paramList[i].Apply();
+                    paramList[i].UpdateValidity();
                 }
             }
         }

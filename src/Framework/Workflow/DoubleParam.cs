@@ -2,10 +2,7 @@ using System;
 using System.Globalization;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Utils;
 using Brimeto.TELMELIX.Framework.Settings;
-using Brimeto.TELMELIX.Framework.Utils.EventsArgs;
-using Brimeto.TELMELIX.Framework.UnitsHandler;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -25,7 +22,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public DoubleParam(string name, ArgSettings settings, Param[] parentParams) : this(name, settings, false, 0, null, parentParams)
+        public DoubleParam(string name, ArgSettings settings, params Param[] parentParams) : this(name, settings, false, 0, null, parentParams)
         {
         }
 
@@ -33,7 +30,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public DoubleParam(string name, ArgSettings settings, double defaultValue, Param[] parentParams) : this(name, settings, true, defaultValue, null, parentParams)
+        public DoubleParam(string name, ArgSettings settings, double defaultValue, params Param[] parentParams) : this(name, settings, true, defaultValue, null, parentParams)
         {
         }
 
@@ -41,7 +38,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public DoubleParam(string name, ArgSettings settings, IDoubleFormatter formatter, Param[] parentParams) : this(name, settings, false, 0, formatter, parentParams)
+        public DoubleParam(string name, ArgSettings settings, IDoubleFormatter formatter, params Param[] parentParams) : this(name, settings, false, 0, formatter, parentParams)
         {
         }
 
@@ -49,7 +46,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public DoubleParam(string name, ArgSettings settings, double defaultValue, IDoubleFormatter formatter, Param[] parentParams) : this(name, settings, true, defaultValue, formatter, parentParams)
+        public DoubleParam(string name, ArgSettings settings, double defaultValue, IDoubleFormatter formatter, params Param[] parentParams) : this(name, settings, true, defaultValue, formatter, parentParams)
         {
         }
 
@@ -97,7 +94,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             get
             {
                 if (m_bValid)
-                    return m_formatter.ToString(Math.Abs(_dblValue), true, true);
+                    return m_formatter.ToString(Math.Abs(_dblValue), true, false);
                 return NLSmartString.Empty;
             }
         }
@@ -143,11 +140,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 _dblDefaultValue = theParam._dblDefaultValue;
              }
         }
-        internal override void NotifyValueFromUser(NLSmartString sValue, IsParamIncluded IsParamIncluded)
+        internal override void SetValue(NLSmartString sValue, IsParamIncluded IsParamIncluded)
         {
             SetDoubleValueFromUser(m_formatter.FromString(sValue.ToString()), IsParamIncluded);
         }
-        internal override string OldValue => DoubleValue.ToString(CultureInfo.InvariantCulture);
+        internal override string XmlValueString => DoubleValue.ToString(CultureInfo.InvariantCulture);
         public double DoubleValue
         {
             get
@@ -156,6 +153,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     return _dblValue;
                 return -9.99e+27;
             }
+        }
+
+        public void SetDoubleValue(double dblValue)
+        {
+            SetDoubleValueFromUser(dblValue, null);
         }
 
         internal void SetDoubleValueFromUser(double dblValue, IsParamIncluded IsParamIncluded)
@@ -190,9 +192,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
         }
 
-        internal override void ApplySettings(Brimeto.TELMELIX.Framework.Settings.Settings settings, IsParamIncluded IsParamIncluded)
+        internal override void InvalidateParam(Brimeto.TELMELIX.Framework.Settings.Settings settings, IsParamIncluded IsParamIncluded)
         {
-            base.ApplySettings(settings, IsParamIncluded);
+            base.InvalidateParam(settings, IsParamIncluded);
             InitValueFromDefault();
         }
 

@@ -2,7 +2,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 {
   #region Using directives
   using System;
-  using Brimeto.TELMELIX.Framework.Resources.Strings;
 
   using Brimeto.Notelib;
 
@@ -37,7 +36,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="parentParams">The parent params, use user to set 
     /// the parent file name that points to the Custom Composite Entities defined in 
     /// SCS workflow style xm</param>
-    public GuidParam(string name, ArgSettings settings, Param[] parentParams)
+    public GuidParam(string name, ArgSettings settings, params Param[] parentParams)
       : this(name, settings, false, Guid.Empty, parentParams) { }
 
     /// <summary>
@@ -61,7 +60,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// the parent file name that points to the Custom Composite Entities defined in 
     /// SCS workflow style xm</param>
     public GuidParam(string name, ArgSettings settings, Guid defaultValue,
-      Param[] parentParams)
+      params Param[] parentParams)
       : this(name, settings, true, defaultValue, parentParams) { }
 
 		/// <summary>
@@ -183,7 +182,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="val">string type of Value</param>
     /// <param name="isParamIncluded">Specifies the condition
     /// under which to include this param</param>
-    internal override void SetVal(NLSmartString val, IsParamIncluded isParamIncluded)
+    internal override void SetValue(NLSmartString val, IsParamIncluded isParamIncluded)
     {
       Guid itmVal;
 
@@ -219,7 +218,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// Returns the xml guidstring value of the Guid.\n
     /// This function is used during dbf load and write back
     /// </summary>
-    internal override string ValueString
+    internal override string XmlValueString
     {
       get
       {
@@ -321,9 +320,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// read or write value</param>
     /// <param name="isParamIncluded">Specifies the condition
     /// under which to include this param</param>
-    internal override void LoadWriteSetting(Settings rdWtSettings, IsParamIncluded isParamIncluded)
+    internal override void InvalidateParam(Settings rdWtSettings, IsParamIncluded isParamIncluded)
     {
-      base.LoadWriteSetting(rdWtSettings, isParamIncluded);
+      base.InvalidateParam(rdWtSettings, isParamIncluded);
       // The base load may change m_bDefaultValid and the default, so the current value is synced
       // again afterwards; without this the old current value would remain.
       SyncValue();
@@ -347,7 +346,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <summary>
     /// Update the current param from the param array
     /// </summary>
-    internal override void UpdateValueFromParentParams()
+    internal override void ReadSettings()
     {
       if (m_settings == null)
       {

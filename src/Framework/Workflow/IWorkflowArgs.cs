@@ -1,5 +1,4 @@
 using System;
-using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {

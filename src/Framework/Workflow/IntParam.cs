@@ -36,7 +36,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
     }
   
-    public IntParam(string name, ArgSettings settings, Param[] parentParams)
+    public IntParam(string name, ArgSettings settings, params Param[] parentParams)
       : this(name, settings, false, 0, null, parentParams)
     {
     }
@@ -46,7 +46,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
     }
 
-    public IntParam(string name, ArgSettings settings, int defaultValue, Param[] parentParams)
+    public IntParam(string name, ArgSettings settings, int defaultValue, params Param[] parentParams)
       : this(name, settings, true, defaultValue, null, parentParams)
     {
     }
@@ -56,7 +56,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
     }
   
-    public IntParam(string name, ArgSettings settings, IIntFormatter formatter, Param[] parentParams)
+    public IntParam(string name, ArgSettings settings, IIntFormatter formatter, params Param[] parentParams)
       : this(name, settings, false, 0, formatter, parentParams)
     {
     }
@@ -67,7 +67,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     }
 
     public IntParam(string name, ArgSettings settings, int defaultValue, IIntFormatter formatter, 
-      Param[] parentParams)
+      params Param[] parentParams)
       : this(name, settings, true, defaultValue, formatter, parentParams)
     {
     }
@@ -124,7 +124,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
     }
     
-    internal override void SetFromString(NLSmartString value, IsParamIncluded isParamIncluded)
+    internal override void SetValue(NLSmartString value, IsParamIncluded isParamIncluded)
     {
       // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException outside
       // the int range; the current value is left unchanged in that case.
@@ -134,7 +134,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <summary>
     /// String representation of parameter value as it is in settings
     /// </summary>
-    internal override string RawValue
+    internal override string XmlValueString
     {
       get
       {
@@ -243,9 +243,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
     }
 
-    internal override void SetSettings(Settings.Settings settings, IsParamIncluded isParamIncluded)
+    internal override void InvalidateParam(Settings.Settings settings, IsParamIncluded isParamIncluded)
     {
-      base.SetSettings(settings, isParamIncluded);
+      base.InvalidateParam(settings, isParamIncluded);
 
       // New settings discard the current value and fall back to the default or to the invalid
       // state.
@@ -258,7 +258,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       setting.WriteSetting(Name, m_settings.Section, IntValue);     
     }
 
-    internal override void ReadPersistence()
+    internal override void ReadSettings()
     {
       if (m_settings == null)
         return;

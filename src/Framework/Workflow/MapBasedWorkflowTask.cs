@@ -7,9 +7,7 @@ using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Framework.Elevation;
 using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.UI.Surface;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.TELMELIX.UI;
-using Brimeto.TELMELIX.Framework.Event;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -246,10 +245,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             // With no active workflow the side toolbars are not restored, and the workflow buttons
             // are not updated.
-            if (task.CurrentActiveWorkflow == null)
+            if (Pbw == null || Pbw.DisplayedMenus_Softkey == null)
                 return success;
 
-            AddLeftbarsWithToolbars(task.AuxiliaryToolbars);
+            AddLeftbarsWithToolbars(Pbw.DisplayedMenus_Softkey);
 
             return success;
         }
@@ -261,10 +260,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // task without one shows no left toolbars.
             CurrentMapControl.RemoveAllLeftbars();
 
-            if (task.CurrentActiveWorkflow == null)
+            if (Pbw == null || Pbw.DisplayedMenus_Softkey == null)
                 return;
 
-            AddLeftbarsWithToolbars(task.AuxiliaryToolbars);
+            AddLeftbarsWithToolbars(Pbw.DisplayedMenus_Softkey);
         }
 
         protected sealed override void OnDestroyPanel()
@@ -301,9 +300,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             // Set the workflow buttons; only the buttons of this panel are pressed
-            for (int index = 0; index < task.CurrentWorkflow.Count; index++)
+            for (int index = 0; index < Pbw.AutoBindedControls.Count; index++)
             {
-                var btnEntry = task.CurrentWorkflow.GetByIndex(index);
+                var btnEntry = Pbw.AutoBindedControls.GetByIndex(index);
                 var btn = btnEntry.Key;
                 // The first value of each workflow entry is expected to be a System.Type. If it is
                 // not, or if the list is empty, the next line throws.
@@ -318,16 +317,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             // Set the special buttons
-            if (this.task.SpeacialWorkflow != null)
+            if (Pbw.ManualBindedControls != null)
             {
-                foreach (System.Type type in task.SpeacialWorkflow.Keys)
+                foreach (System.Type type in Pbw.ManualBindedControls.Keys)
                 {
                     // Only check the buttons meant for this task
                     if (type.IsAssignableFrom(GetType()) == false)
                         continue;
 
                     // Set the button
-                    task.SpeacialWorkflow[type].Pressed = true;
+                    Pbw.ManualBindedControls[type].Pressed = true;
                 }
             }
         }
@@ -337,9 +336,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             CurrentMapControl.RemoveAllLeftbars();
 
             // Add the toolbars back
-            AddLeftbarsWithToolbars(task.AuxiliaryToolbars);
+            AddLeftbarsWithToolbars(Pbw.DisplayedMenus_Softkey);
             // The toolbars are restored before the basket monitor is initialised.
-            task.InitBasketMonitor();
+            Pbw.InitBasketMonitor();
         }
     }
 }

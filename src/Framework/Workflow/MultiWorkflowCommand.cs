@@ -1,4 +1,3 @@
-using Brimeto.Notelib;
 using System;
 using System.Collections.Generic;
 
@@ -70,7 +69,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
       // An empty list finishes at once as a success.
       if ( this.mCommands.Count == 0 ) {
         this.mIsSuccess = true;
-        this.endNode();
+        this.NotifyFinished();
         return;
       }
 
@@ -90,7 +89,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
         this.mCurrentCommandIndex = -1;
         this.mIsSuccess = true;
         this.IsRunning = false;
-        this.endNode();
+        this.NotifyFinished();
       }
     }
 
@@ -147,13 +146,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
       // Must read the index before it is changed; the handler is detached so a reused command does
       // not call back twice.
       WorkflowCommand curCommand = this.mCommands[ this.mCurrentCommandIndex ];
-      curCommand.zClose -= cmd_Finished;
+      curCommand.CommandFinished -= cmd_Finished;
       bool execute = curCommand.IsSuccess || this.ShouldIgnoreFailedCommands;
       if ( !execute ) {
         this.mCurrentCommandIndex = -1;
         this.mIsSuccess = false;
         this.IsRunning = false;
-        this.endNode();
+        this.NotifyFinished();
         return;
       }
 
@@ -178,15 +177,15 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
       this.mCurrentCommandIndex = -1;
       this.mIsSuccess = true;
       this.IsRunning = false;
-      this.endNode();
+      this.NotifyFinished();
     }
 
     private void executeCommand( int commandIndex ) {
       this.mCurrentCommandIndex = commandIndex;
       WorkflowCommand curCommand = this.mCommands[ commandIndex ];
-      // Subscribe before StartNode so a command that closes synchronously still reports back.
-      curCommand.zClose += cmd_Finished;
-      curCommand.StartNode();
+      // Subscribe before Start so a command that closes synchronously still reports back.
+      curCommand.CommandFinished += cmd_Finished;
+      curCommand.Start();
     }
   }
 }

@@ -3,6 +3,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
   /// Does nothing and always succeeds, and cannot be cancelled.
   /// </summary>
   public class NullSynchronousCommand : SynchronousCommand {
+    public NullSynchronousCommand( WorkflowPanelTask task ) : base( task ) {
+    }
+
     public override bool IsCancelEnabled {
       get {
         return false;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brimeto.TELMELIX;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Resources;
@@ -19,11 +18,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		/// <param name="action">The action that requested the task</param>
 		private void ActivateTask(WorkflowPanelTask theTask, NextPanelActionType action) {
 			if (!IsQuickFormStateTask(theTask) && theTask.ShouldUpdateQuickAcceptState)
-				boj = false;
+				m_ShouldAllowQuickAccept = false;
 
-			bod = theTask;
-			bod.OnNextRequested(action);
-			bnn.BeginInvoke(new Action(OnTaskActivated));
+			m_SelectedOption = theTask;
+			m_SelectedOption.OnNextRequested(action);
+			workerForm.BeginInvoke(new Action(OnTaskActivated));
 		}
 
 		/// <summary>
@@ -53,18 +52,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		/// <param name="result">The result of the task.</param>
 		/// <param name="action">The action that requested the next task.</param>
 		private void DeactivateTask(WorkflowPanelTask deactivatedTask, WorkflowPanelTask destinationTask, WorkflowPanelTask.Results result, NextPanelActionType action) {
-			if (bod == null)
-				bod = deactivatedTask;
+			if (m_SelectedOption == null)
+				m_SelectedOption = deactivatedTask;
 
-			bod.OnDone(destinationTask, result, action);
+			m_SelectedOption.OnDone(destinationTask, result, action);
 		}
 
 		/// <summary>
 		///   Unloads the current task.
 		/// </summary>
 		private void UnloadCurrentTask() {
-			bod.Unload();
-			bod = null;
+			m_SelectedOption.Unload();
+			m_SelectedOption = null;
 		}
 		#endregion Event Methods
 
@@ -80,9 +79,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 			workflow.Args.SetData(BaseWorkflowArgs.Feature_Data, this.Args.GetData(BaseWorkflowArgs.Feature_Data));
 			if (isTransparent) {
 				// a transparent workflow shows this workflow's dialog behind it
-				workflow.Background = bno.GetAsBackground();
+				workflow.Background = m_WorkflowDialog.GetAsBackground();
 			}
-			return workflow.Execute(bnm, bno);
+			return workflow.Execute(m_UIFactory, m_WorkflowDialog);
 		}
 
 		/// <summary>
@@ -97,7 +96,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		///   Whether the workflow result was successful, if it was then you can retrive the output.
 		/// </returns>
 		public bool Execute(IGCUIFactory UIFactory, IGCForm mainForm) {
-			if (!WorkflowManager.Instance.CanExecute((BaseWorkflowArgs)Args))
+			if (!WorkflowManager.Instance.IsAllParamsInWFLoaded((BaseWorkflowArgs)Args))
 				return false;
 
 			bnk = false;
@@ -108,73 +107,73 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 				Logger.Log(LoggingLevels.Info, fa.bxr("", 59903));
 
 			try {
-				bne.UseCount += 1;
+				args.UseCount += 1;
 				UseLevel += 1;
 				// Clear the TapObject otherwise it will perpetuate the execution of this workflow
 				GlobalData.TapObject = null;
-				WorkflowManager.Instance.SetActiveWorkflow(this);
+				WorkflowManager.Instance.AddAllInvolvedParams(this);
 				workflowStatusItems = CreateStatusItems();
-				bnm = UIFactory;
-				bnn = mainForm;
+				m_UIFactory = UIFactory;
+				workerForm = mainForm;
 				UIFactory.KillKeyboard();
 				bool success = OnInit();
 				if (!success)
 					return false;
 				List<WorkflowPanelTask> taskList = null;
-				success = getTaskList(bnx, out taskList);
+				success = GetPendingItems(statusSchedular, out taskList);
 
 				// Do the UI if there's more than one screen.
 				if (taskList.Count <= 1)
 					return false;
 
 				// Run without the dialog when the UI is hidden.
-				if (bne.HideUI) {
+				if (args.HideUI) {
 					if (!success)
 						return false;
-					return exexuteWorkflowInForeground(taskList, true);
+					return TaskExecutor(taskList, true);
 				}
 
 				// Otherwise let the dialog do that work.
-				bno = UIFactory.CreateWorkflowDialog(this, ShouldAlwaysCreateNewDialogForWorkflow);
-				bnp = new UISafeInvoker(bno);
+				m_WorkflowDialog = UIFactory.CreateWorkflowDialog(this, ShouldAlwaysCreateNewDialogForWorkflow);
+				safeInvoker = new UISafeInvoker(m_WorkflowDialog);
 
 				if (IsTransparentWindow && Background != null)
-					bno.ShowBackgroundAtStart(Background, bne.AutoAccept);
+					m_WorkflowDialog.ShowBackgroundAtStart(Background, args.AutoAccept);
 
-				bno.TitleText = SCS900Strings.Wait_Loading;
-				bno.TabViewEnabled = false;
-				bno.OnActivateTask += dlg_OnActivateTask;
-				bno.OnDeactivateTask += dlg_OnDeactivateTask;
-				bno.OnAcceptTask += dlg_OnAcceptTask;
-				bno.OnOpenTask += Instance_OnOpenTask;
-				bno.OnCancelPopup += dlg_OnCancelPopup;
-				bno.OnCancel += CancelDialogEventHandler;
-				bno.OnOK += dlg_OnOK;
-				bno.OnBack += dlg_OnBack;
-				bno.OnDialogLoaded += dlg_OnDialogLoaded;
-				bno.OnVerifyData += dlg_OnVerifyData;
+				m_WorkflowDialog.TitleText = SCS900Strings.Wait_Loading;
+				m_WorkflowDialog.TabViewEnabled = false;
+				m_WorkflowDialog.OnActivateTask += dlg_OnActivateTask;
+				m_WorkflowDialog.OnDeactivateTask += dlg_OnDeactivateTask;
+				m_WorkflowDialog.OnAcceptTask += dlg_OnAcceptTask;
+				m_WorkflowDialog.OnOpenTask += Instance_OnOpenTask;
+				m_WorkflowDialog.OnCancelPopup += dlg_OnCancelPopup;
+				m_WorkflowDialog.OnCancel += CancelDialogEventHandler;
+				m_WorkflowDialog.OnOK += dlg_OnOK;
+				m_WorkflowDialog.OnBack += dlg_OnBack;
+				m_WorkflowDialog.OnDialogLoaded += dlg_OnDialogLoaded;
+				m_WorkflowDialog.OnVerifyData += dlg_OnVerifyData;
 
 				if (ShouldUseFallbackTask(taskList[1]))
 					success = false;
 				if (success) {
-					if (bnz) {
+					if (isNextPreviousScheduled) {
 						ShouldAllTasksOpenable = true;
-						bno.TabViewEnabled = true;
-						foreach (WorkflowPanelTask task in bob) {
-							if (boa) task.IsTabPanel = true;
-							bno.AddTab(task);
+						m_WorkflowDialog.TabViewEnabled = true;
+						foreach (WorkflowPanelTask task in options) {
+							if (isBackTransitionEnabled) task.IsTabPanel = true;
+							m_WorkflowDialog.AddTab(task);
 						}
 					} else if (taskList.Count == 3) {
 						ShouldAllTasksOpenable = true;
 					}
 
 					foreach (WorkflowPanelTask task in taskList) {
-						AddTask(task, bno, UIFactory);
+						InitializeWorkflowPanel(task, m_WorkflowDialog, UIFactory);
 					}
 
-					boj = true;
+					m_ShouldAllowQuickAccept = true;
 				} else {
-					AddTask(bnx, bno, UIFactory);
+					InitializeWorkflowPanel(statusSchedular, m_WorkflowDialog, UIFactory);
 				}
 
 				if (workflowStatusItems != null) {
@@ -183,10 +182,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 					}
 					AfterSetupStatusItems();
 				}
-				bon = GetStatusItems();
-				if (bon != null) {
-					foreach (IGCStatusBarItem item in bon) {
-						bno.AddStatusItem(item);
+				m_StatusBarCaptions = GetStatusItems();
+				if (m_StatusBarCaptions != null) {
+					foreach (IGCStatusBarItem item in m_StatusBarCaptions) {
+						m_WorkflowDialog.AddStatusItem(item);
 					}
 				}
 				if (workflowStatusItems != null) {
@@ -194,39 +193,39 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 						status.SubscribeEvents(true);
 					}
 				}
-				bne.SetData(BaseWorkflowArgs.StatusItem_Data, null);
-				bnk = bno.ShowDialog(bnn.WinForm) == DialogResult.OK;
+				args.SetData(BaseWorkflowArgs.StatusItem_Data, null);
+				bnk = m_WorkflowDialog.ShowDialog(workerForm.WinForm) == DialogResult.OK;
 				bnl = false;
-				bne.SetData(BaseWorkflowArgs.StatusItem_Data, bon);
+				args.SetData(BaseWorkflowArgs.StatusItem_Data, m_StatusBarCaptions);
 				if (workflowStatusItems != null) {
 					foreach (IWorkflowStatusItem status in workflowStatusItems) {
 						status.SubscribeEvents(false);
 					}
 				}
-				bno.OnActivateTask -= dlg_OnActivateTask;
-				bno.OnDeactivateTask -= dlg_OnDeactivateTask;
-				bno.OnAcceptTask -= dlg_OnAcceptTask;
-				bno.OnOpenTask -= Instance_OnOpenTask;
-				bno.OnCancelPopup -= dlg_OnCancelPopup;
-				bno.OnCancel -= CancelDialogEventHandler;
-				bno.OnOK -= dlg_OnOK;
-				bno.OnBack -= dlg_OnBack;
-				bno.OnDialogLoaded -= dlg_OnDialogLoaded;
-				bno.OnVerifyData -= dlg_OnVerifyData;
-				bnm.DestroyWorkflowDialog(bno);
+				m_WorkflowDialog.OnActivateTask -= dlg_OnActivateTask;
+				m_WorkflowDialog.OnDeactivateTask -= dlg_OnDeactivateTask;
+				m_WorkflowDialog.OnAcceptTask -= dlg_OnAcceptTask;
+				m_WorkflowDialog.OnOpenTask -= Instance_OnOpenTask;
+				m_WorkflowDialog.OnCancelPopup -= dlg_OnCancelPopup;
+				m_WorkflowDialog.OnCancel -= CancelDialogEventHandler;
+				m_WorkflowDialog.OnOK -= dlg_OnOK;
+				m_WorkflowDialog.OnBack -= dlg_OnBack;
+				m_WorkflowDialog.OnDialogLoaded -= dlg_OnDialogLoaded;
+				m_WorkflowDialog.OnVerifyData -= dlg_OnVerifyData;
+				m_UIFactory.DestroyWorkflowDialog(m_WorkflowDialog);
 			} finally {
 				if (Logger != null)
 					Logger.Log(LoggingLevels.Info, fa.bxr("", 62128));
-				bne.UseCount -= 1;
+				args.UseCount -= 1;
 				UseLevel -= 1;
-				bne.HideUI = false;
+				args.HideUI = false;
 				OnWorkflowFinished();
 				if (workflowStatusItems != null) {
 					foreach (IWorkflowStatusItem status in workflowStatusItems) {
 						status.Cleanup();
 					}
 				}
-				bne.SetData(BaseWorkflowArgs.StatusItem_Data, null);
+				args.SetData(BaseWorkflowArgs.StatusItem_Data, null);
 			}
 			return bnk;
 		}
@@ -238,20 +237,198 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		/// <param name="otherTask">The task that has to come first.</param>
 		/// <returns>True if both tasks belong to this workflow and otherTask comes before theTask.</returns>
 		private bool IsTaskAfter(WorkflowPanelTask theTask, WorkflowPanelTask otherTask) {
-			if (!bnt.Contains(theTask) || !bnt.Contains(otherTask))
+			if (!tasks.Contains(theTask) || !tasks.Contains(otherTask))
 				return false;
 			if (theTask == otherTask)
 				return false;
 
 			bool otherTaskFound = false;
-			for (int i = 0; i < bnt.Count; i++) {
-				if (bnt[i] == otherTask)
+			for (int i = 0; i < tasks.Count; i++) {
+				if (tasks[i] == otherTask)
 					otherTaskFound = true;
-				if (bnt[i] == theTask)
+				if (tasks[i] == theTask)
 					return otherTaskFound;
 			}
 			return false;
 		}
 		#endregion
+
+		#region Dialog handlers
+		/// <summary>
+		///   The user picked a task panel in the dialog.
+		/// </summary>
+		private void dlg_OnActivateTask(object sender, TaskEventArgs e) {
+			OnPreNextPanel(sender, e);
+		}
+
+		/// <summary>
+		///   The dialog left a task panel.
+		/// </summary>
+		private void dlg_OnDeactivateTask(object sender, TaskEventArgs e) {
+			OnStartNextPanel(sender, e);
+		}
+
+		/// <summary>
+		///   The dialog confirmed the next task of a task.
+		/// </summary>
+		private void dlg_OnAcceptTask(object sender, AcceptTaskEventArgs e) {
+			OnAcceptNextTask(sender, e);
+		}
+
+		/// <summary>
+		///   The user opened a task panel.
+		/// </summary>
+		private void Instance_OnOpenTask(object sender, TaskEventArgs e) {
+			if (m_isDisposed || e.Task == null)
+				return;
+			e.Task.OpenTaskPanel();
+			DisplayForm(false, false);
+		}
+
+		private void dlg_OnCancelPopup(object sender, EventArgs e) {
+			CancelDialogEventHandler(sender, e);
+		}
+
+		/// <summary>
+		///   Cancel: the workflow is cancelled unless OnWorkflowCancel refuses.
+		/// </summary>
+		private void CancelDialogEventHandler(object sender, EventArgs e) {
+			if (m_isDisposed || CheckCurrentTask())
+				return;
+			if (OnWorkflowCancel())
+				CancelWorkflowTask();
+		}
+
+		/// <summary>
+		///   OK: the current task is accepted and the workflow goes on to the task its links lead to.
+		/// </summary>
+		private void dlg_OnOK(object sender, EventArgs e) {
+			if (m_isDisposed || m_SelectedOption == null || CheckCurrentTask())
+				return;
+			FinishTask(m_SelectedOption);
+		}
+
+		/// <summary>
+		///   Back: the current task is left and the visible task before it becomes current again.
+		///   The entry task is never gone back to.
+		/// </summary>
+		private void dlg_OnBack(object sender, EventArgs e) {
+			WorkflowPanelTask current = m_SelectedOption;
+			if (m_isDisposed || current == null || CheckCurrentTask())
+				return;
+
+			WorkflowPanelTask previous = null;
+			for (int i = tasks.IndexOf(current) - 1; i > 0; i--) {
+				if (!tasks[i].IsTaskHidden) {
+					previous = tasks[i];
+					break;
+				}
+			}
+			if (previous == null || !current.OnBack())
+				return;
+
+			UnloadCurrentTask();
+			ActivateTask(previous, NextPanelActionType.None);
+			ResetTask(current);
+			DisplayForm(false, false);
+		}
+
+		/// <summary>
+		///   The dialog is shown: the entry task runs and hands on to the first task.
+		/// </summary>
+		private void dlg_OnDialogLoaded(object sender, EventArgs e) {
+			ActivateTask(statusSchedular, NextPanelActionType.None);
+		}
+
+		private void dlg_OnVerifyData(object sender, DataVerificationEventArgs e) {
+			OnDataVerification(sender, e);
+		}
+		#endregion
+
+		#region Task handlers
+		/// <summary>
+		///   A task finished (its OnAction succeeded): the workflow goes on to the task it was sent to,
+		///   or to the first task its links lead to. The panels of a path the links no longer take are
+		///   replaced by those of the new path. The final task accepts the workflow.
+		/// </summary>
+		private void bqy(object sender, EventArgs e) {
+			WorkflowPanelTask finished = sender as WorkflowPanelTask;
+			if (m_isDisposed || finished == null)
+				return;
+			if (finished == primaryStageSchedular) {
+				PerformTaskAction(false);
+				return;
+			}
+
+			WorkflowPanelTask next = finished.NextTask ?? FindFirstChildTask(finished);
+			if (m_SelectedOption == finished)
+				m_SelectedOption = null;
+			if (next == null) {
+				DisplayForm(false, false);
+				return;
+			}
+
+			if (!tasks.Contains(next)) {
+				for (int i = tasks.Count - 1; i > tasks.IndexOf(finished); i--)
+					DestroyWorkflowPanel(tasks[i]);
+				List<WorkflowPanelTask> path;
+				GetPendingItems(next, out path);
+				foreach (WorkflowPanelTask task in path) {
+					if (task != null && !tasks.Contains(task))
+						InitializeWorkflowPanel(task, m_WorkflowDialog, m_UIFactory);
+				}
+			}
+			ActivateTask(next, finished.NextPanelAction);
+		}
+
+		/// <summary>
+		///   A pre or post command failed: a failing entry task cancels the workflow, any other task
+		///   stays where it is.
+		/// </summary>
+		private void bqs(object sender, EventArgs e) {
+			if (sender == statusSchedular) {
+				CancelWorkflowTask();
+				return;
+			}
+			DisplayForm(false, false);
+		}
+
+		private void bqt(object sender, TaskPanelOpenedEventArgs e) {
+			DisplayForm(false, false);
+		}
+		#endregion
+
+		/// <summary>
+		///   The entry and the final task do not change the quick accept state.
+		/// </summary>
+		private bool IsQuickFormStateTask(WorkflowPanelTask task) {
+			return task == statusSchedular || task == primaryStageSchedular;
+		}
+
+		private void OnTaskActivated() {
+			if (m_WorkflowDialog != null)
+				DisplayForm(false, false);
+		}
+
+		/// <summary>
+		///   Without a first task (a tab callback that gives none) only the entry task is shown.
+		/// </summary>
+		private bool ShouldUseFallbackTask(WorkflowPanelTask task) {
+			return task == null;
+		}
+
+		/// <summary>
+		///   Unlinks the tasks still held after a run and cleans up.
+		/// </summary>
+		private void OnWorkflowFinished() {
+			while (tasks.Count > 0) {
+				WorkflowPanelTask task = tasks[tasks.Count - 1];
+				RemoveStepTask(task);
+				task.SafeInvoker = null;
+				task.Pbw = null;
+			}
+			m_SelectedOption = null;
+			DoCleanUp();
+		}
 	}
 }

@@ -1,17 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
-using Brimeto.TELMELIX.Common;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.UI;
-using Brimeto.TELMELIX.Framework.UI.Controller;
-using Brimeto.TELMELIX.Framework.UI.Controller.CollectQM;
-using Brimeto.TELMELIX.Framework.UI.Controller.Grid;
-using Brimeto.TELMELIX.Framework.Validation;
 using Brimeto.TELMELIX.UI;
-using Brimeto.TELMELIX.UI.Base;
-using Brimeto.TELMELIX.UI.Common;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -34,35 +25,35 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             WorkflowPanelTask task = e.Task;
-            if (bod != null)
+            if (m_SelectedOption != null)
             {
                 // The event came from the current task itself, so it only starts its own action. A
                 // None action type means nothing is started.
-                if (bod == task)
+                if (m_SelectedOption == task)
                 {
                     if (e.ActionType != Brimeto.TELMELIX.UI.NextPanelActionType.None)
                     {
                         task.StartAction(e.ActionType);
                     }
                 }
-                else if (CheckNextTask(task, bod))
+                else if (IsTaskAfter(task, m_SelectedOption))
                 {
-                    StartChangeToNextPanel(bod, task, WorkflowPanelTask.TaskPassInType.ByWorkflow, e.ActionType);
-                    // StartChangeToNextPanel may change bod. The follow-up actions run only when
-                    // bod no longer refers to the task that raised the event.
-                    if (bod != task)
+                    StartChangeToNextPanel(m_SelectedOption, task, WorkflowPanelTask.TaskPassInType.ByWorkflow, e.ActionType);
+                    // StartChangeToNextPanel may change m_SelectedOption. The follow-up actions run only when
+                    // m_SelectedOption no longer refers to the task that raised the event.
+                    if (m_SelectedOption != task)
                     {
-                        StartTaskAction(bod, Brimeto.TELMELIX.UI.NextPanelActionType.None);
-                        UpdateWorkflowState(false, false);
+                        ActivateTask(m_SelectedOption, Brimeto.TELMELIX.UI.NextPanelActionType.None);
+                        DisplayForm(false, false);
                     }
                 }
                 else
                 {
-                    // task cannot follow bod, so bod is closed and task starts directly with the
+                    // task cannot follow m_SelectedOption, so m_SelectedOption is closed and task starts directly with the
                     // requested action.
-                    CloseCurrentTask();
-                    StartTaskAction(task, e.ActionType);
-                    UpdateWorkflowState(false, false);
+                    UnloadCurrentTask();
+                    ActivateTask(task, e.ActionType);
+                    DisplayForm(false, false);
                 }
                 return;
             }
@@ -70,16 +61,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // Search for the first task that was not visited yet
             int i = 0;
             bool found = false;
-            // Only the first unvisited task in bnt is examined; the loop breaks there whether or
+            // Only the first unvisited task in tasks is examined; the loop breaks there whether or
             // not task can follow it. If every task is visited, found stays false.
-            while (i < bnt.Count)
+            while (i < tasks.Count)
             {
-                if (!bnt[i].Visited)
+                if (!tasks[i].Visited)
                 {
-                    if (CheckNextTask(task, bnt[i]))
+                    if (IsTaskAfter(task, tasks[i]))
                     {
                         found = true;
-                        StartChangeToNextPanel(bnt[i], task, WorkflowPanelTask.TaskPassInType.ByWorkflow, e.ActionType);
+                        StartChangeToNextPanel(tasks[i], task, WorkflowPanelTask.TaskPassInType.ByWorkflow, e.ActionType);
                     }
                     break;
                 }
@@ -90,9 +81,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             if (!found)
             {
                 // Fallback when no unvisited task accepts task as its successor, including an
-                // empty bnt.
-                StartTaskAction(task, e.ActionType);
-                UpdateWorkflowState(false, false);
+                // empty tasks.
+                ActivateTask(task, e.ActionType);
+                DisplayForm(false, false);
             }
         }
         /// <summary>
@@ -108,11 +99,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             WorkflowPanelTask task = e.Task;
-            // A start request from any task other than bod is ignored.
-            if (bod != null && bod == task)
+            // A start request from any task other than m_SelectedOption is ignored.
+            if (m_SelectedOption != null && m_SelectedOption == task)
             {
-                CloseCurrentTask();
-                UpdateWorkflowState(false, false);
+                UnloadCurrentTask();
+                DisplayForm(false, false);
             }
         }
         /// <summary>
@@ -143,42 +134,42 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             WorkflowPanelTask task = e.Task;
-            if (bod != null)
+            if (m_SelectedOption != null)
             {
-                if (bod != task)
+                if (m_SelectedOption != task)
                 {
-                    if (CheckNextTask(task, bod))
+                    if (IsTaskAfter(task, m_SelectedOption))
                     {
                         // The return skips Activate and UpdateWorkflowState on this path.
-                        CreateNextTaskForWorkflow(bod, task, WorkflowPanelTask.TaskPassInType.ByWorkflow);
+                        CreateNextTaskForWorkflow(m_SelectedOption, task, WorkflowPanelTask.TaskPassInType.ByWorkflow);
                         return;
                     }
-                    CloseCurrentTask();
-                    StartTaskAction(task, Brimeto.TELMELIX.UI.NextPanelActionType.None);
+                    UnloadCurrentTask();
+                    ActivateTask(task, Brimeto.TELMELIX.UI.NextPanelActionType.None);
                 }
-                // Reached both when task is already bod and after switching to it, so the dropped
+                // Reached both when task is already m_SelectedOption and after switching to it, so the dropped
                 // task always ends up activated.
-                task.Activate();
-                UpdateWorkflowState(false, false);
+                task.ChangePanelType();
+                DisplayForm(false, false);
                 return;
             }
 
             int i = 0;
-            // Unlike OnPreNextPanel, nothing happens when every task in bnt is visited or bnt is
+            // Unlike OnPreNextPanel, nothing happens when every task in tasks is visited or tasks is
             // empty.
-            while (i < bnt.Count)
+            while (i < tasks.Count)
             {
-                if (!bnt[i].Visited)
+                if (!tasks[i].Visited)
                 {
-                    if (CheckNextTask(task, bnt[i]))
+                    if (IsTaskAfter(task, tasks[i]))
                     {
-                        CreateNextTaskForWorkflow(bnt[i], task, WorkflowPanelTask.TaskPassInType.ByWorkflow);
+                        CreateNextTaskForWorkflow(tasks[i], task, WorkflowPanelTask.TaskPassInType.ByWorkflow);
                     }
                     else
                     {
-                        StartTaskAction(task, Brimeto.TELMELIX.UI.NextPanelActionType.None);
-                        task.Activate();
-                        UpdateWorkflowState(false, false);
+                        ActivateTask(task, Brimeto.TELMELIX.UI.NextPanelActionType.None);
+                        task.ChangePanelType();
+                        DisplayForm(false, false);
                     }
                     return;
                 }
@@ -198,44 +189,44 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             // With no tasks there is no last task to finish to, so finishing does nothing.
-            if (bnt.Count <= 0)
+            if (tasks.Count <= 0)
             {
                 return;
             }
 
-            WorkflowPanelTask lastTask = bnt[bnt.Count - 1];
-            if (bod != null)
+            WorkflowPanelTask lastTask = tasks[tasks.Count - 1];
+            if (m_SelectedOption != null)
             {
-                if (bod.IsOpenable && bod.IsOpened)
+                if (m_SelectedOption.IsOpenable && m_SelectedOption.IsOpened)
                 {
-                    // Finishing from the last task goes on to bny only when a link from the last
-                    // task to bny exists. Any other open task is finished in place.
-                    if (bod == lastTask && IsLastTaskPredecessor(lastTask))
-                        CreateNextTaskForWorkflow(bod, bny, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
+                    // Finishing from the last task goes on to primaryStageSchedular only when a link from the last
+                    // task to primaryStageSchedular exists. Any other open task is finished in place.
+                    if (m_SelectedOption == lastTask && IsLastTaskPredecessor(lastTask))
+                        CreateNextTaskForWorkflow(m_SelectedOption, primaryStageSchedular, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
                     else
-                        FinishTask(bod);
+                        FinishTask(m_SelectedOption);
                 }
                 else if (IsLastTaskPredecessor(lastTask))
                 {
-                    CreateNextTaskForWorkflow(bod, bny, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
+                    CreateNextTaskForWorkflow(m_SelectedOption, primaryStageSchedular, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
                 }
                 else
                 {
-                    CreateNextTaskForWorkflow(bod, lastTask, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
+                    CreateNextTaskForWorkflow(m_SelectedOption, lastTask, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
                 }
                 return;
             }
 
             int i = 0;
             bool found = false;
-            while (i < bnt.Count)
+            while (i < tasks.Count)
             {
-                if (!bnt[i].Visited)
+                if (!tasks[i].Visited)
                 {
-                    if (CheckNextTask(lastTask, bnt[i]))
+                    if (IsTaskAfter(lastTask, tasks[i]))
                     {
                         found = true;
-                        CreateNextTaskForWorkflow(bnt[i], lastTask, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
+                        CreateNextTaskForWorkflow(tasks[i], lastTask, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
                     }
                     break;
                 }
@@ -247,16 +238,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 return;
             }
 
-            // A last task that cannot be opened, or is already open, passes on to bny. Otherwise
+            // A last task that cannot be opened, or is already open, passes on to primaryStageSchedular. Otherwise
             // it is activated and waits for the user.
             if (!lastTask.IsOpenable || lastTask.IsOpened)
             {
-                CreateNextTaskForWorkflow(lastTask, bny, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
+                CreateNextTaskForWorkflow(lastTask, primaryStageSchedular, WorkflowPanelTask.TaskPassInType.BeforeWorkflow);
             }
             else
             {
-                lastTask.Activate();
-                UpdateWorkflowState(false, false);
+                lastTask.ChangePanelType();
+                DisplayForm(false, false);
             }
         }
         /// <summary>
@@ -272,11 +263,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             bool cancelWorkflow = false;
-            // When bnz is false and bod's panel is open, cancel closes the workflow instead of
+            // When isNextPreviousScheduled is false and m_SelectedOption's panel is open, cancel closes the workflow instead of
             // stepping back.
-            if (!bnz && bod != null && bod.IsOpenable && bod.IsOpened)
+            if (!isNextPreviousScheduled && m_SelectedOption != null && m_SelectedOption.IsOpenable && m_SelectedOption.IsOpened)
                 cancelWorkflow = true;
-            if (bod != null && bod.ShouldCancelWorkflow())
+            if (m_SelectedOption != null && m_SelectedOption.ShouldCancelWorkflow())
                 cancelWorkflow = true;
             // Any non-null TapObject forces a full cancel, even if a step-back target is found
             // below.
@@ -284,19 +275,19 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 cancelWorkflow = true;
 
             int targetIndex = -1;
-            if (IsWorkflowTask(bod))
+            if (IsWorkflowTask(m_SelectedOption))
             {
-                for (int i = 0; i < bnt.Count; i++)
+                for (int i = 0; i < tasks.Count; i++)
                 {
-                    if (bnt[i] == bod)
+                    if (tasks[i] == m_SelectedOption)
                     {
                         for (int j = i - 1; j >= 0; j--)
                         {
-                            List<TaskLink> path;
-                            // Walks backwards from the task just before bod and stops at the first
+                            List<WorkflowBoxItem> path;
+                            // Walks backwards from the task just before m_SelectedOption and stops at the first
                             // earlier task that has a path to its immediate successor. That gives
                             // the nearest step back that the links still connect.
-                            if (FindPath(bnt[j], bnt[j + 1], bnt, out path))
+                            if (FindPath(tasks[j], tasks[j + 1], tasks, out path))
                             {
                                 targetIndex = j;
                                 break;
@@ -308,14 +299,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             else if (ShouldAllTasksOpenable)
             {
-                // In the three-task case that contains bny, cancel goes straight to index 0, which
+                // In the three-task case that contains primaryStageSchedular, cancel goes straight to index 0, which
                 // then cancels the workflow. Otherwise the target is the second-to-last task. When
-                // bnt holds fewer than two tasks this gives -1 or lower, and -1 means no step
+                // tasks holds fewer than two tasks this gives -1 or lower, and -1 means no step
                 // back.
-                if (bnt.Count == 3 && bnt.Contains(bny))
+                if (tasks.Count == 3 && tasks.Contains(primaryStageSchedular))
                     targetIndex = 0;
                 else
-                    targetIndex = bnt.Count - 2;
+                    targetIndex = tasks.Count - 2;
             }
 
             // Stepping back to the first task counts as cancelling the whole workflow, so a cancel
@@ -329,31 +320,31 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 // handler returns here, so no step-back or control cleanup follows.
                 if (OnWorkflowCancel())
                 {
-                    CancelWorkflow();
+                    CancelWorkflowTask();
                 }
                 return;
             }
 
             if (targetIndex != -1)
             {
-                CloseCurrentTask();
-                StartTaskAction(bnt[targetIndex], Brimeto.TELMELIX.UI.NextPanelActionType.None);
+                UnloadCurrentTask();
+                ActivateTask(tasks[targetIndex], Brimeto.TELMELIX.UI.NextPanelActionType.None);
                 // Reset runs from the end of the list back towards the target, so every task after
                 // the target is reset and the target itself is left as it is. For example, with
                 // five tasks and a target of 1, tasks 4, 3 and 2 are reset in that order.
-                for (int i = bnt.Count - 1; i > targetIndex; i--)
+                for (int i = tasks.Count - 1; i > targetIndex; i--)
                 {
-                    ResetTask(bnt[i]);
+                    ResetTask(tasks[i]);
                 }
             }
-            else if (bod.IsOpenable)
+            else if (m_SelectedOption.IsOpenable)
             {
-                bod.CloseControl();
+                m_SelectedOption.CloseTaskPanel();
             }
 
             // Runs after both the step-back path and the close-control path, but not after a
             // workflow cancel.
-            CloseWorkflowControls(false, false, true);
+            FlushDisplayForm(false, false, true);
         }
         #endregion
 
@@ -364,11 +355,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <returns><c>true</c> if a next task is defined from the first task to the specified one; otherwise, <c>false</c>.</returns>
         private bool IsFirstTaskSuccessor(WorkflowPanelTask task)
         {
-            // Linear scan of bnu for a link from bnx to task. The result is false when bnu is
+            // Linear scan of presentations for a link from statusSchedular to task. The result is false when presentations is
             // empty.
-            for (int i = 0; i < bnu.Count; i++)
+            for (int i = 0; i < presentations.Count; i++)
             {
-                if (bnu[i].SourceTask == bnx && bnu[i].DestinationTask == task)
+                if (presentations[i].Task == statusSchedular && presentations[i].NextTask == task)
                 {
                     return true;
                 }
@@ -383,16 +374,86 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <returns><c>true</c> if a next task is defined from the specified task to the last one; otherwise, <c>false</c>.</returns>
         private bool IsLastTaskPredecessor(WorkflowPanelTask task)
         {
-            // Linear scan of bnu for a link from task to bny. The result is false when bnu is
+            // Linear scan of presentations for a link from task to primaryStageSchedular. The result is false when presentations is
             // empty.
-            for (int i = 0; i < bnu.Count; i++)
+            for (int i = 0; i < presentations.Count; i++)
             {
-                if (bnu[i].DestinationTask == bny && bnu[i].SourceTask == task)
+                if (presentations[i].NextTask == primaryStageSchedular && presentations[i].Task == task)
                 {
                     return true;
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Leaves the task <paramref name="fromTask"/> for <paramref name="toTask"/>: the data of
+        /// fromTask is validated, its post command and OnAction run, and its TaskFinished event then
+        /// makes toTask the current task.
+        /// </summary>
+        private void StartChangeToNextPanel(WorkflowPanelTask fromTask, WorkflowPanelTask toTask, WorkflowPanelTask.TaskPassInType passIn, NextPanelActionType action)
+        {
+            fromTask.OnDone(toTask, WorkflowPanelTask.Results.Forward, action);
+        }
+
+        private void CreateNextTaskForWorkflow(WorkflowPanelTask sourceTask, WorkflowPanelTask nextTask, WorkflowPanelTask.TaskPassInType passIn)
+        {
+            StartChangeToNextPanel(sourceTask, nextTask, passIn, NextPanelActionType.None);
+        }
+
+        /// <summary>
+        /// Finishes the task and goes on to the first task its links lead to.
+        /// </summary>
+        private void FinishTask(WorkflowPanelTask task)
+        {
+            CreateNextTaskForWorkflow(task, FindFirstChildTask(task), WorkflowPanelTask.TaskPassInType.ByWorkflow);
+        }
+
+        /// <summary>
+        /// Looks for a chain of links whose conditions hold, from one task to another, going only
+        /// through the given tasks.
+        /// </summary>
+        /// <returns><c>true</c> and the links of the chain if one exists.</returns>
+        private bool FindPath(WorkflowPanelTask fromTask, WorkflowPanelTask toTask, List<WorkflowPanelTask> taskList, out List<WorkflowBoxItem> path)
+        {
+            path = new List<WorkflowBoxItem>();
+            return FindPath(fromTask, toTask, taskList, path);
+        }
+
+        private bool FindPath(WorkflowPanelTask fromTask, WorkflowPanelTask toTask, List<WorkflowPanelTask> taskList, List<WorkflowBoxItem> path)
+        {
+            foreach (WorkflowBoxItem link in presentations)
+            {
+                if (link.Task != fromTask || (link.Condition != null && !link.Condition()))
+                    continue;
+                if (path.Exists(item => item.Task == link.NextTask))
+                    continue;
+                path.Add(link);
+                if (link.NextTask == toTask)
+                    return true;
+                if (taskList.Contains(link.NextTask) && FindPath(link.NextTask, toTask, taskList, path))
+                    return true;
+                path.RemoveAt(path.Count - 1);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A task shown by this workflow, other than the entry and the final task.
+        /// </summary>
+        private bool IsWorkflowTask(WorkflowPanelTask task)
+        {
+            return task != null && tasks.Contains(task) && task != statusSchedular && task != primaryStageSchedular;
+        }
+
+        /// <summary>
+        /// Brings a task left behind back to its state before it was visited.
+        /// </summary>
+        private void ResetTask(WorkflowPanelTask task)
+        {
+            task.Visited = false;
+            if (task.PanelIsCreated)
+                task.RecreateTaskPanel();
         }
     }
 }

@@ -1,7 +1,6 @@
 #region Using Directives
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Threading;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Utilities;
@@ -33,24 +32,24 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // Tell the current panel to go to the previous panel
-      if (bod == null)
+      if (m_SelectedOption == null)
       {
         return;
       }
 
       // a task outside of any wizard simply steps back
-      if (!IsTaskInAnyWizard(bod))
+      if (!IsTaskInAnyWizard(m_SelectedOption))
       {
-        bod.OnBack();
+        m_SelectedOption.OnBack();
         return;
       }
 
-      // nextTask stays null when bod is not found in bnt; in that case NavigateToTask still
+      // nextTask stays null when m_SelectedOption is not found in tasks; in that case NavigateToTask still
       // receives null after the current task has accepted OnBack.
       WorkflowPanelTask nextTask = null;
-      for (int index = 0; index < bnt.Count; index++)
+      for (int index = 0; index < tasks.Count; index++)
       {
-        if (bnt[index] == bod)
+        if (tasks[index] == m_SelectedOption)
         {
           // this means the previous task is the first task
           if (index - 1 < 0)
@@ -60,31 +59,31 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
           // make sure the task is something we can execute
           List<WorkflowPanelTask> previousTasksToExecute;
-          // Stepping back inside a wizard is refused when the previous task in bnt is reached from
+          // Stepping back inside a wizard is refused when the previous task in tasks is reached from
           // a task outside this column, so back never crosses into the other column of the wizard.
           // The list returned by the check is not used here.
-          if (!CheckOtherLinksForTask(bnt[index - 1], bnt[index], bnt, out previousTasksToExecute))
+          if (!CheckOtherLinksForTask(tasks[index - 1], tasks[index], tasks, out previousTasksToExecute))
           {
             return; // This means that a task from another column was found, don't go backwards
           }
-          nextTask = bnt[index - 1];
+          nextTask = tasks[index - 1];
           break;
         }
       }
 
-      // The current task is captured before navigation because bod is expected to change once
+      // The current task is captured before navigation because m_SelectedOption is expected to change once
       // NavigateToTask runs; ResetTask must get the task that was left, not the new one.
-      WorkflowPanelTask currentTask = bod;
+      WorkflowPanelTask currentTask = m_SelectedOption;
       // If the task itself refuses to go back, nothing is cleared and the screen stays as it is.
       if (!currentTask.OnBack())
       {
         return;
       }
 
-      ClearCurrentPanel();
-      NavigateToTask(nextTask, NextPanelActionType.None);
+      UnloadCurrentTask();
+      ActivateTask(nextTask, NextPanelActionType.None);
       ResetTask(currentTask);
-      UpdateButtons(false, false, true);
+      FlushDisplayForm(false, false, true);
     }
 
     /// <summary>
@@ -109,13 +108,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // A fresh timer is created on every next action when AutoAccept is set; OnAutoAccept clears
-      // bnw so only one pending accept fires per timer.
-      bnw = TimerManager.CreateTimer(TimerType.WORKFLOW_AUTO_ACCEPT_TIMER);
-      bnw.Tick += OnAutoAccept;
+      // messageTimer so only one pending accept fires per timer.
+      messageTimer = TimerManager.CreateTimer(TimerType.WORKFLOW_AUTO_ACCEPT_TIMER);
+      messageTimer.Tick += OnAutoAccept;
       // The interval is 100 ms, so the screen is accepted about a tenth of a second after the next
       // action without any user input.
-      bnw.Interval = 100;
-      bnw.Enabled = true;
+      messageTimer.Interval = 100;
+      messageTimer.Enabled = true;
     }
 
     /// <summary>
@@ -132,14 +131,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
       // Tasks that set OverrideDataVerification handle their own checks, and without a current
       // task there is nothing to verify; in both cases e.IsSucceeded is left untouched.
-      bool workflowObjectDataVerificationNeeded = (bod != null && !bod.OverrideDataVerification);
+      bool workflowObjectDataVerificationNeeded = (m_SelectedOption != null && !m_SelectedOption.OverrideDataVerification);
       if (workflowObjectDataVerificationNeeded == false)
       {
         return;
       }
 
       // execute the current... hopefully there is only one option available
-      e.IsSucceeded = bod.OnData(true);
+      e.IsSucceeded = m_SelectedOption.ExecuteDataValidation(true);
     }
 
     /// <summary>
@@ -154,25 +153,25 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         return;
       }
 
-      if (bod == null)
+      if (m_SelectedOption == null)
       {
         return;
       }
 
       // An executing task has its execution cancelled and validation is left alone; validation is
       // cancelled only when nothing is executing.
-      if (bod.IsExecuting())
+      if (m_SelectedOption.IsExecuting())
       {
-        bod.ExecutionCancellation.Cancel();
+        m_SelectedOption.ExecutionCancellation.Cancel();
         return;
       }
 
-      if (!bod.IsValidating())
+      if (!m_SelectedOption.IsValidating())
       {
         return;
       }
 
-      bod.ValidationCancellation.Cancel();
+      m_SelectedOption.ValidationCancellation.Cancel();
     }
 
     /// <summary>
@@ -182,15 +181,15 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="e">not used</param>
     private void OnAutoAccept(object sender, EventArgs e)
     {
-      // A null bnw means the timer already fired or was dropped, so a late tick does not accept
+      // A null messageTimer means the timer already fired or was dropped, so a late tick does not accept
       // the screen a second time.
-      if (bnw != null)
+      if (messageTimer != null)
       {
         // The timer is stopped and released before OnAccept so a tick during accepting cannot
         // start another accept.
-        bnw.Enabled = false;
-        bnw = null;
-        OnAccept(null, null);
+        messageTimer.Enabled = false;
+        messageTimer = null;
+        dlg_OnOK(null, null);
       }
     }
 
@@ -203,7 +202,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // The licensing check comes first so an unlicensed workflow is never pushed onto the
       // WorkflowManager stack.
-      bool bOK = WorkflowManager.Instance.CheckIndexLicensingAndInformUser((BaseWorkflowArgs)Args);
+      bool bOK = WorkflowManager.Instance.CheckIndexLicensingAndInformUser((BaseWorkflowArgs)Args, m_UIFactory);
       if (false == bOK)
       {
         return false;
@@ -214,16 +213,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       bnl = false;
       // The workflow is pushed before OnInit; if OnInit or BuildTaskList fails, false is returned
       // and this method does not pop it.
-      WorkflowManager.Instance.PushWorkflow(this);
+      WorkflowManager.Instance.AddAllInvolvedParams(this);
       if (OnInit() == false)
       {
         return false;
       }
 
       List<WorkflowPanelTask> tasksToExecute;
-      // Only links starting at bnx, the entry point set by AddInitialTask, seed the first tasks to
+      // Only links starting at statusSchedular, the entry point set by AddInitialTask, seed the first tasks to
       // run.
-      if (!BuildTaskList(bnx, out tasksToExecute))
+      if (!GetPendingItems(statusSchedular, out tasksToExecute))
       {
         return false;
       }
@@ -244,7 +243,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       foreach (WorkflowPanelTask task in startTasks)
       {
         // do something with it
-        bool success = task.ExecuteTask(bnm);
+        bool success = task.ExecuteTaskWithoutUI(m_UIFactory);
         if (success == false)
         {
           return false;
@@ -267,7 +266,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // A conditional initial task is not marked as a column start, unlike the unconditional
       // overload below.
-      AddLink(bnx, conditionChecker, task, false);
+      AddLink(statusSchedular, conditionChecker, task, false);
     }
 
     /// <summary>
@@ -278,7 +277,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // An unconditional initial task is flagged as a column start so both wizard columns are
       // checked from it.
-      AddLink(bnx, null, task, true);
+      AddLink(statusSchedular, null, task, true);
     }
 
     /// <summary>
@@ -321,9 +320,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="conditionChecker">A ConditionChecker that dictates if the defined WorkflowPanelTask preceeds the ending WorkflowPanelTask.</param>
     protected void SetFinalTask(WorkflowPanelTask task, ConditionChecker conditionChecker)
     {
-      // The final task is expressed as a link from the given task to bny, so the workflow ends
+      // The final task is expressed as a link from the given task to primaryStageSchedular, so the workflow ends
       // when that link is taken.
-      AddLink(task, conditionChecker, bny, false);
+      AddLink(task, conditionChecker, primaryStageSchedular, false);
     }
 
     /// <summary>
@@ -348,7 +347,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // Links are only appended, so adding the same pair twice keeps two entries and order of
       // addition is preserved.
-      bnu.Add(new TaskLink(startTask, conditionChecker, endTask, isColumnStart));
+      presentations.Add(new WorkflowBoxItem(startTask, conditionChecker, endTask, isColumnStart));
     }
 
     /// <summary>
@@ -369,7 +368,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         tasks[i].IsInWizard = true;
       }
 
-      bnv.Add(new Wizard(sWizardName, conditionCheck, tasks));
+      messages.Add(new PanelBoxItem(sWizardName, conditionCheck, tasks));
     }
 
     /// <summary>
@@ -397,15 +396,85 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     private bool IsTaskInAnyWizard(WorkflowPanelTask task)
     {
       // A linear scan over all wizards; the first wizard containing the task answers true.
-      for (int count = 0; count < bnv.Count; count++)
+      for (int count = 0; count < messages.Count; count++)
       {
-        if (bnv[count].IsTaskInWizard(task))
+        if (messages[count].InChildren(task))
         {
           return true;
         }
       }
 
       return false;
+    }
+
+    /// <summary>
+    /// Checks that no task other than the previous one, among the given tasks, links to the task.
+    /// </summary>
+    /// <param name="previousTask">The task before the task in the list.</param>
+    /// <param name="task">The task to check.</param>
+    /// <param name="taskList">The tasks of the workflow.</param>
+    /// <param name="linkingTasks">The tasks other than previousTask that link to the task.</param>
+    /// <returns>False if one of the other linking tasks is in the list.</returns>
+    private bool CheckOtherLinksForTask(WorkflowPanelTask previousTask, WorkflowPanelTask task, List<WorkflowPanelTask> taskList, out List<WorkflowPanelTask> linkingTasks)
+    {
+      linkingTasks = new List<WorkflowPanelTask>();
+      foreach (WorkflowBoxItem link in presentations)
+      {
+        if (link.NextTask == task && link.Task != previousTask)
+          linkingTasks.Add(link.Task);
+      }
+
+      foreach (WorkflowPanelTask linkingTask in linkingTasks)
+      {
+        if (taskList.Contains(linkingTask))
+          return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Runs on a worker thread: asks the dialog thread to accept the current task.
+    /// </summary>
+    private void ProcessNextPanel(object state)
+    {
+      if (safeInvoker != null)
+        safeInvoker.Invoke(new EventHandler(dlg_OnOK));
+      bnl = false;
+    }
+
+    /// <summary>
+    /// Ends a run without UI once its tasks have run: the workflow is accepted and its params
+    /// are committed.
+    /// </summary>
+    /// <param name="bAccept">False to end the run without accepting it.</param>
+    private bool ProcessTaskLinks(bool bAccept)
+    {
+      if (!bAccept || !OnWorkflowAccept())
+        return false;
+
+      WorkflowManager.Instance.UpdateInvolvedParams(this);
+      return true;
+    }
+
+    /// <summary>
+    /// Condition of a click-through link: it holds while the start task clicks through to the
+    /// type of the end task.
+    /// </summary>
+    private class PointPointLink
+    {
+      private readonly WorkflowPanelTask m_start;
+      private readonly WorkflowPanelTask m_end;
+
+      public PointPointLink(WorkflowPanelTask start, WorkflowPanelTask end)
+      {
+        m_start = start;
+        m_end = end;
+      }
+
+      public bool IsPointPointLink()
+      {
+        return m_start.ClickThroughTaskType != null && m_start.ClickThroughTaskType == m_end.GetType();
+      }
     }
 
     #endregion

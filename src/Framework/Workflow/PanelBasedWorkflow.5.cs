@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.TELMELIX.Framework;
-using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Navigation;
-using Brimeto.TELMELIX.Framework.Settings;
-using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.Resources.Properties;
 using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
@@ -25,10 +19,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="tasks">the tasks in the workflow.</param>
     /// <param name="processes">the disable processes that apply.</param>
     /// <returns>if at least one disable process applies, returns true, otherwise false.</returns>
-    private bool EnableGoForwardRecursively(WorkflowPanelTask currentTask, WorkflowPanelTask nextTask, List<WorkflowPanelTask> tasks, out List<ep> processes)
+    private bool EnableGoForwardRecursively(WorkflowPanelTask currentTask, WorkflowPanelTask nextTask, List<WorkflowPanelTask> tasks, out List<PanelBoxItem> processes)
     {
-      processes = new List<ep>();
-      List<ep> candidates;
+      processes = new List<PanelBoxItem>();
+      List<PanelBoxItem> candidates;
       // Only processes that already cover nextTask and all tasks after it are checked against the
       // pair of tasks.
       bool found = this.EnableGo(nextTask, tasks, out candidates);
@@ -37,11 +31,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         return false;
       }
 
-      foreach (ep process in candidates)
+      foreach (PanelBoxItem process in candidates)
       {
         // bsf narrows the candidates to those that also accept this particular current-to-next
         // step.
-        if (process.bsf(currentTask, nextTask))
+        if (process.Includes(currentTask, nextTask))
         {
           processes.Add(process);
         }
@@ -59,9 +53,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="tasks">the tasks in the workflow.</param>
     /// <param name="processes">the disable processes that apply.</param>
     /// <returns>if at least one disable process applies, returns true, otherwise false.</returns>
-    private bool EnableGo(WorkflowPanelTask task, List<WorkflowPanelTask> tasks, out List<ep> processes)
+    private bool EnableGo(WorkflowPanelTask task, List<WorkflowPanelTask> tasks, out List<PanelBoxItem> processes)
     {
-      processes = new List<ep>();
+      processes = new List<PanelBoxItem>();
       int position;
       // If the task is not in the list, the loop ends with position equal to tasks.Count and no
       // process is collected.
@@ -75,9 +69,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
       if (position < tasks.Count)
       {
-        for (int index = 0; index < bnv.Count; index++)
+        for (int index = 0; index < messages.Count; index++)
         {
-          if (bnv[index].bse(task))
+          if (messages[index].InChildren(task))
           {
             bool appliesToAll = true;
             // A process is kept only if it handles the task and every task after it. When the task
@@ -85,7 +79,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             for (int later = position + 1; later < tasks.Count; later++)
             {
               //Determine if this disable process can process the later task.
-              if (!bnv[index].bse(tasks[later]))
+              if (!messages[index].InChildren(tasks[later]))
               {
                 appliesToAll = false;
                 break;
@@ -94,7 +88,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             if (appliesToAll)
             {
-              processes.Add(bnv[index]);
+              processes.Add(messages[index]);
             }
           }
         }
@@ -110,26 +104,26 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     private bool IsEnable()
     {
       // With fewer than two step tasks there is no second task to check.
-      if (this.bnt.Count < 2)
+      if (this.tasks.Count < 2)
       {
         return false;
       }
 
-      List<ep> processes;
-      if (!this.EnableGo(this.bnt[1], this.bnt, out processes))
+      List<PanelBoxItem> processes;
+      if (!this.EnableGo(this.tasks[1], this.tasks, out processes))
       {
         return false;
       }
 
-      foreach (ep process in processes)
+      foreach (PanelBoxItem process in processes)
       {
         bool appliesToAll = true;
         // Tasks from the third one on are checked again for each process returned for the second
         // task.
-        for (int index = 2; index < this.bnt.Count; index++)
+        for (int index = 2; index < this.tasks.Count; index++)
         {
           // Is the step task handled by the disable process.
-          if (!process.bse(this.bnt[index]))
+          if (!process.InChildren(this.tasks[index]))
           {
             appliesToAll = false;
             break;
@@ -154,27 +148,27 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="bAllTaskOnActionWhenAcceptingWorkflow">indicates whether perform all tasks "OnAction" when workflow is accepted</param>
     protected void EnableTabView(WorkflowPanelTask[] tabs, GetTabViewFirstTaskDelegate getTabViewFirstTask, bool bAllTaskOnActionWhenAcceptingWorkflow)
     {
-      // With a null or empty array, tab view is switched off, and boc, boa and bob keep their
+      // With a null or empty array, tab view is switched off, and mf_GetTabViewFirstTaskDelegate, isBackTransitionEnabled and options keep their
       // previous values.
       if (tabs != null && tabs.Length != 0)
       {
-        boc = getTabViewFirstTask;
-        boa = bAllTaskOnActionWhenAcceptingWorkflow;
-        bob = new List<WorkflowPanelTask>();
+        mf_GetTabViewFirstTaskDelegate = getTabViewFirstTask;
+        isBackTransitionEnabled = bAllTaskOnActionWhenAcceptingWorkflow;
+        options = new List<WorkflowPanelTask>();
         for (int index = 0; index < tabs.Length; index++)
         {
           // Each tab is registered as both an initial and a final task before it is added to the
           // tab list.
           AddInitialTask(tabs[index]);
           SetFinalTask(tabs[index]);
-          bob.Add(tabs[index]);
+          options.Add(tabs[index]);
         }
 
-        bnz = true;
+        isNextPreviousScheduled = true;
       }
       else
       {
-        bnz = false;
+        isNextPreviousScheduled = false;
       }
     }
 
@@ -198,7 +192,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <returns>the conditional checker</returns>
     protected ConditionChecker CreateConditionChecker(ConditionChecker conditionChecker, params Param[] paramArray)
     {
-      return new ConditionChecker(new ek(conditionChecker, paramArray).brt);
+      return new ConditionChecker(new OutConditionItem(conditionChecker, paramArray).Check);
     }
 
     /// <summary>
@@ -209,7 +203,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     protected ConditionChecker CreateConditionChecker(params Param[] paramArray)
     {
       // A null base checker means the new checker is built from the given parameters alone.
-      return new ConditionChecker(new ek(null, paramArray).brt);
+      return new ConditionChecker(new OutConditionItem(null, paramArray).Check);
     }
 
     /// <summary>
@@ -224,19 +218,19 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       items.Add(task);
       WorkflowPanelTask current = task;
       bool reachesLast = false;
-      // In tab view with a first-task callback, the chain is followed from the task that boc
-      // returns, not from the given task. If boc returns null, that null is added to items, the
+      // In tab view with a first-task callback, the chain is followed from the task that mf_GetTabViewFirstTaskDelegate
+      // returns, not from the given task. If mf_GetTabViewFirstTaskDelegate returns null, that null is added to items, the
       // loop is skipped and the result is false.
-      if (bnz && boc != null)
+      if (isNextPreviousScheduled && mf_GetTabViewFirstTaskDelegate != null)
       {
-        current = boc();
+        current = mf_GetTabViewFirstTaskDelegate();
         items.Add(current);
       }
 
       // The walk ends with false when bql returns null before the last task is reached.
       while (current != null)
       {
-        current = bql(current);
+        current = FindFirstChildTask(current);
         if (current != null)
         {
           items.Add(current);
@@ -244,7 +238,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         // Each task is compared with the last task only after stepping forward, so the starting
         // task itself is never treated as the end.
-        if (current == bny)
+        if (current == primaryStageSchedular)
         {
           reachesLast = true;
           break;
@@ -261,9 +255,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     private bool IsFinalTaskReachable()
     {
       List<WorkflowPanelTask> items;
-      // The walk starts at bnx, the same task that InitializeWorkflowPanel treats as a boundary
-      // alongside bny.
-      return GetPendingItems(bnx, out items);
+      // The walk starts at statusSchedular, the same task that InitializeWorkflowPanel treats as a boundary
+      // alongside primaryStageSchedular.
+      return GetPendingItems(statusSchedular, out items);
     }
 
     /// <summary>
@@ -272,14 +266,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="task">the workflow panel task</param>
     private void AddStepTask(WorkflowPanelTask task)
     {
-      task.byj += bqy;
-      task.byk += bqs;
-      task.byl += bqt;
-      task.bym += bqu;
-      task.byo += bqx;
-      task.byn += bqv;
-      task.byp += bqw;
-      bnt.Add(task);
+      task.TaskFinished += bqy;
+      task.CommandFailed += bqs;
+      task.TaskPanelOpened += bqt;
+      task.OnOKEvent += HandleUserDefinedSendOkEvent;
+      task.OnCancelEvent += HandleSmartKeyEnter;
+      task.OnPostedOKEvent += HandleUserDefinedOkEvent;
+      task.OnBackEvent += HandleWFBackEvent;
+      tasks.Add(task);
     }
 
     /// <summary>
@@ -288,13 +282,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="task">the workflow panel task</param>
     private void RemoveStepTask(WorkflowPanelTask task)
     {
-      task.byj -= bqy;
-      task.byk -= bqs;
-      task.byl -= bqt;
-      task.bym -= bqu;
-      task.byo -= bqx;
-      task.byn -= bqv;
-      bnt.Remove(task);
+      task.TaskFinished -= bqy;
+      task.CommandFailed -= bqs;
+      task.TaskPanelOpened -= bqt;
+      task.OnOKEvent -= HandleUserDefinedSendOkEvent;
+      task.OnCancelEvent -= HandleSmartKeyEnter;
+      task.OnPostedOKEvent -= HandleUserDefinedOkEvent;
+      task.OnBackEvent -= HandleWFBackEvent;
+      tasks.Remove(task);
     }
 
     /// <summary>
@@ -305,26 +300,26 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="factory">The factory that is responsible for building panel controls</param>
     private void InitializeWorkflowPanel(WorkflowPanelTask task, IGCWorkflowDialog dialog, IGCUIFactory factory)
     {
-      // bya is set only when ShouldAllTasksOpenable is true and the task is neither bnx nor bny.
+      // bya is set only when ShouldAllTasksOpenable is true and the task is neither statusSchedular nor primaryStageSchedular.
       bool isBoundaryTask = true;
       if (this.ShouldAllTasksOpenable)
       {
-        isBoundaryTask = task == bnx || task == bny;
+        isBoundaryTask = task == statusSchedular || task == primaryStageSchedular;
       }
 
       if (!isBoundaryTask)
       {
-        task.bya = true;
+        task.AlwaysOpen = true;
       }
 
       IGCExpandablePanel panel = dialog.AddExpandablePanel(task);
       panel.RightFunctionKeyPressed += new EventHandler(this.OnRightfunctionKey);
       // The invoker, owner and event wiring are set up before nb builds the panel's controls.
-      task.SafeInvoker = bnp;
-      task.byd = this;
-      // This subscribes the workflow handlers to the task's events and appends the task to bnt.
+      task.SafeInvoker = safeInvoker;
+      task.Pbw = this;
+      // This subscribes the workflow handlers to the task's events and appends the task to tasks.
       AddStepTask(task);
-      task.nb(panel, factory);
+      task.CreateTaskPanel(panel, factory);
     }
 
     /// <summary>
@@ -335,16 +330,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     private bool DestroyWorkflowPanel(WorkflowPanelTask task)
     {
       // nj runs while the panel is still attached, before the panel is removed and disposed.
-      task.nj();
-      bno.RemoveExpandablePanel(task.bxw);
+      task.ResetTaskPanel();
+      m_WorkflowDialog.RemoveExpandablePanel(task.UIPanel);
       // A new delegate for the same method and target compares equal to the one that was added, so
       // this removes that subscription.
-      task.bxw.RightFunctionKeyPressed -= new EventHandler(this.OnRightfunctionKey);
+      task.UIPanel.RightFunctionKeyPressed -= new EventHandler(this.OnRightfunctionKey);
       RemoveStepTask(task);
-      ((IDisposable)task.bxw).Dispose();
+      ((IDisposable)task.UIPanel).Dispose();
       // The task's links back to this workflow are cleared after the panel has been disposed.
       task.SafeInvoker = null;
-      task.byd = null;
+      task.Pbw = null;
       return true;
     }
   }

@@ -19,9 +19,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // Walks backwards so each task is released before the tasks opened ahead of it, and so an
       // index shift at the end of the list does not skip an entry.
-      for (int taskIndex = bnt.Count - 1; taskIndex >= 0; --taskIndex)
+      for (int taskIndex = tasks.Count - 1; taskIndex >= 0; --taskIndex)
       {
-        bqi(bnt[taskIndex]);
+        DestroyWorkflowPanel(tasks[taskIndex]);
       }
 
       return true;
@@ -34,21 +34,21 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       int taskIndex = 0;
       // Matches by reference. If the task appears more than once, only the first occurrence
       // counts.
-      while (taskIndex < bnt.Count && task != bnt[taskIndex])
+      while (taskIndex < tasks.Count && task != tasks[taskIndex])
       {
         ++taskIndex;
       }
 
-      if (taskIndex >= bnt.Count)
+      if (taskIndex >= tasks.Count)
       {
         return false;
       }
 
       // Stops at the found index, so the given task is released too. Every task after it goes
       // first, in reverse opening order.
-      for (int releaseIndex = bnt.Count - 1; releaseIndex >= taskIndex; --releaseIndex)
+      for (int releaseIndex = tasks.Count - 1; releaseIndex >= taskIndex; --releaseIndex)
       {
-        bqi(bnt[releaseIndex]);
+        DestroyWorkflowPanel(tasks[releaseIndex]);
       }
 
       return true;
@@ -61,15 +61,15 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     // Searches the parenting info for the first child of the given task whose condition allows it.
     private WorkflowPanelTask FindFirstChildTask(WorkflowPanelTask task)
     {
-      for (int navIndex = 0; navIndex < bnu.Count; ++navIndex)
+      for (int navIndex = 0; navIndex < presentations.Count; ++navIndex)
       {
-        eq navDirective = bnu[navIndex];
+        WorkflowBoxItem navDirective = presentations[navIndex];
 
         // A directive with no condition always applies. Otherwise the first directive whose
         // condition returns true wins, so list order decides priority.
-        if (navDirective.cae == task && (navDirective.caf == null || navDirective.caf()))
+        if (navDirective.Task == task && (navDirective.Condition == null || navDirective.Condition()))
         {
-          return navDirective.cag;
+          return navDirective.NextTask;
         }
       }
 
@@ -79,14 +79,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     // Searches the parenting info for a child of the given task with the given type.
     private WorkflowPanelTask FindChildTask(WorkflowPanelTask task, Type childType)
     {
-      for (int navIndex = 0; navIndex < bnu.Count; ++navIndex)
+      for (int navIndex = 0; navIndex < presentations.Count; ++navIndex)
       {
-        eq navDirective = bnu[navIndex];
+        WorkflowBoxItem navDirective = presentations[navIndex];
 
         // Matches the exact runtime type only. A subclass of childType does not match.
-        if (navDirective.cae == task && navDirective.cah && navDirective.cag.GetType() == childType)
+        if (navDirective.Task == task && navDirective.Flag && navDirective.NextTask.GetType() == childType)
         {
-          return navDirective.cag;
+          return navDirective.NextTask;
         }
       }
 
@@ -114,124 +114,124 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
       // Starts from the default captions each time, so captions left over from the previous task
       // never carry over.
-      bnq = SCS900Strings.Btn_OK;
-      bnr = SCS900Strings.Btn_Cancel;
-      bns = SCS900Strings.Btn_Back;
+      okText = SCS900Strings.Btn_OK;
+      cancelText = SCS900Strings.Btn_Cancel;
+      backText = SCS900Strings.Btn_Back;
       NLSmartString titleText = WorkflowName;
-      bool backButtonVisible = bol;
-      bool cancelButtonVisible = boi;
-      bool okButtonVisible = bok;
-      bool moveBack = bom;
+      bool backButtonVisible = ShouldShowBackButton;
+      bool cancelButtonVisible = ShouldShowCancelButton;
+      bool okButtonVisible = ShouldShowOKButton;
+      bool moveBack = ShouldShowBackButtonInCenter;
 
-      if (bod != null)
+      if (m_SelectedOption != null)
       {
-        List<ep> navigationTasks;
-        if (bqb(bod, bnt, out navigationTasks))
+        List<PanelBoxItem> navigationTasks;
+        if (EnableGo(m_SelectedOption, tasks, out navigationTasks))
         {
-          ep nextParent = navigationTasks[0];
-          titleText = bod.TaskName;
+          PanelBoxItem nextParent = navigationTasks[0];
+          titleText = m_SelectedOption.TaskName;
 
           // The back button and move-back state come from the task only when it is not the
           // navigation start. On the start task the workflow defaults stay.
-          if (nextParent.cac != bod)
+          if (nextParent.Task != m_SelectedOption)
           {
-            backButtonVisible = bod.lw();
-            moveBack = bod.lx();
+            backButtonVisible = m_SelectedOption.IsShowingBackButton();
+            moveBack = m_SelectedOption.IsMovingBackButtonToRight();
           }
 
           // The task that ends the navigation chain gets Finish, and every earlier task gets Next.
-          if (nextParent.cad == bod)
+          if (nextParent.OutTask == m_SelectedOption)
           {
-            bnq = SCS900Strings.Btn_Finish;
+            okText = SCS900Strings.Btn_Finish;
           }
           else
           {
-            bnq = SCS900Strings.Btn_Next;
+            okText = SCS900Strings.Btn_Next;
           }
         }
-        else if (bod.lt())
+        else if (m_SelectedOption.UseTaskNameOnly())
         {
-          titleText = bod.TaskName;
+          titleText = m_SelectedOption.TaskName;
         }
 
         // The workflow caption takes priority over the task's own action text in these cases.
-        if (bnt.Contains(bny) || bpp(bod))
+        if (tasks.Contains(primaryStageSchedular) || IsLastTaskPredecessor(m_SelectedOption))
         {
-          bnq = bof;
+          okText = m_OkButtonText;
         }
-        else if (!bod.GetActionButtonText().IsEmpty())
+        else if (!m_SelectedOption.GetActionButtonText().IsEmpty())
         {
-          bnq = bod.GetActionButtonText();
+          okText = m_SelectedOption.GetActionButtonText();
         }
 
-        if (bnt.Contains(bny))
+        if (tasks.Contains(primaryStageSchedular))
         {
-          bnr = bog;
+          cancelText = m_CancelButtonText;
         }
 
         // An empty task caption keeps whatever was set above. A non-empty one overrides even the
         // workflow caption.
-        if (!bod.GetCancelButtonText().IsEmpty())
+        if (!m_SelectedOption.GetCancelButtonText().IsEmpty())
         {
-          bnr = bod.GetCancelButtonText();
+          cancelText = m_SelectedOption.GetCancelButtonText();
         }
 
-        if (bnt.Contains(bny))
+        if (tasks.Contains(primaryStageSchedular))
         {
-          bns = boh;
+          backText = m_BackButtonText;
         }
 
-        if (!bod.GetBackButtonText().IsEmpty())
+        if (!m_SelectedOption.GetBackButtonText().IsEmpty())
         {
-          bns = bod.GetBackButtonText();
+          backText = m_SelectedOption.GetBackButtonText();
         }
 
         // The task can only hide a button the workflow allows. It cannot show one the workflow
         // hides.
         if (cancelButtonVisible)
         {
-          cancelButtonVisible = bod.lu();
+          cancelButtonVisible = m_SelectedOption.IsShowingCancelButton();
         }
 
         if (okButtonVisible)
         {
-          okButtonVisible = bod.lv();
+          okButtonVisible = m_SelectedOption.IsShowingOkButton();
         }
 
         if (backButtonVisible)
         {
-          backButtonVisible = bod.lw();
+          backButtonVisible = m_SelectedOption.IsShowingBackButton();
         }
       }
-      else if (bnt.Contains(bny))
+      else if (tasks.Contains(primaryStageSchedular))
       {
-        bnq = bof;
+        okText = m_OkButtonText;
       }
 
-      bno.TitleText = titleText;
-      bno.ShowBackButton(backButtonVisible);
-      bno.SetBackButtonText(bns);
-      bno.SetOkButtonText(bnq);
-      bno.SetCancelButtonText(bnr);
-      bno.ShowCancelButton(cancelButtonVisible);
-      bno.ShowOkButton(okButtonVisible);
-      bno.MoveBackButton(moveBack);
+      m_WorkflowDialog.TitleText = titleText;
+      m_WorkflowDialog.ShowBackButton(backButtonVisible);
+      m_WorkflowDialog.SetBackButtonText(backText);
+      m_WorkflowDialog.SetOkButtonText(okText);
+      m_WorkflowDialog.SetCancelButtonText(cancelText);
+      m_WorkflowDialog.ShowCancelButton(cancelButtonVisible);
+      m_WorkflowDialog.ShowOkButton(okButtonVisible);
+      m_WorkflowDialog.MoveBackButton(moveBack);
 
       if (!skipRefresh)
       {
         // Reset first, so the scroll position goes to the top only for an opened current task.
-        bno.ScrollBarAtTop = false;
-        if (bod != null && bod.IsOpened)
+        m_WorkflowDialog.ScrollBarAtTop = false;
+        if (m_SelectedOption != null && m_SelectedOption.IsOpened)
         {
-          bno.ScrollBarAtTop = true;
+          m_WorkflowDialog.ScrollBarAtTop = true;
         }
 
-        if (bno.ForceKeyboardDisplay)
+        if (m_WorkflowDialog.ForceKeyboardDisplay)
         {
-          bno.InvokeRefreshNeededForForceKeyboardDisplay = true;
+          m_WorkflowDialog.InvokeRefreshNeededForForceKeyboardDisplay = true;
         }
 
-        bno.RefreshDisplay(initDefaults, synchronousRefresh);
+        m_WorkflowDialog.RefreshDisplay(initDefaults, synchronousRefresh);
       }
 
       bzy = false;
@@ -239,7 +239,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
     private bool CheckCurrentTask()
     {
-      return bod != null && (bod.mf() || bod.mg());
+      return m_SelectedOption != null && (m_SelectedOption.IsPreCommandRunning() || m_SelectedOption.IsPostCommandRunning());
     }
 
     #endregion
@@ -251,16 +251,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// </summary>
     private void CancelWorkflowTask()
     {
-      WorkflowManager.Instance.bbs(this);
+      WorkflowManager.Instance.RemoveInvolvedParams(this);
 
       // Releasing from the first task releases every open task.
-      if (bnt.Count > 0)
+      if (tasks.Count > 0)
       {
-        ReleaseTasksFrom(bnt[0]);
+        ReleaseTasksFrom(tasks[0]);
       }
 
-      bno.DialogResult = DialogResult.Cancel;
-      bno.Close();
+      m_WorkflowDialog.DialogResult = DialogResult.Cancel;
+      m_WorkflowDialog.Close();
     }
 
     /// <summary>
@@ -269,13 +269,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <returns>true if the workflow was accepted</returns>
     private bool PerformTaskAction(bool ignored)
     {
-      // Each completed task is checked only while the flag is clear. Any task that fails the check
+      // Each completed tab task is checked only in tab view. Any task that fails the check
       // blocks acceptance before the view closes.
-      if (!bnz)
+      if (isNextPreviousScheduled)
       {
-        foreach (WorkflowPanelTask completedTask in bob)
+        foreach (WorkflowPanelTask completedTask in options)
         {
-          if (boa && !completedTask.mx())
+          if (isBackTransitionEnabled && !completedTask.DoAction())
           {
             return false;
           }
@@ -287,21 +287,21 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         return false;
       }
 
-      WorkflowManager.Instance.bbq(this);
+      WorkflowManager.Instance.UpdateInvolvedParams(this);
 
       if (ShouldHandleAfterWorkflowAccepted)
       {
         // Runs under a wait message before the tasks are released and the view closes.
-        bny.PerformCommandAction(new CommandActionHandler(brq), SCS900Strings.Wait_PleaseWait, false);
+        primaryStageSchedular.PerformCommandAction(new CommandActionHandler(OnUIFactoryCommandFinished), SCS900Strings.Wait_PleaseWait, false);
       }
 
       ReleaseAllTasks();
 
       // Tasks are released even when there is no view to close.
-      if (bno != null)
+      if (m_WorkflowDialog != null)
       {
-        bno.DialogResult = DialogResult.OK;
-        bno.Close();
+        m_WorkflowDialog.DialogResult = DialogResult.OK;
+        m_WorkflowDialog.Close();
       }
 
       return true;

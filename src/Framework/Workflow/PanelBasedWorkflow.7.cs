@@ -33,13 +33,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             // The list is created on first use and written back, so every added item ends up in
             // the same stored list. Duplicates are not checked.
-            List<IGCStatusBarItem> lstStatusItems = bne.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
+            List<IGCStatusBarItem> lstStatusItems = args.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
             if (lstStatusItems == null)
                 lstStatusItems = new List<IGCStatusBarItem>();
 
             lstStatusItems.Add(statusItem);
 
-            bne.SetData(BaseWorkflowArgs.StatusItem_Data, lstStatusItems);
+            args.SetData(BaseWorkflowArgs.StatusItem_Data, lstStatusItems);
 
             return;
         }
@@ -77,10 +77,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         public List<IGCStatusBarItem> GetStatusItems()
         {
             List<IGCStatusBarItem> lstStatusItems = null;
-            lstStatusItems = bne.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
-            // When no list is stored yet, bon is returned in its place, so callers may get null
-            // depending on bon.
-            return lstStatusItems ?? bon;
+            lstStatusItems = args.GetData(BaseWorkflowArgs.StatusItem_Data) as List<IGCStatusBarItem>;
+            // When no list is stored yet, m_StatusBarCaptions is returned in its place, so callers may get null
+            // depending on m_StatusBarCaptions.
+            return lstStatusItems ?? m_StatusBarCaptions;
         }
 
         /// <summary>Handles workflow landing panel option selection change</summary>
@@ -98,35 +98,35 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             for (int taskCnt = 0; taskCnt < m_lstTaskManagerCount(); ++taskCnt)
             {
-                if (bnt[taskCnt] == curTaskMgr)
+                if (tasks[taskCnt] == curTaskMgr)
                 {
-                    // The task at index 0, the task that is bnx, and the task right after bnx all
+                    // The task at index 0, the task that is statusSchedular, and the task right after statusSchedular all
                     // count as first. Selecting an option on them runs bqq and does not go back.
                     if (taskCnt < 1)
                         bIsFirstTask = true;
-                    else if (bnt[taskCnt] == bnx || bnt[taskCnt - 1] == bnx)
+                    else if (tasks[taskCnt] == statusSchedular || tasks[taskCnt - 1] == statusSchedular)
                         bIsFirstTask = true;
 
                     // Nothing to go back to
                     if (bIsFirstTask)
                     {
-                        bqq();
+                        DisplayForm(false, false);
                         return;
                     }
 
-                    // Safe because taskCnt is at least 1 here. If curTaskMgr is not in bnt at all,
+                    // Safe because taskCnt is at least 1 here. If curTaskMgr is not in tasks at all,
                     // prevTaskMgr stays null and bpe is called with null.
-                    prevTaskMgr = bnt[taskCnt - 1];
+                    prevTaskMgr = tasks[taskCnt - 1];
                     break;
                 }
             }
 
-            // bpi runs only when the task that raised the event is bod.
-            if (curTaskMgr == bod)
-                bpi();
+            // bpi runs only when the task that raised the event is m_SelectedOption.
+            if (curTaskMgr == m_SelectedOption)
+                UnloadCurrentTask();
 
-            bpe(prevTaskMgr, NextPanelActionType.None);
-            bqk(curTaskMgr);
+            ActivateTask(prevTaskMgr, NextPanelActionType.None);
+            DestroyWorkflowPanel(curTaskMgr);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <returns>The task manager count</returns>
         private int m_lstTaskManagerCount()
         {
-            return bnt.Count;
+            return tasks.Count;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             if (!args.bzc)
                 return;
 
-            bqn(false, false);
+            DisplayForm(false, false);
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="args">Not used</param>
         private void HandleUserDefinedCalcEvent(object sender, EventArgs args)
         {
-            brb();
+            DisplayForm(false, false);
         }
 
         /// <summary>
@@ -206,12 +206,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             // Find the task manager after the current one
             WorkflowPanelTask nextTaskMgr = null;
-            for (int taskCnt = 0; taskCnt < bnt.Count; ++taskCnt)
+            for (int taskCnt = 0; taskCnt < tasks.Count; ++taskCnt)
             {
-                if (bnt[taskCnt] == curTaskMgr)
+                if (tasks[taskCnt] == curTaskMgr)
                 {
-                    if (taskCnt + 1 < bnt.Count)
-                        nextTaskMgr = bnt[taskCnt + 1];
+                    if (taskCnt + 1 < tasks.Count)
+                        nextTaskMgr = tasks[taskCnt + 1];
 
                     break;
                 }
@@ -220,65 +220,65 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // A task that can open is closed before the move, so it does not stay open behind the
             // new panel.
             if (curTaskMgr.IsOpenable && curTaskMgr.IsOpened)
-                curTaskMgr.nh();
+                curTaskMgr.CloseTaskPanel();
 
-            if (curTaskMgr == bod)
-                bpi();
+            if (curTaskMgr == m_SelectedOption)
+                UnloadCurrentTask();
 
-            if (curTaskMgr == bnx)
+            if (curTaskMgr == statusSchedular)
             {
                 // Back on the first task asks for cancellation
                 if (nextTaskMgr != null)
                 {
-                    // nc runs on the next task only while bnx has a bxz value.
-                    if (curTaskMgr.bxz != null)
-                        nextTaskMgr.nc();
+                    // nc runs on the next task only while statusSchedular has a bxz value.
+                    if (curTaskMgr.PostCommand != null)
+                        nextTaskMgr.RecreateTaskPanel();
 
-                    bpe(nextTaskMgr, nextTaskMgr.bxw.InitActionType);
+                    ActivateTask(nextTaskMgr, nextTaskMgr.UIPanel.InitActionType);
                     // The keyboard is removed before the cancel prompt from bqn, so it does not
                     // stay on screen above it.
-                    bnm.KillKeyboard();
-                    bqn(false, false);
+                    m_UIFactory.KillKeyboard();
+                    DisplayForm(false, false);
                     return;
                 }
             }
-            else if (curTaskMgr == bny)
+            else if (curTaskMgr == primaryStageSchedular)
             {
                 // When bqr(false) returns false, the move goes to the second to last task. When it
                 // returns true the workflow does not move.
-                if (!bqr(false))
-                    bpe(bnt[bnt.Count - 2], NextPanelActionType.None);
+                if (!CheckCurrentTask())
+                    ActivateTask(tasks[tasks.Count - 2], NextPanelActionType.None);
 
                 return;
             }
 
-            // Branch on bnz: when set, back from any task after the first jumps to that task's bye
-            // rather than to the previous task in order; with no bye it goes to bny.
-            if (bnz)
+            // Branch on isNextPreviousScheduled: when set, back from any task after the first jumps to that task's bye
+            // rather than to the previous task in order; with no bye it goes to primaryStageSchedular.
+            if (isNextPreviousScheduled)
             {
-                if (curTaskMgr == bnx)
+                if (curTaskMgr == statusSchedular)
                 {
-                    bpe(nextTaskMgr, NextPanelActionType.None);
+                    ActivateTask(nextTaskMgr, NextPanelActionType.None);
                 }
                 else
                 {
-                    if (curTaskMgr.bye == null)
+                    if (curTaskMgr.NextTask == null)
                     {
-                        bpf(bny);
+                        FinishTask(primaryStageSchedular);
                         return;
                     }
 
-                    bqk(curTaskMgr);
-                    bqh(curTaskMgr.bye, bno, bnm);
-                    bqh(bny, bno, bnm);
-                    bpe(curTaskMgr.bye, NextPanelActionType.None);
+                    DestroyWorkflowPanel(curTaskMgr);
+                    InitializeWorkflowPanel(curTaskMgr.NextTask, m_WorkflowDialog, m_UIFactory);
+                    InitializeWorkflowPanel(primaryStageSchedular, m_WorkflowDialog, m_UIFactory);
+                    ActivateTask(curTaskMgr.NextTask, NextPanelActionType.None);
                 }
             }
             else
             {
                 // bql returns the task before curTaskMgr; null means there is nothing to step back
                 // to, so the back press does nothing.
-                WorkflowPanelTask prevTaskMgr = bql(curTaskMgr);
+                WorkflowPanelTask prevTaskMgr = FindFirstChildTask(curTaskMgr);
                 if (prevTaskMgr == null)
                     return;
 
@@ -297,28 +297,28 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     // The task behind is also the one right after the current task and the current
                     // task has a bye: the move follows the current task's byf and byg instead of
                     // the usual step back.
-                    if (prevTaskMgr == nextTaskMgr && curTaskMgr.bye != null)
+                    if (prevTaskMgr == nextTaskMgr && curTaskMgr.NextTask != null)
                     {
-                        if (curTaskMgr.bye == nextTaskMgr)
+                        if (curTaskMgr.NextTask == nextTaskMgr)
                         {
-                            if (curTaskMgr.byf == WorkflowPanelTask.h.Open)
+                            if (curTaskMgr.NextTaskTransition == WorkflowPanelTask.TaskTransitionType.Open)
                             {
-                                bpe(prevTaskMgr, curTaskMgr.byg);
+                                ActivateTask(prevTaskMgr, curTaskMgr.NextPanelAction);
 
                                 if (prevTaskMgr.IsOpenable && !prevTaskMgr.IsOpened)
-                                    prevTaskMgr.nf();
+                                    prevTaskMgr.OpenTaskPanel();
 
-                                if (prevTaskMgr != bny)
-                                    bqn(false, false);
+                                if (prevTaskMgr != primaryStageSchedular)
+                                    DisplayForm(false, false);
                             }
                             else
                             {
-                                bpf(prevTaskMgr);
+                                FinishTask(prevTaskMgr);
                             }
                         }
                         else
                         {
-                            bph(nextTaskMgr, curTaskMgr.bye, curTaskMgr.byf, curTaskMgr.byg);
+                            nextTaskMgr.SwitchPanelType(curTaskMgr.NextTask, curTaskMgr.NextTaskTransition, curTaskMgr.NextPanelAction);
                         }
 
                         return;
@@ -326,40 +326,40 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
                     // Only reached when the shortcut above did not apply, so the task right after
                     // the current one gets bqk.
-                    bqk(nextTaskMgr);
+                    DestroyWorkflowPanel(nextTaskMgr);
                 }
                 else
                 {
                     // No task after the current one: bqk goes to the task found behind, and only
-                    // if some task still follows it in bnt; bMovePrevious records that this
+                    // if some task still follows it in tasks; bMovePrevious records that this
                     // happened.
-                    for (int taskCnt = 0; taskCnt < bnt.Count; ++taskCnt)
+                    for (int taskCnt = 0; taskCnt < tasks.Count; ++taskCnt)
                     {
-                        if (prevTaskMgr == bnt[taskCnt] && taskCnt + 1 < bnt.Count)
+                        if (prevTaskMgr == tasks[taskCnt] && taskCnt + 1 < tasks.Count)
                         {
                             bMovePrevious = true;
-                            bqk(bnt[taskCnt]);
+                            DestroyWorkflowPanel(tasks[taskCnt]);
                             break;
                         }
                     }
                 }
 
-                bqh(prevTaskMgr, bno, bnm);
+                InitializeWorkflowPanel(prevTaskMgr, m_WorkflowDialog, m_UIFactory);
 
-                if (prevTaskMgr != null && prevTaskMgr != bny)
+                if (prevTaskMgr != null && prevTaskMgr != primaryStageSchedular)
                 {
                     // When the task behind fails bpz and ShouldAllTasksOpenable is off, keep going
-                    // back, running bqh on each task, until one passes bpz or bny or the start of
+                    // back, running bqh on each task, until one passes bpz or primaryStageSchedular or the start of
                     // the list is reached.
-                    if (!bpz(prevTaskMgr) && !ShouldAllTasksOpenable)
+                    if (!prevTaskMgr.IsOpenable && !ShouldAllTasksOpenable)
                     {
                         WorkflowPanelTask taskMgr = prevTaskMgr;
-                        while (taskMgr != null && taskMgr != bny)
+                        while (taskMgr != null && taskMgr != primaryStageSchedular)
                         {
-                            taskMgr = bql(taskMgr);
+                            taskMgr = FindFirstChildTask(taskMgr);
                             if (taskMgr != null)
                             {
-                                if (bpz(taskMgr))
+                                if (taskMgr.IsOpenable)
                                     break;
 
                                 // If bqk already ran on the original task behind, the target
@@ -371,41 +371,41 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                                     bMovePrevious = false;
                                 }
 
-                                bqh(taskMgr, bno, bnm);
+                                InitializeWorkflowPanel(taskMgr, m_WorkflowDialog, m_UIFactory);
                             }
                         }
                     }
 
-                    NextPanelActionType actionType = prevTaskMgr.bxw.InitActionType;
-                    // While bny is in bnt, the task's own InitActionType is dropped and the move
+                    NextPanelActionType actionType = prevTaskMgr.UIPanel.InitActionType;
+                    // While primaryStageSchedular is in tasks, the task's own InitActionType is dropped and the move
                     // uses None.
-                    if (bnt.Contains(bny))
+                    if (tasks.Contains(primaryStageSchedular))
                         actionType = NextPanelActionType.None;
 
-                    // bny is never the target here; the second to last task is used instead, so
-                    // bnt needs at least two entries.
-                    if (prevTaskMgr == bny)
-                        prevTaskMgr = bnt[bnt.Count - 2];
+                    // primaryStageSchedular is never the target here; the second to last task is used instead, so
+                    // tasks needs at least two entries.
+                    if (prevTaskMgr == primaryStageSchedular)
+                        prevTaskMgr = tasks[tasks.Count - 2];
 
-                    bpe(prevTaskMgr, actionType);
+                    ActivateTask(prevTaskMgr, actionType);
 
-                    if (prevTaskMgr.IsOpenable && bnt[bnt.Count - 1] == prevTaskMgr)
-                        prevTaskMgr.nf();
+                    if (prevTaskMgr.IsOpenable && tasks[tasks.Count - 1] == prevTaskMgr)
+                        prevTaskMgr.OpenTaskPanel();
                 }
-                else if (prevTaskMgr == bny)
+                else if (prevTaskMgr == primaryStageSchedular)
                 {
-                    // Reaching bny only leads to bpf when the current task's byf is Close or bnt
+                    // Reaching primaryStageSchedular only leads to bpf when the current task's byf is Close or tasks
                     // holds exactly three tasks.
-                    if (curTaskMgr.byf == WorkflowPanelTask.h.Close || bnt.Count == 3)
-                        bpf(prevTaskMgr);
+                    if (curTaskMgr.NextTaskTransition == WorkflowPanelTask.TaskTransitionType.Close || tasks.Count == 3)
+                        FinishTask(prevTaskMgr);
                 }
             }
 
-            // bqo is skipped when bnt is empty or when bod is bny.
-            if (bnt.Count <= 0 || bod == bny)
+            // bqo is skipped when tasks is empty or when m_SelectedOption is primaryStageSchedular.
+            if (tasks.Count <= 0 || m_SelectedOption == primaryStageSchedular)
                 return;
 
-            bqo(false, false, true);
+            FlushDisplayForm(false, false, true);
         }
 
         /// <summary>
@@ -423,25 +423,25 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 if (backTaskMgr != null && curTaskMgr != backTaskMgr)
                 {
-                    bqk(backTaskMgr);
+                    DestroyWorkflowPanel(backTaskMgr);
                     backTaskMgr = null;
                 }
 
-                curTaskMgr = bql(curTaskMgr);
+                curTaskMgr = FindFirstChildTask(curTaskMgr);
                 if (curTaskMgr == null)
                     return false;
 
                 if (backTaskMgr != null)
                 {
                     // Get the position of the back task
-                    for (int idcs = 0; idcs < bnt.Count; ++idcs)
+                    for (int idcs = 0; idcs < tasks.Count; ++idcs)
                     {
                         // Keeps the back task one step after curTaskMgr as both move back
                         // together; at the end of the list it stays where it is.
-                        if (bnt[idcs] == backTaskMgr)
+                        if (tasks[idcs] == backTaskMgr)
                         {
-                            if (idcs + 1 < bnt.Count)
-                                backTaskMgr = bnt[idcs + 1];
+                            if (idcs + 1 < tasks.Count)
+                                backTaskMgr = tasks[idcs + 1];
 
                             break;
                         }
@@ -470,7 +470,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="value">the value</param>
         protected void SetParamValue(Param param, NLSmartString value)
         {
-            ((BaseWorkflowArgs)bne).gy(param, value);
+            ((BaseWorkflowArgs)args).SetParamText(param, value);
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="param">the parameter to set</param>
         protected void ResetParamValue(Param param)
         {
-            ((BaseWorkflowArgs)bne).gw(param);
+            ((BaseWorkflowArgs)args).ClearParam(param);
         }
 
 
@@ -490,7 +490,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="value">the value</param>
         protected void SetIntParamValue(IntParam param, int value)
         {
-            ((BaseWorkflowArgs)bne).gz(param, value);
+            ((BaseWorkflowArgs)args).SetParamValue(param, value);
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="value">the value</param>
         protected void SetDoubleParamValue(DoubleParam param, double value)
         {
-            ((BaseWorkflowArgs)bne).ha(param, value);
+            ((BaseWorkflowArgs)args).SetParamValue(param, value);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="value">the value</param>
         protected void SetBoolParamValue(BoolParam param, bool value)
         {
-            ((BaseWorkflowArgs)bne).hb(param, value);
+            ((BaseWorkflowArgs)args).SetParamValue(param, value);
         }
 
         /// <summary>
@@ -520,9 +520,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <returns>the stored data object</returns>
         protected object GetData(string dataName)
         {
-            // Reads under the cv.Workflow scope, so keys used here are kept apart from data stored
+            // Reads under the DataAccess.Internal scope, so keys used here are kept apart from data stored
             // with other scopes.
-            return ((BaseWorkflowArgs)bne).hc(dataName, cv.Workflow);
+            return ((BaseWorkflowArgs)args).GetData(dataName, DataAccess.Internal);
         }
 
         /// <summary>
@@ -533,8 +533,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <returns>the stored object</returns>
         protected object SetData(string dataName, object dataObj)
         {
-            // Writes under the same cv.Workflow scope that GetData reads from.
-            return ((BaseWorkflowArgs)bne).hd(dataName, dataObj, cv.Workflow);
+            // Writes under the same DataAccess.Internal scope that GetData reads from.
+            return ((BaseWorkflowArgs)args).SetData(dataName, dataObj, DataAccess.Internal);
         }
 
         /// <summary>Calls into the ui factory to show a message box</summary>
@@ -544,7 +544,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected MessageBoxResultType ShowMessageBox(NLSmartString status,
             MessageBoxType eType)
         {
-            return bnm.ShowMessageBox(status, eType);
+            return m_UIFactory.ShowMessageBox(status, eType);
         }
     }
 }

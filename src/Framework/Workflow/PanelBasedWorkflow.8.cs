@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.Framework.Utilities;
@@ -16,18 +15,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected MessageBoxResultType ShowMessageBox(NLSmartString status, MessageBoxType eType, NLSmartString cancelText, NLSmartString yesText, NLSmartString noText)
         {
             MessageBoxResultType toReturn;
-            toReturn = bnm.ShowMessageBox(status, eType, cancelText, yesText, noText);
+            toReturn = m_UIFactory.ShowMessageBox(status, eType, cancelText, yesText, noText);
             return toReturn;
         }
 
         protected void PostOKEvent()
         {
-            if (bno != null)
+            if (m_WorkflowDialog != null)
             {
-                ((IGCForm)bno).WinForm.BeginInvoke(new MethodInvoker(
+                ((IGCForm)m_WorkflowDialog).WinForm.BeginInvoke(new MethodInvoker(
                     delegate()
                     {
-                        OnOKWorkflow(null, null);
+                        dlg_OnOK(null, null);
                     }
                     ));
             }
@@ -36,26 +35,26 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected void SendOKEvent()
         {
             // Without a form none of these events are raised, and the call does nothing.
-            if (bno != null)
+            if (m_WorkflowDialog != null)
             {
-                OnOKWorkflow(null, null);
+                dlg_OnOK(null, null);
             }
         }
 
 
         void SendCloseEvent()
         {
-            if (bno != null)
+            if (m_WorkflowDialog != null)
             {
-                OnCloseWorkflow(null, null);
+                CancelWorkflowTask();
             }
         }
 
         protected void SendCancelEvent()
         {
-            if (bno != null)
+            if (m_WorkflowDialog != null)
             {
-                OnCancelWorkflow(null, null);
+                CancelDialogEventHandler(null, null);
             }
         }
 
@@ -67,22 +66,22 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             // The task list needs a root at index 0 and a current panel at index 1; with fewer
             // entries no panel is swapped.
-            if (bnt.Count >= 2)
+            if (tasks.Count >= 2)
             {
                 WorkflowPanelTask nextWorkflowPanelTask = null;
                 //Remove old WorkflowPanel
-                RemoveRightPanel(bnt[1]);
+                DestroyWorkflowPanel(tasks[1]);
                 
                 //choose new WorkflowPanel
-                nextWorkflowPanelTask = FindNextTaskInTaskEnum(bnt[0], nextTaskType);
+                nextWorkflowPanelTask = FindChildTask(tasks[0], nextTaskType);
 
                 if (nextWorkflowPanelTask != null)
                 {
-                    AddRightPanel(nextWorkflowPanelTask, bno, bnm);
-                    OnNextWorkflowTask(nextWorkflowPanelTask, Brimeto.TELMELIX.UI.NextPanelActionType.None);
+                    InitializeWorkflowPanel(nextWorkflowPanelTask, m_WorkflowDialog, m_UIFactory);
+                    ActivateTask(nextWorkflowPanelTask, Brimeto.TELMELIX.UI.NextPanelActionType.None);
                 }
 
-                RefreshDisplay(false, false, true);
+                FlushDisplayForm(false, false, true);
 
                 //Clean up some memory
                 GC.Collect();
@@ -92,40 +91,40 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         protected void AddLeftBar(IToolbar leftBar)
         {
-            if (bnf == null)
+            if (menus_forFKeys == null)
             {
-                bnf = new List<IToolbar>();
+                menus_forFKeys = new List<IToolbar>();
             }
 
-            if (bng == null)
+            if (menus_forSKeys == null)
             {
-                bng = new List<IToolbar>();
+                menus_forSKeys = new List<IToolbar>();
             }
             // Every toolbar is added to the full list, but only the first two also go into the
             // shown list.
             leftBar.RefreshDisplay();
-            bnf.Add(leftBar);
-            if (bng.Count >= 2)
+            menus_forFKeys.Add(leftBar);
+            if (menus_forSKeys.Count >= 2)
             {
                 return;
             }
-            bng.Add(leftBar);
+            menus_forSKeys.Add(leftBar);
         }
 
         internal void OnLeftBarChanged(int switchToLeftBarIndex)
         {
             // Indexes past the end of the full toolbar list are ignored, so a bad switch request
             // leaves the shown toolbars unchanged.
-            if (switchToLeftBarIndex >= System.Linq.Enumerable.Count(bnf) ) { return; }
+            if (switchToLeftBarIndex >= System.Linq.Enumerable.Count(menus_forFKeys) ) { return; }
             // In landscape both shown slots are used and only the second one is swapped; index 0
             // never replaces it.
             if (!GetUIFactory().IsPortrait)
             {
                 if (switchToLeftBarIndex > 0)
                 {
-                    bng.RemoveAt(1);
+                    menus_forSKeys.RemoveAt(1);
 
-                    bng.Add(System.Linq.Enumerable.ElementAt(bnf, switchToLeftBarIndex));
+                    menus_forSKeys.Add(System.Linq.Enumerable.ElementAt(menus_forFKeys, switchToLeftBarIndex));
                 }
             }
             else if (switchToLeftBarIndex == 1)
@@ -135,8 +134,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 // In portrait only the first slot is swapped, and a request for index 1 changes
                 // nothing.
-                bng.RemoveAt(0);
-                bng.Insert(0, System.Linq.Enumerable.ElementAt(bnf, switchToLeftBarIndex));
+                menus_forSKeys.RemoveAt(0);
+                menus_forSKeys.Insert(0, System.Linq.Enumerable.ElementAt(menus_forFKeys, switchToLeftBarIndex));
             }
 
 
@@ -153,23 +152,23 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 // Portrait cycling moves the first shown slot forward through all toolbars. From
                 // index 0 it jumps to index 2, so the first shown list needs at least three
                 // toolbars.
-                for (int i = 0; i < System.Linq.Enumerable.Count(bnf); ++i)
+                for (int i = 0; i < System.Linq.Enumerable.Count(menus_forFKeys); ++i)
                 {
-                    if (bng[0] == System.Linq.Enumerable.ElementAt(bnf, i))
+                    if (menus_forSKeys[0] == System.Linq.Enumerable.ElementAt(menus_forFKeys, i))
                     {
-                        bng.RemoveAt(0);
+                        menus_forSKeys.RemoveAt(0);
                         if (i == 0)
                         {
-                            bng.Insert(0, System.Linq.Enumerable.ElementAt(bnf, i + 2));
+                            menus_forSKeys.Insert(0, System.Linq.Enumerable.ElementAt(menus_forFKeys, i + 2));
                         }
-                        else if (i == System.Linq.Enumerable.Count(bnf)-1)  //last toolbar selected
+                        else if (i == System.Linq.Enumerable.Count(menus_forFKeys)-1)  //last toolbar selected
                         {
                             // After the last toolbar the cycle wraps back to index 0.
-                            bng.Insert(0, System.Linq.Enumerable.ElementAt(bnf, 0));
+                            menus_forSKeys.Insert(0, System.Linq.Enumerable.ElementAt(menus_forFKeys, 0));
                         }
                         else
                         {
-                            bng.Insert(0, System.Linq.Enumerable.ElementAt(bnf, i + 1));
+                            menus_forSKeys.Insert(0, System.Linq.Enumerable.ElementAt(menus_forFKeys, i + 1));
                         }
                         break;
                     }
@@ -179,18 +178,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 // Landscape cycling starts at index 1 because index 0 stays in the first slot.
                 // After the last toolbar it wraps to index 1, not 0.
-                for (int i = 1; i < System.Linq.Enumerable.Count(bnf); ++i)
+                for (int i = 1; i < System.Linq.Enumerable.Count(menus_forFKeys); ++i)
                 {
-                    if (bng[1] == System.Linq.Enumerable.ElementAt(bnf, i))
+                    if (menus_forSKeys[1] == System.Linq.Enumerable.ElementAt(menus_forFKeys, i))
                     {
-                        bng.RemoveAt(1);
-                        if (i == System.Linq.Enumerable.Count(bnf)-1)  //last toolbar selected
+                        menus_forSKeys.RemoveAt(1);
+                        if (i == System.Linq.Enumerable.Count(menus_forFKeys)-1)  //last toolbar selected
                         {
-                            bng.Add(System.Linq.Enumerable.ElementAt(bnf, 1));
+                            menus_forSKeys.Add(System.Linq.Enumerable.ElementAt(menus_forFKeys, 1));
                         }
                         else
                         {
-                            bng.Add(System.Linq.Enumerable.ElementAt(bnf, i + 1));
+                            menus_forSKeys.Add(System.Linq.Enumerable.ElementAt(menus_forFKeys, i + 1));
                         }
                         break;
                     }
@@ -202,7 +201,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             IGCBitmapButtonControl bbLibrary;
 
-            bbLibrary = bnm.CreateBitmapButtonControl(UIBitmapButton.Cogo_More);
+            bbLibrary = m_UIFactory.CreateBitmapButtonControl(UIBitmapButton.Cogo_More);
 
             bbLibrary.IsStickyButton = false;
 
@@ -211,6 +210,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             bbLibrary.Click += new EventHandler(GetLeftBarSwitchButton_Clicked);
 
             leftToolBar.AddControl(bbLibrary);
+        }
+
+        /// <summary>
+        /// The switch button shows the next left toolbar.
+        /// </summary>
+        private void GetLeftBarSwitchButton_Clicked(object sender, EventArgs e)
+        {
+            RefreshLeftToolbar();
         }
 
         protected void AddLeftBarButton(UIBitmapButton buttonType, IToolbar leftToolBar, Type taskType, NLSmartString sTaskName)
@@ -225,19 +232,19 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         protected void AssociateLeftBarButtonToTask(UIBitmapButton buttonType, Type taskType)
         {
-            if (bni == null)
+            if (bindingEntries_Manual == null)
             {
-                bni = new Dictionary<Type, IGCBitmapButtonControl>();
+                bindingEntries_Manual = new Dictionary<Type, IGCBitmapButtonControl>();
             }
             // Every stored button of this type is mapped to the task. If several match, the last
             // one in index order wins, and a repeat call replaces the earlier mapping.
-            for (int i = 0; i < bnh.Count; ++i)
+            for (int i = 0; i < bindingEntries_Auto.Count; ++i)
             {
-                EntryItem<IGCBitmapButtonControl> entry = bnh.GetByIndex(i);
+                EntryItem<IGCBitmapButtonControl> entry = bindingEntries_Auto.GetByIndex(i);
                 IGCBitmapButtonControl bb = entry.Key;
                 if (bb.ButtonType == buttonType)
                 {
-                    bni[taskType] = bb;
+                    bindingEntries_Manual[taskType] = bb;
                 }
             }
         }

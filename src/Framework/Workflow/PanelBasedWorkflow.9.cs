@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Resources.Strings.LocalizationImpl;
 using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
@@ -24,7 +23,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             var sr = "";
             sr += GetType().ToString();
             sr += "(";
-            foreach (var box in bnu)
+            foreach (var box in presentations)
             {
                 sr += box.Task.GetType().ToString();
 
@@ -47,20 +46,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// </summary>
         private void CheckForLowMemory()
         {
-            bnm.Application.CheckForLowMemory(true);
+            m_UIFactory.Application.CheckForLowMemory(true);
         }
 
         #endregion
 
-        protected static int m_UseLevel = 0;
-
         private void HandleTabMessage(object tabIndex)
         {
-            bno.WinForm.Invoke(new Action(HandleTabMessage));
+            m_WorkflowDialog.WinForm.Invoke(new Action(HandleTabMessage));
         }
         private void HandleTabMessage()
         {
-            bnx.nd();
+            statusSchedular.ChangePanelType();
         }
         private void OnUIFactoryCommandFinished(WorkflowCommand sender)
         {
@@ -85,7 +82,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
                 for (int i = 0; i < m_Params.Length; i++)
                 {
-                    if (!m_Params[i].IsValid || m_Params[i].IsMismatched)
+                    if (!m_Params[i].IsValid || m_Params[i].OnlyWithDefaultValue)
                         return false;
 
                 }
@@ -105,7 +102,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             public bool IsSameType()
             {
-                return m_src.m_panel != null && m_src.m_panel.Equals(m_dest.GetType());
+                return m_src.UIPanel != null && m_src.GetType().Equals(m_dest.GetType());
             }
         }
         private class MockExpandablePanel : WorkflowPanelTask
@@ -133,6 +130,28 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             protected override bool OnAction()
             {
                 return true;
+            }
+        }
+        /// <summary>
+        /// Hidden entry task of every workflow; its post command is the workflow's initial command.
+        /// </summary>
+        private sealed class StatusStageSchedular : MockExpandablePanel
+        {
+            public StatusStageSchedular(IWorkflowArgs args)
+                : base(args)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Hidden final task of every workflow; its post command is the workflow's final command,
+        /// and its end accepts the workflow.
+        /// </summary>
+        private sealed class PrimaryStageSchedular : MockExpandablePanel
+        {
+            public PrimaryStageSchedular(IWorkflowArgs args)
+                : base(args)
+            {
             }
         }
         private class PanelBoxItem

@@ -34,8 +34,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         private NLSmartString cancelText = SCS900Strings.Btn_Cancel;
         private NLSmartString backText = SCS900Strings.Btn_Back;
         private List<WorkflowPanelTask> tasks = new List<WorkflowPanelTask>();
-        private List<PresentationTaskEntry> presentations = new List<PresentationTaskEntry>();
-        private List<MessageTaskEntry> messages = new List<MessageTaskEntry>();
+        private List<WorkflowBoxItem> presentations = new List<WorkflowBoxItem>();
+        private List<PanelBoxItem> messages = new List<PanelBoxItem>();
         private Timer messageTimer = null;
         private StatusStageSchedular statusSchedular = null;
         private PrimaryStageSchedular primaryStageSchedular = null;
@@ -63,6 +63,24 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected static int m_UseLevel = 0;
         private IApplicationLogger m_Logger;
         private bool m_InitialTaskChosen = false;
+
+        /// <summary>
+        /// Result of the last run: true when the workflow was accepted.
+        /// </summary>
+        private bool bnk = false;
+        /// <summary>
+        /// Raised while a request to go to the next panel is being processed.
+        /// </summary>
+        private bool bnl = false;
+        /// <summary>
+        /// Raised while the title and buttons of the dialog are being updated.
+        /// </summary>
+        private bool bzy = false;
+        private bool m_isDisposed = false;
+        /// <summary>
+        /// While true, the UI factory handlers ignore their events.
+        /// </summary>
+        private bool EventsSuspended = false;
         #endregion
 
         #region Construction
@@ -395,6 +413,15 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         }
 
         protected virtual void OnCleanUp()
+        {
+            return;
+        }
+
+        /// <summary>
+        /// Called by a map task with top controls once it has restored the left toolbars, so the
+        /// workflow can start watching what it needs.
+        /// </summary>
+        protected internal virtual void InitBasketMonitor()
         {
             return;
         }

@@ -28,7 +28,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     private List<Param> m_childParams;
     private List<Param> m_parentParams;
 
-    public Param(string name, ArgSettings settings, Param[] parentParams)
+    public Param(string name, ArgSettings settings, params Param[] parentParams)
     {
       m_name = name;
       m_settings = settings;
@@ -53,7 +53,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // add this parameter to list of all parameters
-      WorkflowManager.Instance.AddParam(this);
+      WorkflowManager.Instance.AddParamToGroup(this);
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // eliminate this parameter from list of all parameters
-      WorkflowManager.Instance.RemoveParam(this);
+      WorkflowManager.Instance.RemoveParamFromGroup(this);
     }
 
     public String Name
@@ -117,9 +117,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       return true;
     }
 
-    public abstract NLSmartString Value
+    /// <summary>
+    /// Each subclass supplies the getter; setting parses the text like SetValue.
+    /// </summary>
+    public virtual NLSmartString Value
     {
-      get;
+      get { return NLSmartString.Empty; }
+      set { SetValue(value, null); }
     }
 
     public abstract NLSmartString DefaultValue
@@ -149,7 +153,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // notify the param observers
-      WorkflowManager.Instance.NotifyParamObservers(this);
+      WorkflowManager.Instance.SyncParams(this);
     }
 
     /// <summary>
@@ -168,9 +172,22 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="setting">Can be null</param>
     protected internal abstract void WriteSettings(ISettings setting);
 
-    internal abstract void ClearValue();
+    /// <summary>
+    /// Reads the stored value from the settings of this param; the last store holding it wins
+    /// and it becomes the new default.
+    /// </summary>
+    internal abstract void ReadSettings();
 
     internal abstract void SetValue(NLSmartString value, IsParamIncluded isParamIncludedDelegate);
+
+    /// <summary>
+    /// Unloads the value read from the settings: the param goes back to its original default
+    /// (or to no value) and its children are invalidated.
+    /// </summary>
+    internal void Unload()
+    {
+      InvalidateParam(null, null);
+    }
 
     internal bool OnlyWithDefaultValue
     {
@@ -216,7 +233,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     }
 
     /// <param name="settings">Can be null</param>
-    protected void InvalidateChildParams(Settings.Settings settings, IsParamIncluded isParamIncludedDelegate)
+    protected void InvalidateChildParams(Settings settings, IsParamIncluded isParamIncludedDelegate)
     {
       if (m_childParams != null)
       {
@@ -235,7 +252,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
     /// <param name="settings">Can be null</param>
     /// <param name="isParamIncludedDelegate"></param>
-    internal virtual void InvalidateParam(Settings.Settings settings, IsParamIncluded isParamIncludedDelegate)
+    internal virtual void InvalidateParam(Settings settings, IsParamIncluded isParamIncludedDelegate)
     {
       // Only a param that holds its own explicit value is reset. One still waiting on an explicit
       // value is skipped, and so is an invalid one. Such a param does not pass the cascade on to

@@ -1,5 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {

@@ -10,7 +10,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public StringParam(string name, ArgSettings settings, Param[] parentParams)
+        public StringParam(string name, ArgSettings settings, params Param[] parentParams)
             : this(name, settings, false, null, parentParams)
         {
         }
@@ -20,7 +20,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
         }
 
-        public StringParam(string name, ArgSettings settings, string defaultValue, Param[] parentParams)
+        public StringParam(string name, ArgSettings settings, string defaultValue, params Param[] parentParams)
             : this(name, settings, true, defaultValue, parentParams)
         {
         }
@@ -98,7 +98,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             m_sDefaultValue = spar.m_sDefaultValue;
         }
 
-        internal override void __naa52cd823b66ae2f51565341(NLSmartString value, IsParamIncluded isParamIncluded)
+        internal override void SetValue(NLSmartString value, IsParamIncluded isParamIncluded)
         {
             SetValueImpl(value, true, isParamIncluded);
         }
@@ -149,7 +149,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
         }
 
-        internal override string __Value
+        internal override string XmlValueString
         {
             get { return StringValue; }
         }
@@ -173,9 +173,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <summary>
         /// Save our settings in the specified Settings object
         /// </summary>
-        internal override void __n02b12c6625d8eb937a299901(Settings.Settings settings, IsParamIncluded isParamIncluded)
+        internal override void InvalidateParam(Settings.Settings settings, IsParamIncluded isParamIncluded)
         {
-            base.__n02b12c6625d8eb937a299901(settings, isParamIncluded);
+            base.InvalidateParam(settings, isParamIncluded);
 
             // After saving, the value goes back to the default, or to empty and invalid when there
             // is none.
@@ -187,7 +187,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             setting.WriteSetting(Name, m_settings.Section, m_sValue);
         }
 
-        internal override void __n216a6bbd2653609466e44d1a()
+        internal override void ReadSettings()
         {
             if (m_settings == null)
                 return;

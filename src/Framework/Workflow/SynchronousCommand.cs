@@ -1,16 +1,10 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.UI;
 using Brimeto.TELMELIX.UI;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Exceptions;
-using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -73,7 +67,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// </summary>
         protected override sealed void StartWithUI()
         {        
-            InitializeProgressDialog(InitMsg, Brimeto.TELMELIX.Resources.SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
+            ShowWaitMessageBox(InitMsg, Brimeto.TELMELIX.Resources.SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
             /// Fire off the command to a background thread and pass it the callback
             ThreadPool.QueueUserWorkItem(new WaitCallback(ExecuteCommand), ProgressDialog);
             ProgressDialog.ShowDialog();

@@ -7,6 +7,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// </summary>
     public abstract class TestOnlyWorkflow : SingleTaskWorkflow
     {
+        public TestOnlyWorkflow(IWorkflowArgs args, WorkflowPanelTask task)
+            : base(args, task)
+        {
+        }
+
         #region Public member functions
 
         /// <summary>
@@ -18,7 +23,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             UISafeInvoker withThis = new UISafeInvoker(dialog);
             task.SafeInvoker = withThis;
-            task.Task = this;
+            task.Pbw = this;
         }
 
         #endregion

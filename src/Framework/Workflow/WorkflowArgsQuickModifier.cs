@@ -17,8 +17,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
 		public void SetValue(Param param, NLSmartString value)
 		{
-			argsToBeModified.SetOrAddValue(param, value);
-			argsToBeModified.MarkChanged(param);
+			argsToBeModified.SetParamText(param, value);
+			argsToBeModified.ApplyParam(param);
 		}
 		public void SetFixedTextValue(Param param, string value)
 		{
@@ -26,18 +26,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		}
 		public void SetIntValue(IntParam param, int value)
 		{
-			argsToBeModified.SetOrAddInt(param, value);
-			argsToBeModified.MarkChanged(param);
+			argsToBeModified.SetParamValue(param, value);
+			argsToBeModified.ApplyParam(param);
 		}
 		public void SetDoubleValue(DoubleParam param, double value)
 		{
-			argsToBeModified.SetOrAddDouble(param, value);
-			argsToBeModified.MarkChanged(param);
+			argsToBeModified.SetParamValue(param, value);
+			argsToBeModified.ApplyParam(param);
 		}
 		public void SetBoolValue(BoolParam param, bool value)
 		{
-			argsToBeModified.SetOrAddBool(param, value);
-			argsToBeModified.MarkChanged(param);
+			argsToBeModified.SetParamValue(param, value);
+			argsToBeModified.ApplyParam(param);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// </summary>
 		public void QuickSaveSetting()
 		{
-			argsToBeModified.QuickSaveSetting();
+			argsToBeModified.ValidateParams();
 		}
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// </summary>
 		public void ResetParamValue(Param param)
 		{
-			argsToBeModified.Remove(param);
+			argsToBeModified.ClearParam(param);
 		}
 	}
 }

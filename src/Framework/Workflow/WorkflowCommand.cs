@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using System.Threading;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Resources;
@@ -120,32 +119,32 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         protected void SetParamValue(Param param, NLSmartString value)
         {
-            ((BaseWorkflowArgs)task.Args).gy(param, value);
+            ((BaseWorkflowArgs)task.Args).SetParamText(param, value);
         }
 
         protected void ResetParamValue(Param param)
         {
-            ((BaseWorkflowArgs)task.Args).gw(param);
+            ((BaseWorkflowArgs)task.Args).ClearParam(param);
         }
 
         protected void SetIntParamValue(IntParam param, int value)
         {
-            ((BaseWorkflowArgs)task.Args).gz(param, value);
+            ((BaseWorkflowArgs)task.Args).SetParamValue(param, value);
         }
 
         protected void SetDoubleParamValue(DoubleParam param, double value)
         {
-            ((BaseWorkflowArgs)task.Args).ha(param, value);
+            ((BaseWorkflowArgs)task.Args).SetParamValue(param, value);
         }
 
         protected void SetBoolParamValue(BoolParam param, bool value)
         {
-            ((BaseWorkflowArgs)task.Args).hb(param, value);
+            ((BaseWorkflowArgs)task.Args).SetParamValue(param, value);
         }
 
         protected void SetStringParamValue(StringParam param, string value)
         {
-            ((BaseWorkflowArgs)task.Args).gy(param, NLSmartString.FromFixedText(value));
+            ((BaseWorkflowArgs)task.Args).SetParamText(param, NLSmartString.FromFixedText(value));
         }
 
         private void WaitAndStart(object state)
@@ -184,7 +183,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         internal void ShowWaitMessageBox(NLSmartString waitmessage, NLSmartString cancelMsg, CancelCallback cancelCallback)
         {
-            progressDialog = Task.bxx.CreateWaitMessageBox(InitMsg, SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
+            progressDialog = Task.UIFactory.CreateWaitMessageBox(waitmessage, cancelMsg, cancelCallback);
             if (HideCancelButton)
             {
                 progressDialog.HideCancelButton();
@@ -278,6 +277,23 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected MessageBoxResultType ShowYesNoMessage(NLSmartString infoText, NLSmartString yesText, NLSmartString noText)
         {
             return Task.ShowMessageBox(infoText, MessageBoxType.YesNoPrompt, NLSmartString.Empty, yesText, noText);
+        }
+
+        /// <summary>
+        /// Raised when the command has finished, whatever its result.
+        /// </summary>
+        internal event System.EventHandler CommandFinished;
+
+        /// <summary>
+        /// Raises CommandFinished; called by the command when its run ends.
+        /// </summary>
+        protected void NotifyFinished()
+        {
+            System.EventHandler handler = CommandFinished;
+            if (handler != null)
+            {
+                handler(this, System.EventArgs.Empty);
+            }
         }
 
         internal event System.EventHandler Cancelled

@@ -152,18 +152,18 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             UniqueList<Param> groupParams = new UniqueList<Param>();
             foreach (BaseWorkflowArgs args in workflowArgs)
             {
-                args.GetParams(settings, ref nonGroupParams, ref groupParams);
+                args.CollectSettings(settings, ref nonGroupParams, ref groupParams);
             }
             // Non-group params are read from the given settings; group params then load without
             // settings, after all non-group params have been loaded.
             for (int i = 0; i < nonGroupParams.Count; i++)
             {
-                nonGroupParams[i].Load(settings, null);
+                nonGroupParams[i].InvalidateParam(settings, null);
             }
 
             for (int i = 0; i < groupParams.Count; i++)
             {
-                groupParams[i].Load();
+                groupParams[i].ReadSettings();
             }
         }
 
@@ -210,8 +210,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
                 // Loads from the settings first, then runs the settings-free load, the same order
                 // as a full load.
-                paramToLoad.Load(settings, null);
-                paramToLoad.Load();
+                paramToLoad.InvalidateParam(settings, null);
+                paramToLoad.ReadSettings();
             }
         }
 
@@ -236,7 +236,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             UniqueList<Param> retParams = new UniqueList<Param>();
             foreach (BaseWorkflowArgs args in registeredWorkflowArgs.Values)
             {
-                args.GetParamsFromReferencedParams(settings, ref nonGroupParams, ref groupParams);
+                args.ReadSettings(settings, ref nonGroupParams, ref groupParams);
             }
             retParams.AddRange(groupParams);
 
@@ -275,7 +275,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             UniqueList<Param> groupParams = new UniqueList<Param>();
             foreach (BaseWorkflowArgs args in registeredWorkflowArgs.Values)
             {
-                args.GetParams(settings, ref nonGroupParams, ref groupParams);
+                args.CollectSettings(settings, ref nonGroupParams, ref groupParams);
             }
 
             // Only non-group params are unloaded here; group params keep their state.
@@ -384,8 +384,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             string _section = (param.Settings == null) ? string.Empty : param.Settings.Section;
             WorkflowBasicParamKey k = new WorkflowBasicParamKey(_section, param.Name);
-            List<Param> l = registeredGroupKeysWithParams[k];
-            if (l == null)
+            List<Param> l;
+            if (!registeredGroupKeysWithParams.TryGetValue(k, out l))
                 return;
             for (int i = 0; i < l.Count; ++i)
             {
@@ -430,7 +430,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 return;
 
             List<Param> params_ = new List<Param>();
-            args.GetInvolvedParams(params_);
+            args.BackupParams(params_);
             // Replaces any list held earlier for this workflow with a fresh snapshot of its
             // involved params.
             workflowsWithInvolvedParams[workflow] = params_;
@@ -449,7 +449,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             // Params are updated even when the workflow has no held list; the held list and
             // cross-workflow cleanup need one.
-            args.UpdateParams();
+            args.ValidateParams();
             if (!workflowsWithInvolvedParams.ContainsKey(workflow))
                 return;
             workflowsWithInvolvedParams.Remove(workflow);
@@ -536,10 +536,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 int hash = 37;
                 hash = hash * 23;
                 if (Name != null)
-                    hash += Name.GetHashCode();
+                    hash += StringComparer.OrdinalIgnoreCase.GetHashCode(Name);
                 hash *= 23;
                 if (Section != null)
-                    hash += Section.GetHashCode();
+                    hash += StringComparer.OrdinalIgnoreCase.GetHashCode(Section);
                 return hash;
             }
         }

@@ -1,10 +1,11 @@
 using System;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Data.Logs;
+using static Brimeto.TELMELIX.Framework.Data.Logs;
 using Brimeto.TELMELIX.Framework.Utilities;
 using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.UI;
@@ -22,7 +23,27 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		internal enum TaskTransitionType : int
 		{
 			None,
-			PostCommandOnly
+			PostCommandOnly,
+			Open,
+			Close
+		}
+
+		/// <summary>
+		/// How a task ended when the workflow leaves it.
+		/// </summary>
+		internal enum Results : int
+		{
+			Forward
+		}
+
+		/// <summary>
+		/// Who hands the workflow on to the next task: the links of the workflow, or a caller that
+		/// moves to a fixed task before the workflow ends.
+		/// </summary>
+		internal enum TaskPassInType : int
+		{
+			ByWorkflow,
+			BeforeWorkflow
 		}
 
 		private delegate void VoidHandler();
@@ -277,7 +298,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			if (!m_bPanelCreated || Pbw == null)
 				return;
 
-			Pbw.ShowCancelButton(bShow, m_cancelButtonText);
+			Pbw.ShowCancelButtonInternal(bShow, m_cancelButtonText);
 		}
 
 		internal bool IsShowingCancelButton()
@@ -294,7 +315,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			if (!m_bPanelCreated || Pbw == null)
 				return;
 
-			Pbw.ShowOkButton(bShow, m_okButtonText);
+			Pbw.ShowOkButtonInternal(bShow, m_okButtonText);
 		}
 
 		internal bool IsShowingOkButton()
@@ -313,7 +334,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			if (!m_bPanelCreated || Pbw == null)
 				return;
 
-			Pbw.ShowBackButton(bShow, m_backButtonText);
+			Pbw.ShowBackButtonInternal(bShow, m_backButtonText);
 		}
 
 		internal bool IsShowingBackButton()
@@ -332,7 +353,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			if (!m_bPanelCreated || Pbw == null)
 				return;
 
-			Pbw.MoveBackButton(bMove);
+			Pbw.MoveBackButtonInternal(bMove);
 		}
 
 		internal bool IsMovingBackButtonToRight()
@@ -397,6 +418,99 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		}
 
 		internal bool SkipActionOnFinish { get; set; }
+
+		/// <summary>
+		/// True once the workflow has activated this task; cleared when the task is reset.
+		/// </summary>
+		internal bool Visited { get; set; }
+
+		/// <summary>
+		/// Set by the workflow on the tasks shown as tabs.
+		/// </summary>
+		internal bool IsTabPanel { get; set; }
+
+		/// <summary>
+		/// Set by the workflow on the tasks that belong to a wizard.
+		/// </summary>
+		internal bool IsInWizard { get; set; }
+
+		internal bool PanelIsCreated
+		{
+			get { return m_bPanelCreated; }
+		}
+
+		/// <summary>
+		/// A task that checks its own data returns true, so the workflow does not verify it.
+		/// </summary>
+		protected internal virtual bool OverrideDataVerification
+		{
+			get { return false; }
+		}
+
+		internal virtual bool SimpleCanGoNextTask
+		{
+			get { return false; }
+		}
+
+		/// <summary>
+		/// Cancelled by the workflow to stop a running OnAction; null while none runs.
+		/// </summary>
+		internal CancellationTokenSource ExecutionCancellation { get; private set; }
+
+		/// <summary>
+		/// Cancelled by the workflow to stop a running OnValidateData; null while none runs.
+		/// </summary>
+		internal CancellationTokenSource ValidationCancellation { get; private set; }
+
+		internal bool IsExecuting()
+		{
+			return ExecutionCancellation != null;
+		}
+
+		internal bool IsValidating()
+		{
+			return ValidationCancellation != null;
+		}
+
+		/// <summary>
+		/// The workflow makes this task the current one.
+		/// </summary>
+		internal void OnNextRequested(NextPanelActionType action)
+		{
+			Visited = true;
+			ChangePanelType(action);
+		}
+
+		/// <summary>
+		/// The workflow leaves this task: its data is validated, its post command and OnAction run,
+		/// and TaskFinished then hands the workflow on to the destination task.
+		/// </summary>
+		internal void OnDone(WorkflowPanelTask destinationTask, Results result, NextPanelActionType action)
+		{
+			SwitchPanelType(destinationTask, TaskTransitionType.None, action);
+		}
+
+		/// <summary>
+		/// The workflow moves away from this task without finishing it.
+		/// </summary>
+		internal void Unload()
+		{
+			DeactivateTaskPanel();
+		}
+
+		/// <summary>
+		/// Called when the workflow comes back to this task from a sub-workflow.
+		/// </summary>
+		internal virtual void OnTaskResumed()
+		{
+		}
+
+		/// <summary>
+		/// Called when the left toolbars of the owner workflow must be shown again.
+		/// </summary>
+		internal virtual void RestoreLeftbars()
+		{
+		}
 
 		internal bool IsPreCommandRunning()
 		{
@@ -938,7 +1052,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			{
 				try
 				{
-					Pbw.BeginPanelDataModification();
+					ValidationCancellation = new CancellationTokenSource();
+					Pbw.StartCutAndFillDisclosureScreen();
 					bSuccess = OnValidateData(out errorMsg);
 				}
 				catch (FormatParseException ex)
@@ -948,7 +1063,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 				}
 				finally
 				{
-					focusControl = Pbw.EndPanelDataModification();
+					ValidationCancellation = null;
+					focusControl = Pbw.EndCutAndFillDisclosureScreen();
 				}
 
 				if (bSuccess == false && GlobalData.TapObject != null)
@@ -1046,7 +1162,17 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			bool bSuccess = true;
 
 			if (SkipActionOnFinish == false)
-				bSuccess = OnAction();
+			{
+				ExecutionCancellation = new CancellationTokenSource();
+				try
+				{
+					bSuccess = OnAction();
+				}
+				finally
+				{
+					ExecutionCancellation = null;
+				}
+			}
 
 			if (bSuccess)
 			{
@@ -1203,7 +1329,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="value">Param value.</param>
 		protected void SetParamValue(Param param, NLSmartString value)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).SetParamValue(param, value);
+			((BaseWorkflowArgs)m_workflowArgs).SetParamText(param, value);
 		}
 
 		/// <summary>
@@ -1262,12 +1388,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="param">This param is good only for the lifetime of the object that returns it.</param>
 		protected void ResetParamValue(Param param)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).ResetParamValue(param);
+			((BaseWorkflowArgs)m_workflowArgs).ClearParam(param);
 		}
 
 		protected void WriteSettings(Param param)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).WriteSettings(param);
+			((BaseWorkflowArgs)m_workflowArgs).ApplyParam(param);
 		}
 
 		/// <summary>
@@ -1277,7 +1403,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="value">The value to set to the param.</param>
 		protected void SetIntParamValue(IntParam param, int value)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).SetIntParamValue(param, value);
+			((BaseWorkflowArgs)m_workflowArgs).SetParamValue(param, value);
 		}
 
 		/// <summary>
@@ -1287,7 +1413,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="value">The value to set to the param.</param>
 		protected void SetDoubleParamValue(DoubleParam param, double value)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).SetDoubleParamValue(param, value);
+			((BaseWorkflowArgs)m_workflowArgs).SetParamValue(param, value);
 		}
 
 		/// <summary>
@@ -1297,7 +1423,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="value">The value to set to the param.</param>
 		protected void SetBoolParamValue(BoolParam param, bool value)
 		{
-			((BaseWorkflowArgs)m_workflowArgs).SetBoolParamValue(param, value);
+			((BaseWorkflowArgs)m_workflowArgs).SetParamValue(param, value);
 		}
 
 		/// <summary>
@@ -1308,7 +1434,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <returns>The data object of the associated data object name.</returns>
 		protected object GetData(string dataName)
 		{
-			object obj = ((BaseWorkflowArgs)m_workflowArgs).GetData(dataName, DataContainerType.Feature);
+			object obj = ((BaseWorkflowArgs)m_workflowArgs).GetData(dataName, DataAccess.Internal);
 			return obj;
 		}
 
@@ -1318,11 +1444,11 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// </summary>
 		/// <param name="dataName">The data object name of the interested data object</param>
 		/// <param name="dataObj">The data object of the associated data object name</param>
-		/// <returns>The old data object if it exists; otherwise return null.</returns>
+		/// <returns>The old data object if it was replaced; otherwise return null.</returns>
 		protected object SetData(string dataName, object dataObj)
 		{
-			object obj = ((BaseWorkflowArgs)m_workflowArgs).SetData(dataName, dataObj, DataContainerType.Feature);
-			return obj;
+			object obj = ((BaseWorkflowArgs)m_workflowArgs).GetData(dataName, DataAccess.Internal);
+			return ((BaseWorkflowArgs)m_workflowArgs).SetData(dataName, dataObj, DataAccess.Internal) ? obj : null;
 		}
 
 		/// <summary>
@@ -1491,7 +1617,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			{
 				return;
 			}
-			Pbw.RefreshPanelDisplay(false, bKeepVScrollValue, treatAsFirstRefreshDisplay);
+			Pbw.FlushDisplayForm(false, bKeepVScrollValue, treatAsFirstRefreshDisplay);
 		}
 
 		/// <summary>Triggers the workflow panel to refresh display.
@@ -1502,7 +1628,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			{
 				return;
 			}
-			Pbw.RefreshPanelDisplay(false, false);
+			Pbw.DisplayForm(false, false);
 		}
 
 		/// <summary>Triggers the workflow panel to refresh function buttons.
@@ -1513,17 +1639,17 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 			{
 				return;
 			}
-			Pbw.RefreshPanelDisplay(true, true);
+			Pbw.DisplayForm(true, true);
 		}
 
 		protected void ScrollToBottom()
 		{
-			Pbw.ScrollToBottom();
+			Pbw.ScrollToBottomCutAndFillDisclosureScreen();
 		}
 
 		private void MoveFocusToControl(Control focusControl)
 		{
-			Pbw.MoveFocusToControl(focusControl);
+			Pbw.ScrollToControl(focusControl);
 		}
 
 		/// <summary>
@@ -1541,7 +1667,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <param name="taskType">The task type to switch to.</param>
 		internal void SwitchToTask(Type taskType)
 		{
-			Pbw.ResetActionsForSwitchToTask(taskType);
+			Pbw.NextTask(taskType);
 		}
 
 		protected void ActivateLeftBarButton(UIBitmapButton iconButtonType)
@@ -1555,7 +1681,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		/// <returns>The help icon list.</returns>
 		protected virtual EntryItemList<NLSmartBitmap> GetHelpIconList()
 		{
-			return Pbw.GetHelpIconList();
+			return Pbw.GetUIMenuButtonBitmapsImplementation();
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -3,7 +3,6 @@ using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
@@ -43,8 +42,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         #endregion
         public BenchMyRoverArgs()
 		{
-            AddDataType(L.GetElement("LS0239_Measured_Location", "Measured Location"), typeof(NLLocation));
-            AddDataType(L.GetElement("LS0414_selected_location", "Selected Location"), typeof(NLLocation));
+            AddDataType(MEASURED_LOC, typeof(NLLocation));
+            AddDataType(SELECTED_LOC, typeof(NLLocation));
 
             AddParam(DeltaNorthing);
             AddParam(DeltaEasting);

@@ -1,7 +1,5 @@
 using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Framework.GIS;
 using Brimeto.TELMELIX.Framework.Settings;
-using Brimeto.TELMELIX.Framework.Setup;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;
 using Brimeto.Notelib;
@@ -126,6 +124,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
 		public partial class CheckLineElevationMethod : NLEnumFormatWrapper<CheckLineElevations>
 		{
+			public CheckLineElevationMethod(CheckLineElevations value) : base(value)
+			{
+			}
+
 			protected override NLSmartString GetName(CheckLineElevations value)
 			{
 				switch (value)

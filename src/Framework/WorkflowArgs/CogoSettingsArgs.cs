@@ -3,7 +3,6 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     using System.Collections.Generic;
 
     using Brimeto.Notelib;
-    using Brimeto.Notelib.Sdo;
     using Brimeto.TELMELIX.Framework.Data;
     using Brimeto.TELMELIX.Framework.Model;
     using Brimeto.TELMELIX.Framework.Utilities;

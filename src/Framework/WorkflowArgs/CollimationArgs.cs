@@ -1,8 +1,5 @@
 #region Namespaces
-using Microsoft.Win32;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Resources;
-using Brimeto.Notelib;
 #endregion Namespaces
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -2,7 +2,6 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
   using Brimeto.Notelib;
   using Brimeto.TELMELIX.Framework.Data;
-  using Brimeto.TELMELIX.Framework.GCSConnection;
   using Brimeto.TELMELIX.Framework.Settings;
   using Brimeto.TELMELIX.Framework.Workflow;
 

@@ -1,6 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Settings;
-using Brimeto.TELMELIX.Framework.Converter;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

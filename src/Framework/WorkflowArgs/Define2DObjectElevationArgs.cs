@@ -167,6 +167,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// </summary>
     public partial class Define2DObjectElevationMethod : NLEnumFormatWrapper<Define2DObjectElevationArgs.Define2DObjectElevations>
     {
+      public Define2DObjectElevationMethod(Define2DObjectElevationArgs.Define2DObjectElevations value) : base(value)
+      {
+      }
+
       #region Protected Methods
       /// <summary>
       /// Given the value of an Define2DObjectElevations returns the related NLString

@@ -1,5 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
@@ -14,7 +13,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
         public DefineTempLineArgs()
         {
-            AddDataType(L.GetElement("LS0330_Measured_line_not_", "A Measured Surface Line is"), typeof(IGCPolyline));
+            AddDataType(Polyline, typeof(IGCPolyline));
         }
     }
 }

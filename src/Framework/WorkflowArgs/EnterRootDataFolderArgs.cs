@@ -1,8 +1,4 @@
-using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
-using System.Windows.Forms;
-using Brimeto.TELMELIX.UI;
-using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -53,7 +53,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public string ExportFilePathInDevice
         {
             get { return ExportFileName.Value.IsEmpty() ? WOSettings.Instance.OutputPath : ExportFileName.StringValue; }
-            set { ExportFileName.Value = NLSmartString.FromFixedText(value); }
+            set { SetParamText(ExportFileName, NLSmartString.FromFixedText(value)); }
         }
 
         //Common

@@ -1,6 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using System.Xml.Serialization;
-using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.Notelib;
 

@@ -1,6 +1,5 @@
 #region
 
-using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 #endregion

@@ -1,9 +1,6 @@
-using System;
-using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Settings.SettingsObjects;
 using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

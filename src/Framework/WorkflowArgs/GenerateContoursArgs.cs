@@ -1,13 +1,5 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Events.Computed.EventArgs;
 using Brimeto.TELMELIX.Framework.Map;
-using Brimeto.TELMELIX.Data;
-using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Events;
-using Brimeto.TELMELIX.UI;
-using Brimeto.TELMELIX.Framework.Events.EventArgs;
-using Brimeto.TELMELIX.Resources.Strings;
-using Brimeto.TELMELIX.Framework.Events.Computed;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
@@ -21,7 +13,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         /// </summary>
         public GenerateContoursArgs()
         {
-            this.AddDataType("", typeof(IGCAlignmentBasedMap));
+            this.AddDataType("GCAlignmentBasedMap_KEY", typeof(IGCAlignmentBasedMap));
         }
     }
 }

@@ -1,6 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework;
-using Brimeto.TELMELIX.Framework.Core;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Settings;

@@ -15,6 +15,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     {
         public partial class RotationObjectType : NLEnumFormatWrapper<MapRotationTypes>
         {
+            public RotationObjectType(MapRotationTypes value) : base(value)
+            {
+            }
+
             protected override NLSmartString GetName(MapRotationTypes value)
             {
                 switch (value)
@@ -37,6 +41,9 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
                  new StakeoutGuideObjectType(StakeoutGuideTypes.ApproachOrientation)
                 };
 
+            public StakeoutGuideObjectType(StakeoutGuideTypes value) : base(value)
+            {
+            }
 
             protected override NLSmartString GetName(StakeoutGuideTypes value)
             {
@@ -99,7 +106,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
         static ArgSettings m_settingsLayerVisSetting = new ArgSettings(new ISettings[] { WOSettings.Instance }, SCS900Strings.Tag_WO);
         public static Dictionary<String, BoolParam> ShowLayers = new Dictionary<string, BoolParam>();
-        public static StringParam CVMap_LastComputedDesignName = new StringParam("LayerVisibilitySettingOnDesign", null, "");
+        public static StringParam CVMap_LastComputedDesignName = new StringParam("CVMap_LastComputedDesignName", null, "");
         public static BoolParam CVMap_NeedUpdateElevation = new BoolParam("CVMap_NeedUpdateElevation", null, true);
         public static IntParam CutFillPrecision = new IntParam("CutFillPrecision", m_settingsMeasurement, 2);
         

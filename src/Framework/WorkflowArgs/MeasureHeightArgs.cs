@@ -1,5 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 

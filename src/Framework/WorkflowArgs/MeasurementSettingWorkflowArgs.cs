@@ -1,7 +1,5 @@
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;
-using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

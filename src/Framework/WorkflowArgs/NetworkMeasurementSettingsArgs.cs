@@ -1,12 +1,6 @@
 using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Framework.FormParamSpecs;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.UI;
-using Brimeto.TELMELIX.Framework.Utilities;
-using Brimeto.TELMELIX.Measurement.ClassModel;
-using Brimeto.TELMELIX.Measurement.DataModel;
-using Brimeto.TELMELIX.Upgrade;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 #endregion

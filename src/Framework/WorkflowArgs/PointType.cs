@@ -6,6 +6,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
 	public class PointType : NLEnumFormatWrapper<jobPointRecType>
 	{
+		public PointType(jobPointRecType value) : base(value)
+		{
+		}
+
 		protected override NLSmartString GetName(jobPointRecType value)
 		{
 			switch (value)

@@ -1,6 +1,5 @@
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Settings.LocalConfigSettings;
 using Brimeto.TELMELIX.Framework.Converter;
 
 

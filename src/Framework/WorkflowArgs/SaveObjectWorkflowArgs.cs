@@ -116,7 +116,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
             AddDataType("Device", typeof(IDeviceData));
 
-            AddDataType("NS_UTILITY_DATA", typeof(JOB_OFFSET_INFO));
+            AddDataType(OFFSET_DATA, typeof(JOB_OFFSET_INFO));
             AddDataType("CodeList", typeof(PointNameTypes));
 
             AddDataType("LastSurfaceStyleName", typeof(string));
@@ -125,7 +125,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
             AddDataType("LastFeatureFXL", typeof(FxlCodeAttribute));
             AddDataType("FieldAttributes", typeof(string));
-            AddDataType("utility_locator_data", typeof(JOB_UTILITY_LOCATOR_DATA));
+            AddDataType(UTILITY_LOCATOR_DATA, typeof(JOB_UTILITY_LOCATOR_DATA));
         }
 
         #region Public standard methods

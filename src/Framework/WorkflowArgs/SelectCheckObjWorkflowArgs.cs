@@ -1,6 +1,4 @@
-using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
@@ -15,8 +13,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public SelectCheckObjWorkflowArgs()
 		{
 
-            AddDataType(L.GetElement("LS0598_Should_Hide_Cancel", "Should Hide Cancel button"), typeof(bool));
-            SetData(L.GetElement("LS0598_Should_Hide_Cancel", "Should Hide Cancel button"), false);
+            AddDataType(SHOULD_HIDE_CANCEL, typeof(bool));
+            SetData(SHOULD_HIDE_CANCEL, false);
         }
     }
 }

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Resource;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Initialization;
-using Brimeto.TELMELIX.Framework.Converter;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

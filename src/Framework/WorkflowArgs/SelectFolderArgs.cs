@@ -1,6 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Converter;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 
 using Brimeto.Notelib;
 
-using Brimeto.TELMELIX.Framework.Point;
-using Brimeto.TELMELIX.Framework.Units;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Workflow.Validation;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
@@ -83,6 +80,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     const string ALLOW_POINT_MEASURING     = "AllowPointMeasuring";
     const string CHECK_FOR_3D = "CheckFor3D";
     const string SHOW_NEW_BUTTON           = "ShowNewButton";
+    const string LastObjectType_KEY        = "LastObjectType";
+    const string LastObjectMethod_KEY      = "LastObjectMethod";
     const string IncludeArcsCircles_KEY    = "IncludeArcsCircles";
 
     const string SELECTION_FILTER = "SelectionFilter";

@@ -1,6 +1,5 @@
 #region Namespaces
 using System;
-using Brimeto.TELMELIX.Framework.DataForm;
 using Brimeto.TELMELIX.Framework.Workflow;
 #endregion
 
@@ -21,9 +20,9 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
         public SelectPointListItemWorkflowArgs()
         {
-            AddDataType(Constants.EMPTY_STR, typeof(uint));
-            AddDataType(Constants.EMPTY_STR, typeof(Brimeto.TELMELIX.Framework.Data.IGCPoint));
-            AddDataType(Constants.EMPTY_STR, typeof(bool), default(Boolean));
+            AddDataType(POINT_TYPES, typeof(uint));
+            AddDataType(SELECTED_POINT, typeof(Brimeto.TELMELIX.Framework.Data.IGCPoint));
+            AddDataType(POINT1D_ENABLED, typeof(bool), default(Boolean));
         }
         #endregion
     }

@@ -1,7 +1,5 @@
 #region Namespaces
 using System.Collections.Generic;
-using Brimeto.TELMELIX.Framework.DataForm;
-using Brimeto.TELMELIX.Framework.Workflow;
 #endregion
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
@@ -20,8 +18,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public SelectRoadXSectionPointListItemWorkflowArgs()
             : base()
         {
-            AddDataType(Constants.EMPTY_STR, typeof(IEnumerable<TELMELIX.Framework.Data.IGCPoint>));
-            AddDataType(Constants.EMPTY_STR, typeof(Brimeto.TELMELIX.Framework.Data.IXSectionPlane));
+            AddDataType(POINTS, typeof(IEnumerable<TELMELIX.Framework.Data.IGCPoint>));
+            AddDataType(MAP_STATION_XPLANE, typeof(Brimeto.TELMELIX.Framework.Data.IXSectionPlane));
         }
 
         #endregion

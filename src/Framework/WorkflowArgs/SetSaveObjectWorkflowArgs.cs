@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Resources.Strings;
 
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -1,5 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,5 +1,4 @@
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Model;
 using Brimeto.TELMELIX.Framework.Settings;

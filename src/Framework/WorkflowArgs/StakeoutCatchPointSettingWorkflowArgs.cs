@@ -1,4 +1,3 @@
-using System;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Converter;

@@ -97,7 +97,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public StakeoutPlaneSettingsArgs()
         {
             AddDataType(STAKEOUT_PLANE_OBJECT, typeof (IStakeoutPlaneModel));
-            AddDataType(INSTRUCTION_POINT_FOR_LINESEGMENT, typeof (Notelib.NLLocation));
+            AddDataType(INSTRUMENT_LOC, typeof (Notelib.NLLocation));
 
             AddParam(PlaneType);
             AddParam(PlaneElevation);

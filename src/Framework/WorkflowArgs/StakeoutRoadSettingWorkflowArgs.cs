@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Model;
@@ -176,12 +175,12 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public IGCXSection GetCurrentXSection()
         {
             IGCXSection xsection;
-            xsection = GetData(ROAD_SELECTED_XSECTION, 1) as IGCXSection;
+            xsection = GetData(ROAD_SELECTED_XSECTION, DataAccess.Internal) as IGCXSection;
             return xsection;
         }
         public void SetCurrentXSection(IGCXSection xsection)
         {
-            SetData(ROAD_SELECTED_XSECTION, xsection, 1);
+            SetData(ROAD_SELECTED_XSECTION, xsection, DataAccess.Internal);
         }
 
         public enum StationOrientation

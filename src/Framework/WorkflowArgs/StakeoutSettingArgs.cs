@@ -1,6 +1,5 @@
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Settings.LocalConfigSettings;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.Notelib;
@@ -135,6 +134,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
         public class StakeLineElevationMethod : NLEnumFormatWrapper<StakeLineElevations>
         {
+            public StakeLineElevationMethod(StakeLineElevations value) : base(value)
+            {
+            }
+
             protected override NLSmartString GetName(StakeLineElevations value)
             {
                 switch (value)

@@ -13,6 +13,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 			new SurfaceOffsetTextType(SurfaceOffsetType.perpendicular)
 		};
 
+		public SurfaceOffsetTextType(SurfaceOffsetType value) : base(value)
+		{
+		}
+
 		protected override Notelib.NLSmartString GetName(SurfaceOffsetType value)
 		{
 			switch(value)

@@ -3,10 +3,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 	using Brimeto.TELMELIX.Framework.Settings;
     using Brimeto.TELMELIX.Framework.Workflow;
     using Brimeto.TELMELIX.Framework.Converter;
-    using Brimeto.TELMELIX.Framework.Positioning.GPS;
     using Brimeto.TELMELIX.Framework.Position;
     using Brimeto.TELMELIX.Resources;
-    using Brimeto.Notelib;
 
     /// <summary>
     /// This class serves as the base class for Surface Free Traverse Points and the MachineMeasurement workflow args classes. 

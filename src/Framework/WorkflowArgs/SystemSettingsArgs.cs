@@ -4,8 +4,6 @@ using Brimeto.TELMELIX.Framework.Utilities;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 using FA = Brimeto.TELMELIX.Resources.Strings.FieldAssist;
-using Brimeto.TELMELIX.Framework.Configuration;
-using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
@@ -85,7 +83,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
       this.AddParam(ActiveDisplayLanguage);
 			this.AddParam(DisplayVersionWarning);
 
-			this.AddDataType(FA.COMPONENTITEM_STR, typeof(VersionedComponentItem));
+			this.AddDataType(COMPONENT_ITEM, typeof(VersionedComponentItem));
 
       this.AddParam(LicenseUpgradeURL);
       this.AddParam(SCS900Version);

@@ -1,4 +1,3 @@
-using System;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;

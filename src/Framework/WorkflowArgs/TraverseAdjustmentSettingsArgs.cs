@@ -1,4 +1,3 @@
-using System;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Settings;
 

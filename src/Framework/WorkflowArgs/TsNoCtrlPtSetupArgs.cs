@@ -1,5 +1,4 @@
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Data.Utils;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 using Brimeto.TELMELIX.Framework.Settings;
@@ -87,14 +86,14 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
             m_settings = new ArgSettings(allsourceSettings, Brimeto.TELMELIX.Framework.TSProcess.SettingGroup.TS_SETUP_GROUP);
 
-            LastStationNorthing = new DoubleParam("", null, 5000.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_NORTHING));
-            LastStationEasting = new DoubleParam("", null, 1000.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_EASTING));
-            LastStationElev = new DoubleParam("", null, 100.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_ELEVATION));
+            LastStationNorthing = new DoubleParam("LastStationNorthing", null, 5000.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_NORTHING));
+            LastStationEasting = new DoubleParam("LastStationEasting", null, 1000.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_EASTING));
+            LastStationElev = new DoubleParam("LastStationElev", null, 100.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_ELEVATION));
 
-            LastStationName = new StringParam("", m_settings, "", LastStationNorthing);
-            LastStationCode = new StringParam("", m_settings);
-            LastInstrumentHeight = new DoubleParam("", m_settings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
-            SaveLocationAsControlPt = new BoolParam("", m_settings, true);
+            LastStationName = new StringParam("LastStationName", m_settings, "", LastStationNorthing);
+            LastStationCode = new StringParam("LastStationCode", m_settings);
+            LastInstrumentHeight = new DoubleParam("LastInstrumentHeight", m_settings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
+            SaveLocationAsControlPt = new BoolParam("SaveLocationAsControlPt", m_settings, true);
         }
     }
 }

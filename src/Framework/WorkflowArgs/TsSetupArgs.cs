@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
@@ -242,23 +241,23 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 			AddDataType(ShotData, typeof(TSShotData));
 			AddDataType(TsCurrentMeasureMode, typeof(bool));
 
-			AddDataType(MEASUREMODE, typeof(MEASUREMODE));
-			AddDataType(TheoreticalPoints, typeof(NLLocation));
-			AddDataType(BaseReportGroup, typeof(NLLocation));
+			AddDataType(SelectedPoint, typeof(object));
+			AddDataType(selectedPtLocation, typeof(NLLocation));
+			AddDataType(measuredPtLocation, typeof(NLLocation));
 
 			AddDataType(RepetitionShotList, typeof(List<TsRepShotData>));
 
-			AddDataType(TsSetupSettingsArgs.Distance, typeof(double));
-			AddDataType(TsSetupSettingsArgs.Angle, typeof(double));
+			AddDataType(ShotAzimuth, typeof(double));
+			AddDataType(HAReading, typeof(double));
 
-			AddDataType(instShotAdd, typeof(bool));
-			AddDataType(TsSetupSettingsArgs.ResultMode, typeof(double));
+			AddDataType(AimUsed, typeof(bool));
+			AddDataType(MeasuredInstrumentElevation, typeof(double));
 
-			AddDataType(SettingsArgs.MEASDataStruct, typeof(NLLocation));
-			AddDataType(SettingsArgs.MEASReportGroup, typeof(ReportGroupItem));
+			AddDataType(InstrumentLocation, typeof(NLLocation));
+			AddDataType(TsSetupLog, typeof(ReportGroupItem));
 
-			AddDataType(takeMeasSerialNo, typeof(bool), false);
-			AddDataType(takeMeasPointName, typeof(bool), false);
+			AddDataType(AdvancedMeasurementEnabled, typeof(bool), false);
+			AddDataType(TakeMeasurementLaserPointerState, typeof(bool), false);
 
 			AddParam(MovingMeasurementSettingArgs.Density);
 			AddParam(MovingMeasurementSettingArgs.ElevationChange);

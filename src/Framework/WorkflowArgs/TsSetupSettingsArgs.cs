@@ -1,5 +1,3 @@
-using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Data.Utils;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Converter;
@@ -45,10 +43,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
             ISettings[] allsourceSettings = new ISettings[] { SiteSettings.Instance };
             m_settings = new ArgSettings(allsourceSettings,Brimeto.TELMELIX.Framework.TSProcess.SettingGroup.TS_SETUP_GROUP);
 
-            LastSetupHTol = new DoubleParam("", m_settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-            LastSetupVTol = new DoubleParam("", m_settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-            LastSetupAngleTol = new DoubleParam("", m_settings, 2.42406840554768e-05, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
-            LastToleranceSettingReady = new BoolParam("", null, false);
+            LastSetupHTol = new DoubleParam("LastSetupHTol", m_settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+            LastSetupVTol = new DoubleParam("LastSetupVTol", m_settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+            LastSetupAngleTol = new DoubleParam("LastSetupAngleTol", m_settings, 2.42406840554768e-05, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
+            LastToleranceSettingReady = new BoolParam("LastToleranceSettingReady", null, false);
         }
     }
 }

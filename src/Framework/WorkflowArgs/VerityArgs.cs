@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 

@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 

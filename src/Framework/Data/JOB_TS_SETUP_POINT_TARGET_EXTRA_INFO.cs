@@ -1,0 +1,11 @@
+namespace Brimeto.TELMELIX.Framework.Data
+{
+    /// <summary>
+    /// A record of the job database, used here only as the value type of a shape attribute key or
+    /// in a record interface. No field is read in this library, so it declares none; the host
+    /// supplies the data.
+    /// </summary>
+    public struct JOB_TS_SETUP_POINT_TARGET_EXTRA_INFO
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimeto.TELMELIX.Testing.API
+{
+    /// <summary>
+    /// A dialog that test automation can drive.
+    /// </summary>
+    public interface ITestDialog
+    {
+    }
+}

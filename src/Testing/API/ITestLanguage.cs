@@ -1,0 +1,14 @@
+namespace Brimeto.TELMELIX.Testing.API
+{
+    /// <summary>
+    /// A user interface language as test automation sees it.
+    /// </summary>
+    public interface ITestLanguage
+    {
+        string CultureName { get; }
+
+        string DisplayName { get; }
+
+        string EnglishName { get; }
+    }
+}

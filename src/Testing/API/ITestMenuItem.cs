@@ -1,0 +1,9 @@
+namespace Brimeto.TELMELIX.Testing.API
+{
+    /// <summary>
+    /// A menu item that test automation can find.
+    /// </summary>
+    public interface ITestMenuItem
+    {
+    }
+}

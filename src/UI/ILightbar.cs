@@ -1,0 +1,9 @@
+namespace Brimeto.TELMELIX.UI
+{
+    /// <summary>
+    /// Light bar that shows how far the position is off the target.
+    /// </summary>
+    public interface ILightbar
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Arguments of an abort key event; bzc tells whether the abort is to be carried out.
+/// </summary>
+public class ct : EventArgs
+{
+    public bool bzc;
+}

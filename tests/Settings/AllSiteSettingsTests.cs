@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Settings;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Brimeto.TELMELIX.Tests.Settings
+{
+    public class AllSiteSettingsTests
+    {
+        [Fact]
+        public void ValuesWrittenToAllSiteSettings_AreInItsFile_AndMissingKeysKeepTheDefault()
+        {
+            TestProject.EnsureProjectPath();
+            ISettings store = AllSiteSettings.Instance;
+            string section = TestProject.NewName("J1-");
+            Guid id = Guid.NewGuid();
+
+            Assert.True(store.WriteSetting("Flag", section, true));
+            Assert.True(store.WriteSetting("Count", section, 42));
+            Assert.True(store.WriteSetting("Height", section, 1.0 / 3.0));
+            Assert.True(store.WriteSetting("Name", section, "North pad"));
+            Assert.True(store.WriteSetting("Id", section, id));
+
+            using (SettingsReader reader = new SettingsReader(AllSiteSettings.Instance.Filename, AllSiteSettings.Instance.FilePath))
+            {
+                Dictionary<string, object> read = reader.GetSettingsForSection(section).ToDictionary(p => p.Key, p => p.Value);
+                Assert.Equal(true, read["Flag"]);
+                Assert.Equal(42, read["Count"]);
+                Assert.Equal(1.0 / 3.0, read["Height"]);
+                Assert.Equal("North pad", read["Name"]);
+                Assert.Equal(id, read["Id"]);
+            }
+
+            int missing = 7;
+            Assert.False(store.ReadSetting("NoSuchKey", section, ref missing));
+            Assert.Equal(7, missing);
+            double height = 0;
+            Assert.True(store.ReadSetting("height", section.ToUpperInvariant(), ref height));
+            Assert.Equal(1.0 / 3.0, height);
+        }
+
+        [Fact]
+        public void SettingProjectPath_CreatesFolderEmptyFileAndRegistryValue_AndRaisesEvent()
+        {
+            string original = TestProject.EnsureProjectPath();
+            string path = TestProject.NewTempFolder("J2");
+            int raised = 0;
+            Action handler = () => raised++;
+            AllSiteSettings.ProjectPathChanged += handler;
+            try
+            {
+                AllSiteSettings.ProjectPath = path;
+
+                Assert.Equal(1, raised);
+                Assert.Equal(path, AllSiteSettings.ProjectPath);
+                Assert.True(Directory.Exists(path));
+                Assert.Equal(0, new FileInfo(path + NLSettings.ExtensionWithPeriod).Length);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(NLSettings.AppRegistryPath))
+                {
+                    Assert.Contains(path, key.GetValueNames().Select(n => key.GetValue(n) as string));
+                }
+                Assert.Equal(Path.Combine(path, "TELMELIX Snapshot Log"), AllSiteSettings.SnapshotsPath);
+
+                // The empty file is an empty store that takes values.
+                using (SettingsReader reader = new SettingsReader(AllSiteSettings.Instance.Filename, path))
+                {
+                    Assert.Empty(reader.GetSettingsForSection("Any"));
+                    Assert.True(((ISettings)reader).WriteSetting("Key", "Any", 5));
+                }
+                using (SettingsReader reader = new SettingsReader(AllSiteSettings.Instance.Filename, path))
+                {
+                    Assert.Equal(5, reader.GetSettingsForSection("Any").Single().Value);
+                }
+            }
+            finally
+            {
+                AllSiteSettings.ProjectPathChanged -= handler;
+                AllSiteSettings.ProjectPath = original;
+            }
+        }
+
+        [Fact]
+        public void SettingsReader_OnAFileThatIsNotASettingsFile_ReadsNothingAndLeavesTheFileAlone()
+        {
+            string folder = TestProject.NewTempFolder("bad");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "broken.xml");
+            File.WriteAllText(file, "this is not xml");
+
+            using (SettingsReader reader = new SettingsReader("broken.xml", folder))
+            {
+                Assert.Null(reader.GetSettingsForSection("Any"));
+                Assert.False(((ISettings)reader).WriteSetting("Key", "Any", 1));
+            }
+            Assert.Equal("this is not xml", File.ReadAllText(file));
+
+            using (SettingsReader reader = new SettingsReader("", folder))
+            {
+                Assert.False(reader.IsValid);
+                Assert.Null(reader.GetSettingsForSection("Any"));
+            }
+        }
+
+        [Fact]
+        public void StoredValues_DoNotDependOnTheCulture_AndUnreadableValuesKeepTheDefault()
+        {
+            string folder = TestProject.NewTempFolder("culture");
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                using (SettingsReader writer = new SettingsReader("s.xml", folder))
+                {
+                    ISettings store = writer;
+                    Assert.True(store.WriteSetting("Scale", "Sec", 1234.5));
+                    Assert.True(store.WriteSetting("Label", "Sec", "  two\r\nlines  "));
+                }
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                using (SettingsReader reader = new SettingsReader("s.xml", folder))
+                {
+                    ISettings store = reader;
+                    double scale = 0;
+                    Assert.True(store.ReadSetting("Scale", "Sec", ref scale));
+                    Assert.Equal(1234.5, scale);
+                    string label = null;
+                    Assert.True(store.ReadSetting("Label", "Sec", ref label));
+                    Assert.Equal("  two\r\nlines  ", label);
+                    int asInt = -1;
+                    Assert.False(store.ReadSetting("Label", "Sec", ref asInt));
+                    Assert.Equal(-1, asInt);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
+        }
+    }
+}
