@@ -1,6 +1,5 @@
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
-    using System;
     using System.Collections.Generic;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Application;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Messaging;

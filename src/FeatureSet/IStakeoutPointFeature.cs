@@ -1,5 +1,4 @@
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Model;
 
 namespace Brimeto.TELMELIX.FeatureSet
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Utilities;
-using Brimeto.TELMELIX.Resources;
 namespace Brimeto.TELMELIX.UI
 {
   public class EmulatedCamera : IDisposable, IGCCamera
@@ -532,7 +531,6 @@ namespace Brimeto.TELMELIX.UI
           usingAuto = m_cameraVideoPropertyContrast.UseAuto;
           bRet = true;
           break;
-        case CameraVideoPropertyId.Hue:
         case CameraVideoPropertyId.Saturation:
           value = m_cameraVideoPropertySaturation.Value;
           usingAuto = m_cameraVideoPropertySaturation.UseAuto;

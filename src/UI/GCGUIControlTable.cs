@@ -1,6 +1,5 @@
 namespace Brimeto.TELMELIX.UI
 {
-    using System;
     using System.Collections.Generic;
     using System.Linq;
 

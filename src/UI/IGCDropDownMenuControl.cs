@@ -1,7 +1,6 @@
 using System.Drawing;
 
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.Testing.API;
 
 
 namespace Brimeto.TELMELIX.UI

@@ -1,7 +1,6 @@
 using System;
 using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
-using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {    

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Testing.API;
 using System;
 using Brimeto.Notelib;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

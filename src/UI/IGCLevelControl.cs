@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Testing.API;
 namespace Brimeto.TELMELIX.UI
 {
     /// <summary>

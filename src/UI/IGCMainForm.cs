@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Testing.API;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.FeatureSet;
 

@@ -4,7 +4,6 @@ using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Framework.Application;
 
 namespace Brimeto.TELMELIX.UI
 {

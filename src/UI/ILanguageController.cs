@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Resources.Strings;
 
-using Brimeto.TELMELIX.Framework;
 
 namespace Brimeto.TELMELIX.UI
 {

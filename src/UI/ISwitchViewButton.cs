@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 
-using Brimeto.Notelib;
 
 using Brimeto.TELMELIX.Testing.API;
 

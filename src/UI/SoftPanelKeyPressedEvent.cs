@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework.Position;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,5 +1,4 @@
 using System;
-using Brimeto.TELMELIX.Framework.Application;
 
 namespace Brimeto.TELMELIX.Framework.Application
 {

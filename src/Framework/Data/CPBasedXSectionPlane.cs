@@ -51,7 +51,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
                             double dH = mapPt.z;//H => Higher Elevation Than Center Plan
                             Boolean bNorthSouth = NLMath.IsSameAngle(this.mdAzimuth, dAzimuth);
-                            if ((this.mbIsLeftAzimuth == true) || (!bNorthSouth))
+                            if (this.mbIsLeftAzimuth == bNorthSouth)
                             {
                                 dInverseGrid = -dInverseGrid;
                             }

@@ -127,7 +127,15 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 
 	public double Delta()
 	{
-		return (0.0);
+		double dTheta;
+
+		if (NLMath.IncludedAngle(V1, m_RadiusPoint, V2, out dTheta) == false)
+			return (0.0);
+
+		if (IsLarge())
+			dTheta = 2 * Math.PI - dTheta;
+
+		return (dTheta);
 	}
 
 
@@ -523,8 +531,8 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 			dAz = InitialAzimuth;
 
 		double dDelta;
-		V1 = previous.V2;
 		dDelta = Delta();
+		V1 = previous.V2;
 		m_RadiusPoint = V1.Traverse2D(dAz + ((m_bLeft == true) ? (Math.PI / 2.0) : -(Math.PI / 2.0)), m_dRadius);
 		V2 = V1.RotateAround(m_RadiusPoint, (m_bLeft == true) ? dDelta : -dDelta);
 		return;
@@ -739,6 +747,13 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 		V1 = new NLLocation(V1.x, V1.y, V1.z + dDeltaElevation);
 		V2 = new NLLocation(V2.x, V2.y, V2.z + dDeltaElevation);
 		return;
+	}
+
+	public override void Translate(double dAz, double dDist)
+	{
+		// The centre moves with the ends, so radius and sweep are kept
+		base.Translate(dAz, dDist);
+		m_RadiusPoint = m_RadiusPoint.Traverse2D(dAz, dDist);
 	}
 
 

@@ -11,6 +11,12 @@ namespace Brimeto.TELMELIX.Framework.Data
         public List<SCS900PLineSegment> m_hNodes;
         public List<SCS900PLineSegment> m_vNodes;
 
+        public PolyRecordData()
+        {
+            m_hNodes = new List<SCS900PLineSegment>();
+            m_vNodes = new List<SCS900PLineSegment>();
+        }
+
         public bool Equals(PolyRecordData other)
         {
             bool retval = false;
@@ -94,7 +100,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
                         // Computed only for the first segment; every later segment reuses this
                         // direction and distance.
-                        dDir = lastLocation.Inverse(m_locPOB, out dDist);
+                        dDist = lastLocation.Inverse(m_locPOB, out dDir);
                     }
 
                     hNode.Translate(dDir, dDist);
@@ -111,7 +117,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                 // The vertical offset is measured from the first vertical segment's own start, not
                 // from the first horizontal segment's start.
                 lastLocation = m_vNodes[0].V1;
-                dDir = lastLocation.Inverse(m_locPOB, out dDist);
+                dDist = lastLocation.Inverse(m_locPOB, out dDir);
                 // Every vertical segment is raised or lowered by this same amount. For example, a
                 // new height of 102.5 against a first start height of 100.0 raises all of them by
                 // 2.5.
@@ -122,7 +128,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                     {
                         lastLocation = vNode.V1;
 
-                        dDir = lastLocation.Inverse(m_locPOB, out dDist);
+                        dDist = lastLocation.Inverse(m_locPOB, out dDir);
                     }
 
                     vNode.Translate(dDir, dDist);

@@ -1,4 +1,5 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.UIControl;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.UIControl;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {
@@ -9,6 +10,11 @@ namespace Brimeto.TELMELIX.Framework.Data
     /// </summary>
     public class ReportGroupItem : ReportItem
     {
+        /// <summary>
+        /// Key of the data slot that holds a report group in the workflow args.
+        /// </summary>
+        public const string DataType = "DataType";
+
         readonly uint _displayId;
         readonly List<ReportItem> _items;
 

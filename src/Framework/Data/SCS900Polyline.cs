@@ -677,7 +677,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 		/// <param name="dStation">The station along horizontal projection to interpolate</param>
 		/// <param name="location">Return three dimensional location.</param>
-		/// <param name="ux">Return the unit vector direction to the left within the plane</param>
+		/// <param name="ux">Return the unit vector direction to the right within the plane</param>
 		/// <param name="uy">Return the unit vector direction in the vertical</param>
 		public bool Interpolate(
 			double dStation,
@@ -892,7 +892,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 				found = true;
 				locOffset = new NLLocation(locStation.x, locStation.y, locStation.z);
 				// The offset is taken along the unit vector returned by Interpolate, which points
-				// to the left in plan, so a positive dHOffset lies to the left.
+				// to the right in plan, so a positive dHOffset lies to the right.
 				locOffset = locOffset.Offset(dHOffset, dUx, dUy);
 
 				if (bBiSector && !NLMath.IsZeroDistance(dHOffset))
@@ -968,7 +968,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 										dAzToStationLine);
 								}
 
-								if (dAzLocationToPoint >= NLConstants.MISSING_VALUE)
+								if (!NLConstants.IsMissingValue(dAzLocationToPoint))
 								{
 									dUy = Math.Sin(dAzLocationToPoint);
 									dUx = Math.Cos(dAzLocationToPoint);
@@ -1414,7 +1414,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 				(lastSeg != null && lastSeg.Type == SegmentType.ST_ARC))
 			{
 				side = NLMath.GetSideOfLine(
-					firstSeg.Point2.Location,
+					lastSeg.Point2.Location,
 					((lastSeg as NLArcSegment).RadiusPoint),
 					((firstSeg as NLArcSegment).RadiusPoint));
 			}
@@ -1681,8 +1681,10 @@ namespace Brimeto.TELMELIX.Framework.Data
 				dSurface += seg.V1.x * seg.V2.y - (seg.V2.x) * seg.V1.y;
 			}
 
-			// The area assumes the last point meets the first. An open line is treated as if
-			// closed by a straight chord.
+			// An open line is treated as if closed by a straight chord from the last point back
+			// to the first; for a closed line this term is 0.
+			if (GetHSegmentCount() > 0)
+				dSurface += FinalHLocation().x * InitialHLocation().y - InitialHLocation().x * FinalHLocation().y;
 			return (Math.Abs(dSurface / 2));
 		}
 

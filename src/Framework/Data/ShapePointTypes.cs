@@ -1,6 +1,3 @@
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Resources;
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Brimeto.Notelib;
-using System.Windows.Forms;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
 

@@ -1,6 +1,3 @@
-using System;
-
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

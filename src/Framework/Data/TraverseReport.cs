@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.TELMELIX.Framework.Converter;
-using Brimeto.TELMELIX.Resources.UI;
 namespace Brimeto.TELMELIX.Framework.Data
 {
     public class StationReportVerticalAdjustment

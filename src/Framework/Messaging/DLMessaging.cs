@@ -1,7 +1,6 @@
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.Notelib;
-using Brimeto.TELMELIX.FeatureSet;
 
 namespace Brimeto.TELMELIX.Framework.Messaging
 {

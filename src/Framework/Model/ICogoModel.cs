@@ -1,4 +1,3 @@
-using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Model

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 using Brimeto.Notelib;
 
@@ -30,6 +29,11 @@ namespace Brimeto.TELMELIX.Framework.UIControl
         public bool Highlight
         {
             get { return highlight; }
+        }
+
+        public ReportItem(NLSmartString name, NLSmartString value)
+            : this(name, value, false)
+        {
         }
 
         public ReportItem(NLSmartString name, NLSmartString value, bool highlight)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 
@@ -151,7 +150,7 @@ namespace Brimeto.TELMELIX.Framework.Utilities
         /// <summary>
         /// Constructor
         /// </summary>;
-        public EntryItemList(EntryItemList<T> anotherList)
+        public EntryItemList(EntryItemList<T> anotherList) : this(anotherList.ValueCount)
         {
             foreach (EntryItem<T> item in anotherList)
                 Add(item);
@@ -281,6 +280,16 @@ namespace Brimeto.TELMELIX.Framework.Utilities
         public EntryItem<T> GetByIndex(int index)
         {
             return this[index];
+        }
+
+        /// <summary>
+        /// The entry item by key
+        /// </summary>
+        /// <param name="key"> key to look for</param>
+        /// <returns>the first item with this key, or null</returns>
+        public EntryItem<T> GetByKey(T key)
+        {
+            return Find(item => EqualityComparer<T>.Default.Equals(item.Key, key));
         }
     }
 }

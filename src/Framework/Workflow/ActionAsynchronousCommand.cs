@@ -1,4 +1,3 @@
-using System;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Workflow

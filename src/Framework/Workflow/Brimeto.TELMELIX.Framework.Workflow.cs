@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.FeatureSet;
-using Brimeto.TELMELIX.Framework.Settings;
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     public class BaseWorkflowArgs : IWorkflowArgs

@@ -1,5 +1,3 @@
-using Brimeto.Notelib;
-
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     /// <summary>

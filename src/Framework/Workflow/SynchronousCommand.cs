@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Windows.Forms;
 
 using Brimeto.TELMELIX.UI;
 using Brimeto.Notelib;
@@ -42,7 +41,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         {
             get
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 return m_blnCanceled;
             }
         }

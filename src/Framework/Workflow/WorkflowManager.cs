@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Application;
 using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
@@ -416,6 +419,31 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
 
             return ret;
+        }
+
+        /// <summary>
+        /// Checks with the application that the workflow of the given args is licensed. The
+        /// licence module is the GUID of the args type. Without an application, or when the
+        /// application does not confirm the licence, the user is told (when a UI is there) and the
+        /// workflow must not run.
+        /// </summary>
+        /// <param name="workflowArgs">args of the workflow to run</param>
+        /// <param name="uiFactory">UI factory of the application; may be null</param>
+        /// <returns><c>true</c> only if the application confirms the licence.</returns>
+        internal bool CheckIndexLicensingAndInformUser(BaseWorkflowArgs workflowArgs, IGCUIFactory uiFactory)
+        {
+            IApplication application = (uiFactory == null) ? null : uiFactory.Application;
+            if (workflowArgs != null && application != null &&
+                application.VerifyLicensedForModule(workflowArgs.GetType().GUID))
+            {
+                return true;
+            }
+
+            if (uiFactory != null)
+            {
+                uiFactory.ShowMessageBox(NLSmartString.FromFixedText("This workflow is not licensed."), MessageBoxType.Error);
+            }
+            return false;
         }
 
         /// <summary>
