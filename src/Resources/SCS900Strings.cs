@@ -137,8 +137,8 @@ namespace Brimeto.TELMELIX.Resources
         public static NLSmartString Value_Solution_Fixed { get { return NLSmartString.FromFixedText("RTK fixed"); } }
         public static NLSmartString Value_Solution_Float { get { return NLSmartString.FromFixedText("RTK float"); } }
         public static NLSmartString Value_Solution_None { get { return NLSmartString.FromFixedText("No solution"); } }
-        public static NLSmartString Value_Solution_OmniSTAR_VBS { get { return NLSmartString.FromFixedText("OmniSTAR VBS"); } }
-        public static NLSmartString Value_Solution_OmniStarHP_XP { get { return NLSmartString.FromFixedText("OmniSTAR HP/XP"); } }
+        public static NLSmartString Value_Solution_OmniSTAR_VBS { get { return NLSmartString.FromFixedText("VBS"); } }
+        public static NLSmartString Value_Solution_OmniStarHP_XP { get { return NLSmartString.FromFixedText("HP/XP"); } }
         public static NLSmartString Value_Solution_OutRTKRange { get { return NLSmartString.FromFixedText("Out of RTK range"); } }
         public static NLSmartString Value_Solution_RTCM_DGPS { get { return NLSmartString.FromFixedText("DGPS"); } }
         public static NLSmartString Value_Solution_RTKLocation { get { return NLSmartString.FromFixedText("RTK location"); } }

@@ -80,6 +80,28 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
         public override void OnStopped() { Stopped++; if (Log != null) Log.Add("thread"); }
     }
 
+    /// <summary>A thread-once task that counts work units and obeys pause, resume and cancel.</summary>
+    internal class PausableThreadTask : BlueBerryThreadOnceTask
+    {
+        public volatile int Units;
+        public int Target = 200;
+
+        protected override void ThreadExecute()
+        {
+            while (Units < Target)
+            {
+                bool cancelled, paused;
+                ThreadGetCommands(out cancelled, out paused);
+                if (paused)
+                    ThreadWaitForResume(out cancelled);
+                if (cancelled)
+                    return;
+                Units++;
+                Thread.Sleep(1);
+            }
+        }
+    }
+
     /// <summary>A sequence that chains the given tasks when it starts.</summary>
     internal class ChainSequence : BlueBerrySequenceTask
     {
@@ -109,13 +131,13 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
         {
             List<string> log = new List<string>();
             LoggingTask plain = new LoggingTask(log, "plain");
-            CountingLoop loop = new CountingLoop { Target = 40, Log = log, Name = "loop" };
+            CountingLoop loop = new CountingLoop { Target = 100, Log = log, Name = "loop" };
             CountingLoop lowLoop = new CountingLoop { Target = 2, LowFrequency = true };
             GatedThreadTask thread = new GatedThreadTask { Log = log };
             ChainSequence seq = new ChainSequence { Steps = new IBlueBerryTask[] { plain, loop, lowLoop, thread } };
 
             BlueBerryTaskManager mgr = BlueBerryTaskManager.GetInstance();
-            mgr.SetLowFrequencyTimeInterval(20);
+            mgr.SetLowFrequencyTimeInterval(30);
             int drawn = 0;
             mgr.StartDrawAllTasksDelegate = () => drawn++;
             try
@@ -127,7 +149,7 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
                 while (!seq.IsFinished && DateTime.Now < end)
                 {
                     mgr.Execute();
-                    Thread.Sleep(2);
+                    Thread.Sleep(1);
                 }
 
                 Assert.True(seq.IsFinished);
@@ -135,10 +157,10 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
                 Assert.Equal(1, drawn);   // the draw delegate is used once
                 Assert.Equal("plain", log[0]);
                 Assert.Equal("loop1", log[1]);
-                Assert.Equal("loop40", log[40]);
-                Assert.Equal("loop", log[41]);
-                Assert.Equal("thread", log[42]);
-                Assert.Equal(43, log.Count);
+                Assert.Equal("loop100", log[100]);
+                Assert.Equal("loop", log[101]);
+                Assert.Equal("thread", log[102]);
+                Assert.Equal(103, log.Count);
                 Assert.Equal(1, seq.Stopped);
                 // the interval makes some ticks low and most of them high
                 Assert.Contains(BlueBerryTaskFrequency.low, loop.Ticks);
@@ -227,6 +249,56 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
             Assert.Equal(BlueBerryTaskStatus.idle, endless.Status);
             Assert.Equal(1, endless.Stopped);
             endless.Dispose();
+        }
+
+        [Fact]
+        public void ThreadOnceTask_PausesAndResumesItsWorker_ThenFinishesNow()
+        {
+            PausableThreadTask task = new PausableThreadTask();
+            task.Start();
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (task.Units < 5 && DateTime.Now < end)
+                Thread.Sleep(1);
+            task.Pause();
+            task.WaitForPauseToFinish();
+            int units = task.Units;
+            Thread.Sleep(50);
+            Assert.Equal(units, task.Units);   // the worker waits in ThreadWaitForResume
+            Assert.False(task.IsFinished);
+            task.Resume();
+            Assert.True(task.FinishNow());
+            Assert.Equal(200, task.Units);
+            Assert.True(task.IsFinished);
+            task.Dispose();
+        }
+
+        [Fact]
+        public void Manager_StepsOnlyOnceStarted_ButAForcedFrequencyStepsAtOnce()
+        {
+            BlueBerryTaskManager mgr = BlueBerryTaskManager.GetInstance();
+            CountingLoop loop = new CountingLoop { Target = 3 };
+            loop.Start();
+            mgr.AppendTask(loop);
+            try
+            {
+                mgr.Execute();   // not started: nothing runs
+                Assert.Equal(0, loop.Count);
+                mgr.Execute(BlueBerryTaskFrequency.low);
+                Assert.Equal(1, loop.Count);
+                Assert.True(mgr.HasMoreToDraw);
+                mgr.StartExecuting();
+                mgr.Execute();
+                Assert.Equal(2, loop.Count);
+                mgr.StopExecuting();   // cancels what is still running
+                Assert.True(loop.IsCancelled);
+                Assert.False(mgr.HasMoreToDraw);
+                mgr.Execute();
+                Assert.Equal(2, loop.Count);
+            }
+            finally
+            {
+                mgr.RemoveTask(loop);
+            }
         }
 
         [Fact]

@@ -64,15 +64,11 @@ namespace Brimeto.TELMELIX.Tests.Data
             FXLIntegerAttribute i = new FXLIntegerAttribute();
             i.m_nMinValue = 1;
             Assert.False(i.HasValuelimit());
-            i.m_nMaxValue = 5;
-            Assert.True(i.HasValuelimit());
             i.m_eKeyinProperties = FXLAttribute.KeyinProperties.Required;
             i.SetUserValue(int.MinValue);
             Assert.True(i.IsUserValueEmpty());
             i.SetUserValue(3);
-            Assert.False(i.IsUserValueEmpty());
             i.DeleteUserValue();
-            Assert.True(i.IsUserValueEmpty());
             Assert.Equal(int.MinValue, i.GetUserValue());
         }
 

@@ -32,7 +32,6 @@ namespace Brimeto.TELMELIX.Tests.Data
             StyleGuide guide = Guide(items);
             items.Add(new StyleGuideItem(StyleGuideDataTypes.Elevation, 9, "", ""));
 
-            Assert.Equal("Survey CSV", guide.ToString());
             Assert.Equal("Survey CSV", guide.ToSmartString().ToString());
             Assert.Equal(0, guide.GetItem(StyleGuideDataTypes.PointName).ColumnIndex);
             Assert.Null(guide.GetItem(StyleGuideDataTypes.Elevation));

@@ -117,13 +117,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       return true;
     }
 
-    /// <summary>
-    /// Each subclass supplies the getter; setting parses the text like SetValue.
-    /// </summary>
-    public virtual NLSmartString Value
+    public abstract NLSmartString Value
     {
-      get { return NLSmartString.Empty; }
-      set { SetValue(value, null); }
+      get;
     }
 
     public abstract NLSmartString DefaultValue

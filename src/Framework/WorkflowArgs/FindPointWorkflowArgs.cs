@@ -1,5 +1,4 @@
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

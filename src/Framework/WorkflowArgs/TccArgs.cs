@@ -43,7 +43,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
 		public static void SetWorkgroup(BaseWorkflowArgs args, string newWorkgroup)
 		{
-			args.gy(m_workgroup, NormalizeWorkgroup(newWorkgroup));
+			args.SetParamText(m_workgroup, NormalizeWorkgroup(newWorkgroup));
 		}
 
 		public static void SetWorkgroup(WorkflowArgsQuickModifier args, string newWorkgroup)
