@@ -1,0 +1,9 @@
+namespace Brimeto.TELMELIX.Framework.Data
+{
+	/// <summary>
+	/// A straight segment between two points.
+	/// </summary>
+	public interface IGCLineSegment : IGCSegment
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+
+namespace Brimeto.TELMELIX.Framework.Workflow
+{
+    public abstract partial class AsynchronousCommand : WorkflowCommand
+    {
+        /// <summary>
+        /// Runs on a thread-pool thread: executes the command, then releases Cancel and
+        /// StartWithUI and closes the progress dialog.
+        /// </summary>
+        /// <param name="obj">The progress dialog shown while the command runs.</param>
+        private void ExecuteCommand(Object obj)
+        {
+            IProgressDialog progress = obj as IProgressDialog;
+            if (progress != null)
+            {
+                progress.Start();
+            }
+
+            try
+            {
+                m_blnSuccess = OnExecute();
+            }
+            finally
+            {
+                m_evtCancelFinalized.Set();
+                m_evtFinalized.Set();
+                CloseProgressDialog();
+            }
+        }
+    }
+}

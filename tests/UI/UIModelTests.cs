@@ -1,0 +1,206 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.FeatureSet;
+using Brimeto.TELMELIX.UI;
+using Xunit;
+
+namespace Brimeto.TELMELIX.Tests.UI
+{
+    public class UIModelTests
+    {
+        [Fact]
+        public void ControlTable_LaysOutControlsInRowsAndColumns()
+        {
+            IGCUIControl a = new InterfaceFake<IGCUIControl>().Object, b = new InterfaceFake<IGCUIControl>().Object;
+            IGCUIControl c = new InterfaceFake<IGCUIControl>().Object;
+            GCGUIControlTable table = new GCGUIControlTable();
+            table.AddColumn(30);
+            table.AddColumn(70);
+            table.AddRow();
+            table.AddCell(a);
+            table.AddCell(b);
+            table.AddRow();
+            table.SkipCell();
+            table.AddCell(c);
+            table.AddRow();
+
+            Assert.Equal(2, table.GetColumnCount());
+            Assert.Equal(3, table.GetRowCount());
+            Assert.Equal(70, table.GetColumnWidth(1));
+            Assert.Same(b, table.GetCell(1, 0));
+            Assert.Null(table.GetCell(0, 1));   // skipped
+            Assert.Same(c, table.GetCell(1, 1));
+            Assert.Null(table.GetCell(0, 2));   // empty row
+            Assert.Null(table.GetCell(2, 0));   // no such column
+            Assert.Null(table.GetCell(0, 3));   // no such row
+        }
+
+        [Fact]
+        public void OverlappingStatusItems_ShowOnlyTheFirstActiveItem_AndFollowStateChanges()
+        {
+            InterfaceFake<IGCStatusBarItem>[] fakes = Enumerable.Range(0, 3).Select(i => new InterfaceFake<IGCStatusBarItem>()).ToArray();
+            fakes[1].Values["IsActive"] = true;
+            fakes[2].Values["IsActive"] = true;
+            OverlappingStatusItemsController controller = new OverlappingStatusItemsController(fakes.Select(f => f.Object).ToArray());
+            Assert.Equal(new[] { false, true, false }, fakes.Select(f => f.Object.Visible).ToArray());
+
+            fakes[0].Values["IsActive"] = true;
+            fakes[0].Raise("ActiveStateChanged", fakes[0].Object);
+            Assert.Equal(new[] { true, false, false }, fakes.Select(f => f.Object.Visible).ToArray());
+
+            foreach (InterfaceFake<IGCStatusBarItem> f in fakes)
+                f.Values["IsActive"] = false;
+            fakes[2].Raise("ActiveStateChanged", fakes[2].Object);
+            Assert.Equal(new[] { false, false, false }, fakes.Select(f => f.Object.Visible).ToArray());
+
+            Assert.Throws<ArgumentNullException>(() => new OverlappingStatusItemsController(new IGCStatusBarItem[0]));
+        }
+
+        [Fact]
+        public void EmulatedCamera_PaintsOnItsHost_AndSavesAPictureOrReportsTheFailure()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ui-camera-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (Form form = new Form { ClientSize = new Size(320, 260) })
+            using (UserControl host = new UserControl { Location = Point.Empty, Size = new Size(300, 240), BackColor = Color.Red })
+            using (EmulatedCamera camera = new EmulatedCamera())
+            {
+                form.Controls.Add(host);
+                Assert.True(camera.AttachToHost(host.Bounds, host));
+                form.Show();
+                using (Bitmap shot = new Bitmap(host.Width, host.Height))
+                {
+                    host.DrawToBitmap(shot, new Rectangle(Point.Empty, host.Size));
+                    Assert.Equal(Color.White.ToArgb(), shot.GetPixel(290, 5).ToArgb());   // the camera's image, not the red host
+                }
+                Assert.Equal(host.ClientRectangle, camera.StreamWindowBounds);
+
+                string file = Path.Combine(dir, "snap.png");
+                string taken = null;
+                CameraSnapFailedEventArgs failed = null;
+                camera.PictureTaken += (s, e) => taken = e.Filename;
+                camera.TakingPictureFailed += (s, e) => failed = e;
+                Assert.True(camera.ChangeResolution(new CameraResolution(320, 240), false));
+                bool completed;
+                Assert.True(camera.StartTakingPicture(file, ImageFormat.Png, out completed));
+                Assert.False(completed);
+                Pump(() => taken != null);
+                Assert.Equal(file, taken);
+                using (Image image = Image.FromFile(file))
+                    Assert.Equal(new Size(320, 240), image.Size);
+
+                camera.StartTakingPicture(Path.Combine(dir, "missing", "snap.png"), ImageFormat.Png, out completed);
+                Pump(() => failed != null);
+                Assert.Equal(CameraSnapFailedEventArgs.ErrorCodes.WriteError, failed.ErrorCode);
+                camera.DetachFromHost();
+                form.Close();
+            }
+            Directory.Delete(dir, true);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void EmulatedCamera_ReportsOnlyTheVideoPropertiesItSupports()
+        {
+            using (EmulatedCamera camera = new EmulatedCamera())
+            {
+                int value;
+                bool auto;
+                Assert.True(camera.GetVideoProperty(CameraVideoPropertyId.Saturation, out value, out auto));
+                Assert.Equal(0, value);
+                Assert.False(auto);
+                Assert.True(camera.ChangeVideoProperty(CameraVideoPropertyId.Contrast, new CameraVideoProperty(4, true, false)));
+                Assert.True(camera.GetVideoProperty(CameraVideoPropertyId.Contrast, out value, out auto));
+                Assert.Equal(4, value);
+                Assert.True(auto);
+                Assert.False(camera.IsVideoPropertyAvailable(CameraVideoPropertyId.Hue));
+                Assert.False(camera.GetVideoProperty(CameraVideoPropertyId.Hue, out value, out auto));
+                Assert.False(camera.ChangeVideoProperty(CameraVideoPropertyId.Hue, new CameraVideoProperty(1, false, false)));
+            }
+        }
+
+        [Theory]
+        [InlineData(800, 600, 640, 480, 800, 600)]
+        [InlineData(700, 600, 640, 480, 700, 525)]
+        [InlineData(1000, 300, 800, 480, 500, 300)]
+        public void ComputeStreamWndSize_KeepsTheAspectRatio_InsideTheContainer(int cw, int ch, int sw, int sh, int w, int h)
+        {
+            Assert.Equal(new Size(w, h), CameraHelper.ComputeStreamWndSize(new Size(cw, ch), new Size(sw, sh)));
+        }
+
+        [Fact]
+        public void CameraTexts_AndPropertyRanges()
+        {
+            Assert.Equal("Auto", CameraHelper.GetCameraWhiteBalanceToDisplayText(5750, true).ToString());
+            Assert.Equal("Daylight (5750)", CameraHelper.GetCameraWhiteBalanceToDisplayText(5750, false).ToString());
+            Assert.Equal("Cloudy (7250)", new CameraHelper.WhiteBalanceFormatter { Value = new CameraVideoProperty(7250, false, false) }.ToString());
+            Assert.Equal("5000", CameraHelper.GetCameraWhiteBalanceToDisplayText(5000, false).ToString());
+            Assert.Equal("640 x 480", new CameraHelper.ResolutionFormatter(false, new CameraResolution(640, 480)).ToString());
+
+            CameraVideoPropertyRange range = new CameraVideoPropertyRange(-6, 6, 2, 2, true);
+            Assert.Equal(new[] { -6, -4, -2, 0, 2, 4, 6 }, range.Values.ToArray());
+            Assert.True(range.IsValueInRange(-4));
+            Assert.False(range.IsValueInRange(3));
+            Assert.False(range.IsValueInRange(8));
+            Assert.Equal(50, range.GetValueAsPercentage(0));
+            Assert.Equal(100, range.GetValueAsPercentage(6));
+            Assert.Equal(0, new CameraVideoPropertyRange(1, 1, 1, 1, false).GetValueAsPercentage(1));
+        }
+
+        [Fact]
+        public void Languages_AreListedCreatedAndSortedByDisplayName()
+        {
+            Assert.Contains(SCS900Language.SupportedLanguagesForROW, l => l.ID == "de-DE" && l.DisplayName == "Deutsch");
+            Assert.Equal(2, SCS900Language.SupportedLanguagesForBNA.Length);
+
+            CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+            SCS900Language de = SCS900Language.CreateFromSupportedLanguage(german, "Deutsch");
+            Assert.Equal("de-DE", de.CultureName);
+            Assert.Equal(german.TextInfo.ANSICodePage, de.TextEncoding.CodePage);
+            Assert.False(de.Custom);
+            SCS900Language en = SCS900Language.CreateFromSupportedLanguage(CultureInfo.GetCultureInfo("en-US"), "English");
+            SCS900Language custom = SCS900Language.CreateFromCustomLanguage("x-custom", Encoding.UTF8, german, "Alemannisch", "Alemannic", 65001, german.CompareInfo);
+            Assert.True(custom.Custom);
+            Assert.Equal("Alemannisch", custom.ToSmartString().ToString());
+
+            SCS900Language[] sorted = new[] { en, de, custom };
+            Array.Sort(sorted);
+            Assert.Equal(new[] { "Alemannisch", "Deutsch", "English" }, sorted.Select(l => l.ToString()).ToArray());
+            Assert.Throws<ArgumentException>(() => de.CompareTo("Deutsch"));
+        }
+
+        [Fact]
+        public void FeatureIDToName_NamesAFeature()
+        {
+            Assert.Equal(Resources.SCS900Strings.Title_StakeoutPoint, FeatureIDToName.FeatureName(FEATURE_TYPE.STAKEOUT_POINT));
+            Assert.Equal(Resources.SCS900Strings.Report_MeasurePoint, FeatureIDToName.FeatureName(FEATURE_TYPE.MEA_POINT));
+            Assert.Equal(NLSmartString.Empty, FeatureIDToName.FeatureName(FEATURE_TYPE.NAVIGATE_LINE));
+        }
+
+        [Fact]
+        public void DesignerUtil_TellsRunTimeFromDesignTime()
+        {
+            Assert.False(BluetoothDeviceListUtil.DesignerUtil.IsDesignTime());
+            Assert.True(BluetoothDeviceListUtil.DesignerUtil.IsRunTime());
+            Assert.False(CustomTargetDataSetUtil.DesignerUtil.IsDesignTime());
+            Assert.True(CustomTargetDataSetUtil.DesignerUtil.IsRunTime());
+        }
+    }
+}
