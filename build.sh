@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the library, the Notelib stand-in and the tests, then runs every test under Mono
+# Builds the library, the Notelib stand-in, the example and the tests, then runs every test under Mono
 # (inside Xvfb, since parts of the library use WinForms).
 set -euo pipefail
 cd "$(dirname "$0")"

@@ -82,6 +82,8 @@ namespace Brimeto.TELMELIX.Tests.Settings
             {
                 AllSiteSettings.ProjectPathChanged -= handler;
                 AllSiteSettings.ProjectPath = original;
+                Directory.Delete(path, true);
+                File.Delete(path + NLSettings.ExtensionWithPeriod);
             }
         }
 
@@ -105,6 +107,7 @@ namespace Brimeto.TELMELIX.Tests.Settings
                 Assert.False(reader.IsValid);
                 Assert.Null(reader.GetSettingsForSection("Any"));
             }
+            Directory.Delete(folder, true);
         }
 
         [Fact]
@@ -139,6 +142,8 @@ namespace Brimeto.TELMELIX.Tests.Settings
             finally
             {
                 Thread.CurrentThread.CurrentCulture = saved;
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
     }

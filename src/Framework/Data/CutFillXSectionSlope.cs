@@ -1,7 +1,5 @@
 namespace Brimeto.TELMELIX.Framework.Data
 {
-	using System;
-
 	using Brimeto.Notelib;
 
 	/// <summary>

@@ -1,5 +1,4 @@
 // Stand-in for the outside Brimeto.Notelib library: only the members that src/ calls.
-using System;
 
 namespace Brimeto.Notelib
 {

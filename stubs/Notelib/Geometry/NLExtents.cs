@@ -24,7 +24,7 @@ namespace Brimeto.Notelib
         }
 
         /// <summary>True until something has been added.</summary>
-        public bool IsEmpty
+        private bool IsEmpty
         {
             get { return Left > Right || Bottom > Top; }
         }

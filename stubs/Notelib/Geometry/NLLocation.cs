@@ -12,7 +12,7 @@ namespace Brimeto.Notelib
     public class NLLocation
     {
         /// <summary>Coordinates closer than this count as the same.</summary>
-        public const double EQUAL_TOLERANCE = 1e-6;
+        private const double EQUAL_TOLERANCE = 1e-6;
 
         public readonly double x;
         public readonly double y;

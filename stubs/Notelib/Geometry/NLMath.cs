@@ -10,14 +10,14 @@ namespace Brimeto.Notelib
     public static class NLMath
     {
         public const double PI = Math.PI;
-        public const double TWO_PI = 2.0 * Math.PI;
+        private const double TWO_PI = 2.0 * Math.PI;
 
         /// <summary>Distances closer than this are the same.</summary>
-        public const double DISTANCE_TOLERANCE = 1e-6;
+        private const double DISTANCE_TOLERANCE = 1e-6;
         /// <summary>Stations closer than this are the same.</summary>
-        public const double STATION_TOLERANCE = 1e-4;
+        private const double STATION_TOLERANCE = 1e-4;
         /// <summary>Angles closer than this are the same.</summary>
-        public const double ANGLE_TOLERANCE = 1e-9;
+        private const double ANGLE_TOLERANCE = 1e-9;
 
         /// <summary>The side of a directed line a point lies on.</summary>
         public enum SideType
@@ -25,9 +25,7 @@ namespace Brimeto.Notelib
             Left,
             Right,
             OnLine,
-            ST_LEFT = Left,
-            ST_RIGHT = Right,
-            ST_ONLINE = OnLine
+            ST_LEFT = Left
         }
 
         /// <summary>
@@ -148,11 +146,6 @@ namespace Brimeto.Notelib
         }
 
         public static int KeepBetween(int value, int min, int max)
-        {
-            return value < min ? min : (value > max ? max : value);
-        }
-
-        public static double KeepBetween(double value, double min, double max)
         {
             return value < min ? min : (value > max ? max : value);
         }
