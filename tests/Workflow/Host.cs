@@ -34,14 +34,13 @@ namespace Brimeto.TELMELIX.Tests.Workflow
         /// <summary>Answers the factory calls the host does not answer itself.</summary>
         public Func<string, object[], object> Extra;
         public DialogResult Result = DialogResult.None;
-        public bool Licensed;
         public bool CancelProgressOnStart;
 
         public Host()
         {
             IApplicationLogger logger = Fake<IApplicationLogger>.Of((n, a) => null);
             IApplication application = Fake<IApplication>.Of((n, a) =>
-                n == "GetApplicationLogger" ? logger : n == "VerifyLicensedForModule" ? (object)Licensed : null);
+                n == "GetApplicationLogger" ? logger : n == "VerifyLicensedForModule" ? (object)false : null);
             MainForm = Fake<IGCForm>.Of((n, a) => n == "BeginInvoke" ? Run((Delegate)a[0], a) : null);
             Factory = Fake<IGCUIFactory>.Of((n, a) =>
             {

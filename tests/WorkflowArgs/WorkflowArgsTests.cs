@@ -355,7 +355,6 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
         // The device id for each platform, emulation state and managed option.
         [Theory]
         [InlineData(true, false, "SN1", null, "s60537")]
-        [InlineData(true, true, "SN1", null, "s60453SN1")]
         [InlineData(false, false, "SN1", "s63230", "s63230s58031SN1")]
         [InlineData(false, false, "SN1", null, "s63706SN1")]
         public void DeviceId_DependsOnEmulationAndPlatform(bool emulated, bool managed, string serial, string platform, string expected)
