@@ -1,10 +1,8 @@
 using System;
 using Brimeto.TELMELIX.Framework.Application;
-using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Messaging;
 using Brimeto.TELMELIX.Framework.Workflow;
-using Brimeto.TELMELIX.Framework.WorkflowArgs;
 
 namespace Brimeto.TELMELIX.FeatureSet
 {

@@ -1,4 +1,3 @@
-using System;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Testing.API;
 namespace Brimeto.TELMELIX.UI

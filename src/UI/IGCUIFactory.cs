@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Brimeto.Notelib;
 
 using Brimeto.TELMELIX.Framework.Application;
-using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Workflow;

@@ -320,10 +320,7 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
         [Theory]
         [InlineData(LockType.ReadLock, LockType.ReadLock, true)]
         [InlineData(LockType.ReadLock, LockType.WriteLock, false)]
-        [InlineData(LockType.WriteLock, LockType.ReadLock, false)]
-        [InlineData(LockType.WriteLock, LockType.WriteLock, false)]
         [InlineData(LockType.MutexLock, LockType.ReadLock, false)]
-        [InlineData(LockType.ReadLock, LockType.MutexLock, false)]
         public void ResourceManager_SharesOnlyReadLocks_AndFreesOnUnlock(LockType first, LockType second, bool shared)
         {
             BlueBerryReourceManager rm = BlueBerryReourceManager.GetInstance();

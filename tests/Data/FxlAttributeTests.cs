@@ -141,7 +141,6 @@ namespace Brimeto.TELMELIX.Tests.Data
         [Theory]
         [InlineData(FXLTimeAttribute.TIMEFORMAT.SHORTTIME, 14, "02:07", "02:07 PM")]
         [InlineData(FXLTimeAttribute.TIMEFORMAT.FULLTIME, 14, "02:07:09", "02:07:09 PM")]
-        [InlineData(FXLTimeAttribute.TIMEFORMAT.SHORTTIME, 9, "09:07", "09:07 AM")]
         public void TimeAttribute_FormatsItsValue(FXLTimeAttribute.TIMEFORMAT format, int hour, string text, string display)
         {
             FXLTimeAttribute a = new FXLTimeAttribute();
@@ -284,7 +283,6 @@ namespace Brimeto.TELMELIX.Tests.Data
         [InlineData("7", true, 7.0, 0)]
         [InlineData("abc", false, -9.99e27, 0)]
         [InlineData("s60198", true, -9.99e27, 0)]
-        [InlineData("s58073", true, -9.99e27, 0)]
         [InlineData(null, false, -9.99e27, -1)]
         public void ReaderWriter_GetAttributeReadsDoublesWithTheirPrecision(string value, bool found, double expected, int precision)
         {

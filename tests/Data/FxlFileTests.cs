@@ -128,8 +128,10 @@ namespace Brimeto.TELMELIX.Tests.Data
 
         /// <summary>
         /// fa.bxr gives single names, so the paths that start at the document (code list, control
-        /// codes, groups, layers, line styles, header) name children of the root element FXL. This
-        /// document evaluates a path given at the document node from its root element.
+        /// codes, groups, layers, line styles, header) name children of the root element FXL. In
+        /// LoadFromFile's own XmlDocument such a name can only match the root element itself, which
+        /// CheckFormatAndVersion requires to be FXL: it reads the root and finds nothing below it.
+        /// This document evaluates a path given at the document node from its root element.
         /// </summary>
         private sealed class RootContextDocument : XmlDocument
         {
@@ -378,6 +380,8 @@ namespace Brimeto.TELMELIX.Tests.Data
                 new System.Collections.Generic.List<XElement>(members.Elements(N(60488))).ToArray(),
                 e => e.Element(N(63106)).Value));
 
+            // Under the opaque names the writer's place for new codes and groups (under the header:
+            // 61722, 59413/62502) is not where the reader looks (57428, 57377): Bush and Hedges stay unread.
             FxlFile again = Load(path);
             Assert.False(again.FindCode("CL", out tree));
             Assert.Equal(5, again.NumberOfCodes());

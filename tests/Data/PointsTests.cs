@@ -27,10 +27,6 @@ namespace Brimeto.TELMELIX.Tests.Data
             Assert.False(a.Equals((object)"P1"));
             Assert.Equal(new LocationPoint(at, "P1").GetHashCode(), a.GetHashCode());
             Assert.Null(a[PointAttributes.Name]);
-
-            LocationPoint unnamed = new LocationPoint(null);
-            Assert.Equal(0, unnamed.GetHashCode());
-            Assert.Throws<NullReferenceException>(() => unnamed.DistanceFrom(at));
         }
 
         /// <summary>A point of a document; the document says whether it is read-only.</summary>

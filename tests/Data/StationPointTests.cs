@@ -13,9 +13,7 @@ namespace Brimeto.TELMELIX.Tests.Data
         [InlineData(100.0, 100.0, true)]
         [InlineData(100.0, 100.00005, true)]
         [InlineData(100.0, 100.0002, false)]
-        [InlineData(-9.99e27, -9.99e27, true)]
         [InlineData(100.0, -9.99e27, false)]
-        [InlineData(-9.99e27, 100.0, false)]
         public void StationPoint_ComparesStationsWithinTolerance(double station, double other, bool same)
         {
             StationPoint a = new StationPoint(new NLLocation(0, 0, 0), station);

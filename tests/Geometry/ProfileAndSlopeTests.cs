@@ -124,12 +124,12 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             Assert.Equal(25 * Math.PI, arc.Length, P);
 
             // following a line that ends heading north, the arc starts where the line ends
-            var line = new NLLineSegment(new NLLocation(0, 0), new NLLocation(0, 10), false, 0, 0);
+            var line = new NLLineSegment(new NLLocation(20, 0), new NLLocation(20, 10), false, 0, 0);
             var follower = new NLArcSegment(new NLLocation(0, 0), new NLLocation(0, 50), new NLLocation(50, 50), true, true, 0, 0);
             follower.Realign(line);
-            AssertLoc(0, 10, follower.V1);
-            AssertLoc(-50, 10, follower.RadiusPoint);
-            AssertLoc(-50, 60, follower.V2);
+            AssertLoc(20, 10, follower.V1);
+            AssertLoc(-30, 10, follower.RadiusPoint);
+            AssertLoc(-30, 60, follower.V2);
         }
 
         [Fact]
@@ -322,6 +322,24 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             Assert.Equal(DesignValueTypes.Color, color.DesignValueType);
             Assert.Equal(Color.Red, color.AsColor);
             Assert.Throws<InvalidCastException>(() => color.AsDouble);
+        }
+
+        // ---- key-in road records ----
+
+        [Fact]
+        public void HalSegment_CalculatedAzimuthReplacesTheKeyedOneUntilSwitchedBack()
+        {
+            var line = new HalSegmentLine(1.25, 40);
+            line.UseCalculatedAzimuth(0.5);
+            Assert.True(line.IsUsingCalculatedAzimuth);
+            Assert.Equal(0.5, line.NorthAzimuth);
+
+            // an azimuth that could not be computed is kept as the missing value, never NaN
+            line.UseCalculatedAzimuth(double.NaN);
+            Assert.True(NLConstants.IsMissingValue(line.NorthAzimuth));
+
+            line.UseOriginalAzimuth();
+            Assert.Equal(1.25, line.NorthAzimuth);
         }
     }
 }

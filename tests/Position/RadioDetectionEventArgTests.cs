@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Threading;
 using Brimeto.TELMELIX.Framework.Position;
@@ -5,11 +6,18 @@ using Xunit;
 
 namespace Brimeto.TELMELIX.Tests.Position
 {
-    public class RadioDetectionEventArgTests
+    public class RadioDetectionEventArgTests : IDisposable
     {
+        private readonly CultureInfo m_culture = Thread.CurrentThread.CurrentCulture;
+
         public RadioDetectionEventArgTests()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = m_culture;
         }
 
         [Fact]

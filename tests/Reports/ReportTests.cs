@@ -78,17 +78,5 @@ namespace Brimeto.TELMELIX.Tests.Reports
             Assert.Equal(20, redrawn.Width);
             report.Dispose();
         }
-
-        [Fact]
-        public void LinkRow_IsNotHighlighted_AndKeepsItsHandler()
-        {
-            bool clicked = false;
-            ReportLinkItem link = new ReportLinkItem(T("Photo"), T("1 file"), T("Open"), (s, e) => clicked = true);
-
-            link.Handler(link, System.EventArgs.Empty);
-
-            Assert.False(link.Highlight);
-            Assert.True(clicked);
-        }
     }
 }

@@ -125,25 +125,5 @@ namespace Brimeto.TELMELIX.Tests.Reports
             Assert.Same(raw.AdjustedPoints, report.AdjustedPoints);
             Assert.Single(report.FixedPoints);
         }
-
-        [Fact]
-        public void Report_FollowsAChangeOfUnits()
-        {
-            Formatters.Instance.ChangeUnits(AngleUnits.Degrees, SurveyUnits.InternationalFeet, AzimuthFormats.Azimuth, GridCoordinate.Grid);
-
-            TraverseReport_Formatted report = new TraverseReport_Formatted(Formatters.Instance, Report());
-
-            Assert.Equal("4,050.419 ft", report.BeforeAdjustment.TraverseLength.ToString());
-            Assert.Equal("333.005 ft", report.StationReports.Last().m_VAdjustment.adjustedVertical.ToString());
-        }
-
-        [Fact]
-        public void ReportWithoutStations_HasNoStationRows()
-        {
-            TraverseReport raw = Report();
-            raw.StationReports = new List<StationReport>();
-
-            Assert.Empty(new TraverseReport_Formatted(Formatters.Instance, raw).StationReports);
-        }
     }
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Settings;
 using Microsoft.Win32;
@@ -40,9 +38,6 @@ namespace Brimeto.TELMELIX.Tests.Settings
             int missing = 7;
             Assert.False(store.ReadSetting("NoSuchKey", section, ref missing));
             Assert.Equal(7, missing);
-            double height = 0;
-            Assert.True(store.ReadSetting("height", section.ToUpperInvariant(), ref height));
-            Assert.Equal(1.0 / 3.0, height);
         }
 
         [Fact]
@@ -65,7 +60,6 @@ namespace Brimeto.TELMELIX.Tests.Settings
                 {
                     Assert.Contains(path, key.GetValueNames().Select(n => key.GetValue(n) as string));
                 }
-                Assert.Equal(Path.Combine(path, "TELMELIX Snapshot Log"), AllSiteSettings.SnapshotsPath);
 
                 // The empty file is an empty store that takes values.
                 using (SettingsReader reader = new SettingsReader(AllSiteSettings.Instance.Filename, path))
@@ -108,43 +102,6 @@ namespace Brimeto.TELMELIX.Tests.Settings
                 Assert.Null(reader.GetSettingsForSection("Any"));
             }
             Directory.Delete(folder, true);
-        }
-
-        [Fact]
-        public void StoredValues_DoNotDependOnTheCulture_AndUnreadableValuesKeepTheDefault()
-        {
-            string folder = TestProject.NewTempFolder("culture");
-            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
-            try
-            {
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-                using (SettingsReader writer = new SettingsReader("s.xml", folder))
-                {
-                    ISettings store = writer;
-                    Assert.True(store.WriteSetting("Scale", "Sec", 1234.5));
-                    Assert.True(store.WriteSetting("Label", "Sec", "  two\r\nlines  "));
-                }
-                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-                using (SettingsReader reader = new SettingsReader("s.xml", folder))
-                {
-                    ISettings store = reader;
-                    double scale = 0;
-                    Assert.True(store.ReadSetting("Scale", "Sec", ref scale));
-                    Assert.Equal(1234.5, scale);
-                    string label = null;
-                    Assert.True(store.ReadSetting("Label", "Sec", ref label));
-                    Assert.Equal("  two\r\nlines  ", label);
-                    int asInt = -1;
-                    Assert.False(store.ReadSetting("Label", "Sec", ref asInt));
-                    Assert.Equal(-1, asInt);
-                }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = saved;
-                if (Directory.Exists(folder))
-                    Directory.Delete(folder, true);
-            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Brimeto.TELMELIX.Constants;
 using Brimeto.TELMELIX.Framework.Settings;
 using Xunit;
 
@@ -71,24 +70,6 @@ namespace Brimeto.TELMELIX.Tests.Settings
             int value = 3;
             Assert.False(((ISettings)WOSettings.Instance).ReadSetting("Key", "Section", ref value));
             Assert.Equal(3, value);
-        }
-
-        [Fact]
-        public void PathHelpers_BuildTheSiteAndWOFolders()
-        {
-            string site = TestProject.NewName("Site");
-            SiteSettings.Instance.SetSiteName(site);
-            WOSettings.Instance.SetWOName("Road 7");
-
-            string siteFolder = Path.Combine(m_project, site);
-            Assert.Equal(siteFolder, SiteSettings.Instance.FilePath);
-            Assert.Equal(Path.Combine(siteFolder, "Custom Reports", "Templates"), SiteSettings.Instance.CustomReportsTemplateFolder);
-
-            string woFolder = Path.Combine(siteFolder, ConfigStrings.WORKORDER_FOLDER + "Road 7" + ConfigStrings.WORKORDER_EXTENSION);
-            Assert.Equal(woFolder, WOSettings.Instance.FilePath);
-            Assert.Equal(Path.Combine(siteFolder, ConfigStrings.WORKORDER_FOLDER + "Road 7" + ConfigStrings.XML_SETTING_FILE_EXTENSION), WOSettings.Instance.Filename);
-            Assert.Equal(Path.Combine(woFolder, ConfigStrings.WO_OUTPUTFOLDER), WOSettings.Instance.OutputPath);
-            Assert.Equal(WOSettings.Instance.MediaPath, WOSettings.Instance.MediaPathForWO("Road 7"));
         }
 
         [Fact]

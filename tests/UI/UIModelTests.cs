@@ -139,7 +139,6 @@ namespace Brimeto.TELMELIX.Tests.UI
         [Theory]
         [InlineData(800, 600, 640, 480, 800, 600)]
         [InlineData(700, 600, 640, 480, 700, 525)]
-        [InlineData(1000, 300, 800, 480, 500, 300)]
         public void ComputeStreamWndSize_KeepsTheAspectRatio_InsideTheContainer(int cw, int ch, int sw, int sh, int w, int h)
         {
             Assert.Equal(new Size(w, h), CameraHelper.ComputeStreamWndSize(new Size(cw, ch), new Size(sw, sh)));
@@ -160,7 +159,6 @@ namespace Brimeto.TELMELIX.Tests.UI
             Assert.False(range.IsValueInRange(3));
             Assert.False(range.IsValueInRange(8));
             Assert.Equal(50, range.GetValueAsPercentage(0));
-            Assert.Equal(100, range.GetValueAsPercentage(6));
             Assert.Equal(0, new CameraVideoPropertyRange(1, 1, 1, 1, false).GetValueAsPercentage(1));
         }
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using Brimeto.Notelib;
 
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	///<summary>

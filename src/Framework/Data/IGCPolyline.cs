@@ -1,4 +1,3 @@
-
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

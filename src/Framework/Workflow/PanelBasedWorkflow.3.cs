@@ -140,7 +140,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 {
                     if (IsTaskAfter(task, m_SelectedOption))
                     {
-                        // The return skips Activate and UpdateWorkflowState on this path.
+                        // The return skips Activate and DisplayForm on this path.
                         CreateNextTaskForWorkflow(m_SelectedOption, task, WorkflowPanelTask.TaskPassInType.ByWorkflow);
                         return;
                     }
@@ -316,7 +316,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             if (cancelWorkflow)
             {
-                // CancelWorkflow runs only if OnWorkflowCancel returns true. Either way the
+                // CancelWorkflowTask runs only if OnWorkflowCancel returns true. Either way the
                 // handler returns here, so no step-back or control cleanup follows.
                 if (OnWorkflowCancel())
                 {

@@ -44,7 +44,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         return;
       }
 
-      // nextTask stays null when m_SelectedOption is not found in tasks; in that case NavigateToTask still
+      // nextTask stays null when m_SelectedOption is not found in tasks; in that case ActivateTask still
       // receives null after the current task has accepted OnBack.
       WorkflowPanelTask nextTask = null;
       for (int index = 0; index < tasks.Count; index++)
@@ -72,7 +72,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       }
 
       // The current task is captured before navigation because m_SelectedOption is expected to change once
-      // NavigateToTask runs; ResetTask must get the task that was left, not the new one.
+      // ActivateTask runs; ResetTask must get the task that was left, not the new one.
       WorkflowPanelTask currentTask = m_SelectedOption;
       // If the task itself refuses to go back, nothing is cleared and the screen stays as it is.
       if (!currentTask.OnBack())
@@ -185,7 +185,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       // the screen a second time.
       if (messageTimer != null)
       {
-        // The timer is stopped and released before OnAccept so a tick during accepting cannot
+        // The timer is stopped and released before dlg_OnOK so a tick during accepting cannot
         // start another accept.
         messageTimer.Enabled = false;
         messageTimer = null;
@@ -211,7 +211,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       // Both flags are reset on each run so state from a previous execution does not carry over.
       bnk = false;
       bnl = false;
-      // The workflow is pushed before OnInit; if OnInit or BuildTaskList fails, false is returned
+      // The workflow is pushed before OnInit; if OnInit or GetPendingItems fails, false is returned
       // and this method does not pop it.
       WorkflowManager.Instance.AddAllInvolvedParams(this);
       if (OnInit() == false)

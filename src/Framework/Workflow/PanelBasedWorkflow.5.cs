@@ -33,7 +33,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
       foreach (PanelBoxItem process in candidates)
       {
-        // bsf narrows the candidates to those that also accept this particular current-to-next
+        // Includes narrows the candidates to those that also accept this particular current-to-next
         // step.
         if (process.Includes(currentTask, nextTask))
         {
@@ -227,7 +227,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         items.Add(current);
       }
 
-      // The walk ends with false when bql returns null before the last task is reached.
+      // The walk ends with false when FindFirstChildTask returns null before the last task is reached.
       while (current != null)
       {
         current = FindFirstChildTask(current);
@@ -300,7 +300,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="factory">The factory that is responsible for building panel controls</param>
     private void InitializeWorkflowPanel(WorkflowPanelTask task, IGCWorkflowDialog dialog, IGCUIFactory factory)
     {
-      // bya is set only when ShouldAllTasksOpenable is true and the task is neither statusSchedular nor primaryStageSchedular.
+      // AlwaysOpen is set only when ShouldAllTasksOpenable is true and the task is neither statusSchedular nor primaryStageSchedular.
       bool isBoundaryTask = true;
       if (this.ShouldAllTasksOpenable)
       {
@@ -314,7 +314,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
       IGCExpandablePanel panel = dialog.AddExpandablePanel(task);
       panel.RightFunctionKeyPressed += new EventHandler(this.OnRightfunctionKey);
-      // The invoker, owner and event wiring are set up before nb builds the panel's controls.
+      // The invoker, owner and event wiring are set up before CreateTaskPanel builds the panel's controls.
       task.SafeInvoker = safeInvoker;
       task.Pbw = this;
       // This subscribes the workflow handlers to the task's events and appends the task to tasks.
@@ -329,7 +329,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <returns>if the target workflow panel is destroyed successfully, returns true, otherwise returns false</returns>
     private bool DestroyWorkflowPanel(WorkflowPanelTask task)
     {
-      // nj runs while the panel is still attached, before the panel is removed and disposed.
+      // ResetTaskPanel runs while the panel is still attached, before the panel is removed and disposed.
       task.ResetTaskPanel();
       m_WorkflowDialog.RemoveExpandablePanel(task.UIPanel);
       // A new delegate for the same method and target compares equal to the one that was added, so

@@ -101,7 +101,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 if (tasks[taskCnt] == curTaskMgr)
                 {
                     // The task at index 0, the task that is statusSchedular, and the task right after statusSchedular all
-                    // count as first. Selecting an option on them runs bqq and does not go back.
+                    // count as first. Selecting an option on them runs DisplayForm and does not go back.
                     if (taskCnt < 1)
                         bIsFirstTask = true;
                     else if (tasks[taskCnt] == statusSchedular || tasks[taskCnt - 1] == statusSchedular)
@@ -115,13 +115,13 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     }
 
                     // Safe because taskCnt is at least 1 here. If curTaskMgr is not in tasks at all,
-                    // prevTaskMgr stays null and bpe is called with null.
+                    // prevTaskMgr stays null and ActivateTask is called with null.
                     prevTaskMgr = tasks[taskCnt - 1];
                     break;
                 }
             }
 
-            // bpi runs only when the task that raised the event is m_SelectedOption.
+            // UnloadCurrentTask runs only when the task that raised the event is m_SelectedOption.
             if (curTaskMgr == m_SelectedOption)
                 UnloadCurrentTask();
 
@@ -145,7 +145,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="args">The abort event arguments</param>
         private void HandleAbortKeyUp(object sender, ct args)
         {
-            // Only an abort with bzc set goes on to bqn.
+            // Only an abort with bzc set goes on to DisplayForm.
             if (!args.bzc)
                 return;
 
@@ -230,12 +230,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 // Back on the first task asks for cancellation
                 if (nextTaskMgr != null)
                 {
-                    // nc runs on the next task only while statusSchedular has a bxz value.
+                    // RecreateTaskPanel runs on the next task only while statusSchedular has a PostCommand.
                     if (curTaskMgr.PostCommand != null)
                         nextTaskMgr.RecreateTaskPanel();
 
                     ActivateTask(nextTaskMgr, nextTaskMgr.UIPanel.InitActionType);
-                    // The keyboard is removed before the cancel prompt from bqn, so it does not
+                    // The keyboard is removed before the cancel prompt from DisplayForm, so it does not
                     // stay on screen above it.
                     m_UIFactory.KillKeyboard();
                     DisplayForm(false, false);
@@ -244,7 +244,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             else if (curTaskMgr == primaryStageSchedular)
             {
-                // When bqr(false) returns false, the move goes to the second to last task. When it
+                // When CheckCurrentTask() returns false, the move goes to the second to last task. When it
                 // returns true the workflow does not move.
                 if (!CheckCurrentTask())
                     ActivateTask(tasks[tasks.Count - 2], NextPanelActionType.None);
@@ -252,8 +252,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 return;
             }
 
-            // Branch on isNextPreviousScheduled: when set, back from any task after the first jumps to that task's bye
-            // rather than to the previous task in order; with no bye it goes to primaryStageSchedular.
+            // Branch on isNextPreviousScheduled: when set, back from any task after the first jumps to that task's NextTask
+            // rather than to the previous task in order; with no NextTask it goes to primaryStageSchedular.
             if (isNextPreviousScheduled)
             {
                 if (curTaskMgr == statusSchedular)
@@ -276,7 +276,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             else
             {
-                // bql returns the task before curTaskMgr; null means there is nothing to step back
+                // FindFirstChildTask returns the task linked from curTaskMgr; null means there is nothing to step
                 // to, so the back press does nothing.
                 WorkflowPanelTask prevTaskMgr = FindFirstChildTask(curTaskMgr);
                 if (prevTaskMgr == null)
@@ -295,7 +295,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 if (nextTaskMgr != null)
                 {
                     // The task behind is also the one right after the current task and the current
-                    // task has a bye: the move follows the current task's byf and byg instead of
+                    // task has a NextTask: the move follows the current task's NextTaskTransition and NextPanelAction instead of
                     // the usual step back.
                     if (prevTaskMgr == nextTaskMgr && curTaskMgr.NextTask != null)
                     {
@@ -325,12 +325,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     }
 
                     // Only reached when the shortcut above did not apply, so the task right after
-                    // the current one gets bqk.
+                    // the current one gets DestroyWorkflowPanel.
                     DestroyWorkflowPanel(nextTaskMgr);
                 }
                 else
                 {
-                    // No task after the current one: bqk goes to the task found behind, and only
+                    // No task after the current one: DestroyWorkflowPanel goes to the task found behind, and only
                     // if some task still follows it in tasks; bMovePrevious records that this
                     // happened.
                     for (int taskCnt = 0; taskCnt < tasks.Count; ++taskCnt)
@@ -348,8 +348,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
                 if (prevTaskMgr != null && prevTaskMgr != primaryStageSchedular)
                 {
-                    // When the task behind fails bpz and ShouldAllTasksOpenable is off, keep going
-                    // back, running bqh on each task, until one passes bpz or primaryStageSchedular or the start of
+                    // When the task behind is not IsOpenable and ShouldAllTasksOpenable is off, keep going
+                    // back, running InitializeWorkflowPanel on each task, until one is IsOpenable or primaryStageSchedular or the start of
                     // the list is reached.
                     if (!prevTaskMgr.IsOpenable && !ShouldAllTasksOpenable)
                     {
@@ -362,7 +362,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                                 if (taskMgr.IsOpenable)
                                     break;
 
-                                // If bqk already ran on the original task behind, the target
+                                // If DestroyWorkflowPanel already ran on the original task behind, the target
                                 // becomes the first task passed during this walk, and only that
                                 // one.
                                 if (bMovePrevious)
@@ -394,14 +394,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 }
                 else if (prevTaskMgr == primaryStageSchedular)
                 {
-                    // Reaching primaryStageSchedular only leads to bpf when the current task's byf is Close or tasks
+                    // Reaching primaryStageSchedular only leads to FinishTask when the current task's NextTaskTransition is Close or tasks
                     // holds exactly three tasks.
                     if (curTaskMgr.NextTaskTransition == WorkflowPanelTask.TaskTransitionType.Close || tasks.Count == 3)
                         FinishTask(prevTaskMgr);
                 }
             }
 
-            // bqo is skipped when tasks is empty or when m_SelectedOption is primaryStageSchedular.
+            // FlushDisplayForm is skipped when tasks is empty or when m_SelectedOption is primaryStageSchedular.
             if (tasks.Count <= 0 || m_SelectedOption == primaryStageSchedular)
                 return;
 
@@ -417,7 +417,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         private bool SwitchTaskMgr(ref WorkflowPanelTask curTaskMgr, ref WorkflowPanelTask backTaskMgr)
         {
             // Each pass moves curTaskMgr back one task. Any pending back task that differs from
-            // the new current one first gets bqk and is cleared. The loop ends on the first task
+            // the new current one first gets DestroyWorkflowPanel and is cleared. The loop ends on the first task
             // that is not hidden, or returns false at the start of the list.
             do
             {

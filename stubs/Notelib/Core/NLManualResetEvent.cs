@@ -1,5 +1,4 @@
 // Stand-in for the outside Brimeto.Notelib library: only the members that src/ calls.
-using System;
 using System.Threading;
 
 namespace Brimeto.Notelib
@@ -7,14 +6,9 @@ namespace Brimeto.Notelib
     /// <summary>
     /// A manual-reset event: once set it stays signalled until reset.
     /// </summary>
-    public class NLManualResetEvent : IDisposable
+    public class NLManualResetEvent
     {
         private readonly ManualResetEvent m_event;
-
-        public NLManualResetEvent()
-            : this(false)
-        {
-        }
 
         public NLManualResetEvent(bool initialState)
         {
@@ -46,11 +40,6 @@ namespace Brimeto.Notelib
         {
             return m_event.WaitOne(milliseconds);
         }
-
-        public void Dispose()
-        {
-            m_event.Close();
-        }
     }
 
     /// <summary>
@@ -58,9 +47,6 @@ namespace Brimeto.Notelib
     /// </summary>
     public static class NLEventWaitHandle
     {
-        /// <summary>Returned by WaitAny when the time ran out.</summary>
-        public const int WaitTimeout = WaitHandle.WaitTimeout;
-
         /// <summary>Waits until one of the events is signalled; returns the lowest signalled index.</summary>
         public static int WaitAny(NLManualResetEvent[] events)
         {
@@ -68,7 +54,7 @@ namespace Brimeto.Notelib
         }
 
         /// <summary>Waits at most <paramref name="milliseconds"/>; returns the lowest signalled index,
-        /// or <see cref="WaitTimeout"/>.</summary>
+        /// or <see cref="WaitHandle.WaitTimeout"/> when the time ran out.</summary>
         public static int WaitAny(NLManualResetEvent[] events, int milliseconds)
         {
             WaitHandle[] handles = new WaitHandle[events.Length];

@@ -67,12 +67,6 @@ namespace Brimeto.Notelib
             get { return ".xml"; }
         }
 
-        /// <summary>Whether <see cref="Initialize"/> has loaded the store.</summary>
-        protected bool IsLoaded
-        {
-            get { lock (m_storeLock) { return m_sections != null; } }
-        }
-
         /// <summary>The full name of the file behind the store.</summary>
         private string FullFileName
         {

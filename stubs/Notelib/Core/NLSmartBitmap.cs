@@ -11,19 +11,11 @@ namespace Brimeto.Notelib
     public class NLSmartBitmap : IDisposable
     {
         private Bitmap m_bitmap;
-        private readonly string m_caption;
 
-        /// <summary>A blank (transparent) bitmap of the given size.</summary>
+        /// <summary>A blank (transparent) bitmap of the given size (the caption is not drawn).</summary>
         public NLSmartBitmap(int width, int height, string caption)
         {
             m_bitmap = new Bitmap(Math.Max(1, width), Math.Max(1, height), PixelFormat.Format32bppArgb);
-            m_caption = caption ?? string.Empty;
-        }
-
-        /// <summary>The caption given at creation.</summary>
-        public string Caption
-        {
-            get { return m_caption; }
         }
 
         public int Width

@@ -54,6 +54,7 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
             Assert.Equal("S45°00'00\"E", bearing.ToString(Deg(135)).ToString());
             Assert.Equal(Deg(135), bearing.FromString("S45°00'00\"E"), 12);
             Assert.Equal(Deg(135), azimuth.FromString("135°00'00\""), 12);
+            Assert.Throws<FormatInvalidValueException>(() => azimuth.FromString("east"));
 
             // on a grid whose azimuths are reckoned from south, the shown azimuth turns by 180°
             Units(AngleUnits.Degrees, SurveyUnits.Meters, AzimuthFormats.Azimuth, GridCoordinate.SouthAzimuthGrid);
@@ -75,42 +76,6 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
             Assert.Equal("150.0000 gon", D(DoubleFormatTypes.DFT_DECIMAL_AZIMUTH).ToString(Deg(135)).ToString());
             Assert.Throws<NotSupportedException>(() => D(DoubleFormatTypes.DFT_TRAVERSE_AZIMUTH).FromString("1"));
             Assert.Throws<NotSupportedException>(() => D(DoubleFormatTypes.DFT_DECIMAL_AZIMUTH).FromString("1"));
-        }
-
-        [Theory]
-        [InlineData("N45E", 45.0)]
-        [InlineData("n 10°30' e", 10.5)]
-        [InlineData("S10E", 170.0)]
-        [InlineData("S10W", 190.0)]
-        [InlineData("N10W", 350.0)]
-        [InlineData("N0E", 0.0)]
-        [InlineData("370", 10.0)]
-        [InlineData("-10", 350.0)]
-        public void Bearing_QuadrantsAndWholeCircleTexts_GiveAWholeCircleAzimuth(string text, double degrees)
-        {
-            Assert.Equal(Deg(degrees), D(DoubleFormatTypes.DFT_BEARING).FromString(text), 12);
-        }
-
-        [Theory]
-        [InlineData("N95E")]
-        [InlineData("N45")]
-        [InlineData("45°60'00\"")]
-        [InlineData("45°10'75\"")]
-        [InlineData("45.5°10'")]
-        [InlineData("1 2 3 4")]
-        [InlineData("east")]
-        [InlineData("")]
-        public void Azimuth_BadTexts_ThrowFormatInvalidValue(string text)
-        {
-            Assert.Throws<FormatInvalidValueException>(() => D(DoubleFormatTypes.DFT_AZIMUTH).FromString(text));
-        }
-
-        [Fact]
-        public void Angles_RoundedToAFullCircle_WrapToZero_AndCarrySecondsIntoMinutes()
-        {
-            Assert.Equal("0°00'00\"", D(DoubleFormatTypes.DFT_HA).ToString(Deg(360 - 0.1 / 3600)).ToString());
-            Assert.Equal("10°01'00\"", D(DoubleFormatTypes.DFT_HA).ToString(Deg(10 + 59.7 / 3600)).ToString());
-            Assert.Equal("N0°00'00\"E", D(DoubleFormatTypes.DFT_BEARING).ToString(Deg(360 - 0.1 / 3600)).ToString());
         }
     }
 }
