@@ -74,10 +74,9 @@ namespace Brimeto.TELMELIX.Tests.Settings
             }
             finally
             {
+                // The folder stays: while it was set, another process may have taken it from the registry.
                 AllSiteSettings.ProjectPathChanged -= handler;
                 AllSiteSettings.ProjectPath = original;
-                Directory.Delete(path, true);
-                File.Delete(path + NLSettings.ExtensionWithPeriod);
             }
         }
 

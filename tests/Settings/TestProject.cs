@@ -5,24 +5,28 @@ using Brimeto.TELMELIX.Framework.Settings;
 namespace Brimeto.TELMELIX.Tests.Settings
 {
     /// <summary>
-    /// One project folder for the whole test run. AllSiteSettings loads its file once per process,
-    /// so every test that needs a project uses the path that is already set, or sets a temporary one.
+    /// One project folder for the whole test run. The path kept in the (file-backed) registry is
+    /// shared by every process, so each process sets a temporary project of its own on first use,
+    /// and every test that needs a project uses that one.
     /// </summary>
     internal static class TestProject
     {
         private static readonly object s_lock = new object();
+        private static bool s_isSet;
 
         public static string EnsureProjectPath()
         {
             lock (s_lock)
             {
-                string path = AllSiteSettings.ProjectPath;
-                if (string.IsNullOrEmpty(path) || !Directory.Exists(path))
+                if (!s_isSet)
                 {
-                    path = NewTempFolder("project");
-                    AllSiteSettings.ProjectPath = path;
+                    AllSiteSettings.ProjectPath = NewTempFolder("project");
+                    // AllSiteSettings loads its file once; a store that was loaded before now reads
+                    // and writes the new project's file.
+                    AllSiteSettings.Instance.Initialize();
+                    s_isSet = true;
                 }
-                return path;
+                return AllSiteSettings.ProjectPath;
             }
         }
 

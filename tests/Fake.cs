@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
-using Brimeto.Notelib;
-using Brimeto.TELMELIX.Framework.Settings;
 
-namespace Brimeto.TELMELIX.Tests.Workflow
+namespace Brimeto.TELMELIX.Tests
 {
     /// <summary>
     /// A small fake of a host interface: every call goes to one handler (method name, arguments);
@@ -70,41 +67,6 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             if (result == null && method.ReturnType.IsValueType && method.ReturnType != typeof(void))
                 result = Activator.CreateInstance(method.ReturnType);
             return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-        }
-    }
-
-    /// <summary>Settings stores for the tests: the project's AllSiteSettings and stand-alone files.</summary>
-    internal static class Stores
-    {
-        private static readonly object s_lock = new object();
-
-        public static ISettings AllSite()
-        {
-            lock (s_lock)
-            {
-                string path = AllSiteSettings.ProjectPath;
-                if (string.IsNullOrEmpty(path) || !Directory.Exists(path))
-                    AllSiteSettings.ProjectPath = NewFolder();
-                return AllSiteSettings.Instance;
-            }
-        }
-
-        /// <summary>A settings file of its own (empty at first).</summary>
-        public static SettingsReader NewLayer()
-        {
-            return new SettingsReader("layer" + NLSettings.ExtensionWithPeriod, NewFolder());
-        }
-
-        public static string NewSection()
-        {
-            return "Wf" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "telmelix-tests", "wf-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
         }
     }
 }
