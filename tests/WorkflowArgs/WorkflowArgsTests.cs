@@ -11,7 +11,6 @@ using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
-using Brimeto.TELMELIX.Tests.Data;
 using Brimeto.TELMELIX.Tests.Settings;
 using Brimeto.TELMELIX.UI;
 using Xunit;
