@@ -3,17 +3,19 @@ using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Tests.Settings;
 using Xunit;
 
 namespace Brimeto.TELMELIX.Tests.Workflow
 {
     /// <summary>
-    /// Params over two settings stores: the project's AllSiteSettings and a file of its own.
+    /// Params over two settings stores: the project's AllSiteSettings and the site's SiteSettings.
     /// </summary>
     public class ParamTests
     {
-        private static readonly SettingsReader s_layer = Stores.NewLayer();
+        private static readonly SiteSettings s_layer = SiteSettings.Instance;
         private static readonly ArgSettings s_settings = new ArgSettings(new ISettings[] { Stores.AllSite(), s_layer }, Stores.NewSection());
+        private static readonly string s_site = TestProject.NewName("ParamSite");
 
         public class TypedArgs : BaseWorkflowArgs
         {
@@ -38,6 +40,8 @@ namespace Brimeto.TELMELIX.Tests.Workflow
 
         private static WorkflowArgsQuickModifier Modifier()
         {
+            Stores.AllSite();
+            Assert.True(s_layer.SetSiteName(s_site));
             Assert.True(WorkflowManager.Instance.RegisterWorkflow((WORKFLOW_TYPE)7001, typeof(PlainWorkflow), typeof(TypedArgs)));
             return WorkflowManager.Instance.CreateWorkflowArgsQuickModifier(typeof(TypedArgs));
         }
