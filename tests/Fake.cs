@@ -9,8 +9,9 @@ namespace Brimeto.TELMELIX.Tests
 {
     /// <summary>
     /// A small fake of a host interface: every call goes to one handler (method name, arguments);
-    /// a null answer becomes the default value of the return type. Events are kept: add_X/remove_X
-    /// store the handlers, <see cref="Raise"/> calls them.
+    /// a null answer becomes the default value of the return type, and what the handler puts into
+    /// the arguments array comes back as the out arguments. Events are kept: add_X/remove_X store
+    /// the handlers, <see cref="Raise"/> calls them.
     /// </summary>
     internal sealed class Fake<T> : RealProxy where T : class
     {
@@ -66,7 +67,7 @@ namespace Brimeto.TELMELIX.Tests
                 result = m_handler(method.Name, call.Args);
             if (result == null && method.ReturnType.IsValueType && method.ReturnType != typeof(void))
                 result = Activator.CreateInstance(method.ReturnType);
-            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
         }
     }
 }

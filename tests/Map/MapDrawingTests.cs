@@ -16,15 +16,16 @@ namespace Brimeto.TELMELIX.Tests.Map
             NLExtents clip = new NLExtents();
             clip.AddPoint(new NLLocation(0, 0));
             clip.AddPoint(new NLLocation(size, size));
-            return new InterfaceFake<IGCMapTransformer>()
-                .On("GetClipRect", a => clip)
-                .On("WorldToDevice", a =>
-                {
-                    NLLocation loc = (NLLocation)a[0];
-                    a[1] = new Point((int)(loc.x * 100 / size), (int)(100 - loc.y * 100 / size));
-                    return true;
-                })
-                .Object;
+            return Fake<IGCMapTransformer>.Of((name, a) =>
+            {
+                if (name == "GetClipRect")
+                    return clip;
+                if (name != "WorldToDevice")
+                    return null;
+                NLLocation loc = (NLLocation)a[0];
+                a[1] = new Point((int)(loc.x * 100 / size), (int)(100 - loc.y * 100 / size));
+                return true;
+            });
         }
 
         private static Bitmap Canvas()
@@ -104,12 +105,10 @@ namespace Brimeto.TELMELIX.Tests.Map
                 ((Bitmap)instrument.InternalImage).SetPixel(0, 0, Color.Lime);   // the transparent colour
 
                 IGCMapTransformer transformer = Transformer(100);
-                IGUISettings settings = new InterfaceFake<IGUISettings>().On("GetInstrumentImage", a => instrument).Object;
-                IGCUIFactory factory = new InterfaceFake<IGCUIFactory>().On("GetGUISettings", a => settings).Object;
-                IGCMapGraphicDrawer drawer = new InterfaceFake<IGCMapGraphicDrawer>()
-                    .On("GetTransformer", a => transformer)
-                    .On("GetDrawingSurface", a => surface)
-                    .Object;
+                IGUISettings settings = Fake<IGUISettings>.Of((name, a) => name == "GetInstrumentImage" ? instrument : null);
+                IGCUIFactory factory = Fake<IGCUIFactory>.Of((name, a) => name == "GetGUISettings" ? settings : null);
+                IGCMapGraphicDrawer drawer = Fake<IGCMapGraphicDrawer>.Of((name, a) =>
+                    name == "GetTransformer" ? transformer : name == "GetDrawingSurface" ? (object)surface : null);
 
                 new TsIconDrawOperations(new NLLocation(x, y), factory).Draw(drawer);
                 surface.Flush();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -19,8 +20,8 @@ namespace Brimeto.TELMELIX.Tests.UI
         [Fact]
         public void ControlTable_LaysOutControlsInRowsAndColumns()
         {
-            IGCUIControl a = new InterfaceFake<IGCUIControl>().Object, b = new InterfaceFake<IGCUIControl>().Object;
-            IGCUIControl c = new InterfaceFake<IGCUIControl>().Object;
+            IGCUIControl a = Fake<IGCUIControl>.Of((n, x) => null), b = Fake<IGCUIControl>.Of((n, x) => null);
+            IGCUIControl c = Fake<IGCUIControl>.Of((n, x) => null);
             GCGUIControlTable table = new GCGUIControlTable();
             table.AddColumn(30);
             table.AddColumn(70);
@@ -46,22 +47,34 @@ namespace Brimeto.TELMELIX.Tests.UI
         [Fact]
         public void OverlappingStatusItems_ShowOnlyTheFirstActiveItem_AndFollowStateChanges()
         {
-            InterfaceFake<IGCStatusBarItem>[] fakes = Enumerable.Range(0, 3).Select(i => new InterfaceFake<IGCStatusBarItem>()).ToArray();
-            fakes[1].Values["IsActive"] = true;
-            fakes[2].Values["IsActive"] = true;
-            OverlappingStatusItemsController controller = new OverlappingStatusItemsController(fakes.Select(f => f.Object).ToArray());
-            Assert.Equal(new[] { false, true, false }, fakes.Select(f => f.Object.Visible).ToArray());
+            Dictionary<string, object>[] values = Enumerable.Range(0, 3).Select(i => new Dictionary<string, object>()).ToArray();
+            IGCStatusBarItem[] items = values.Select(v => Fake<IGCStatusBarItem>.Of((n, x) => Property(v, n, x))).ToArray();
+            values[1]["IsActive"] = true;
+            values[2]["IsActive"] = true;
+            OverlappingStatusItemsController controller = new OverlappingStatusItemsController(items);
+            Assert.Equal(new[] { false, true, false }, items.Select(i => i.Visible).ToArray());
 
-            fakes[0].Values["IsActive"] = true;
-            fakes[0].Raise("ActiveStateChanged", fakes[0].Object);
-            Assert.Equal(new[] { true, false, false }, fakes.Select(f => f.Object.Visible).ToArray());
+            values[0]["IsActive"] = true;
+            Fake<IGCStatusBarItem>.Raise(items[0], "ActiveStateChanged", items[0]);
+            Assert.Equal(new[] { true, false, false }, items.Select(i => i.Visible).ToArray());
 
-            foreach (InterfaceFake<IGCStatusBarItem> f in fakes)
-                f.Values["IsActive"] = false;
-            fakes[2].Raise("ActiveStateChanged", fakes[2].Object);
-            Assert.Equal(new[] { false, false, false }, fakes.Select(f => f.Object.Visible).ToArray());
+            foreach (Dictionary<string, object> v in values)
+                v["IsActive"] = false;
+            Fake<IGCStatusBarItem>.Raise(items[2], "ActiveStateChanged", items[2]);
+            Assert.Equal(new[] { false, false, false }, items.Select(i => i.Visible).ToArray());
 
             Assert.Throws<ArgumentNullException>(() => new OverlappingStatusItemsController(new IGCStatusBarItem[0]));
+        }
+
+        /// <summary>The properties of a fake keep what is set.</summary>
+        private static object Property(Dictionary<string, object> values, string name, object[] args)
+        {
+            object value = null;
+            if (name.StartsWith("set_"))
+                values[name.Substring(4)] = args[0];
+            else if (name.StartsWith("get_"))
+                values.TryGetValue(name.Substring(4), out value);
+            return value;
         }
 
         [Fact]
