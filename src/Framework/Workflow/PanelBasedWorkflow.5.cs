@@ -272,7 +272,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       task.OnOKEvent += HandleUserDefinedSendOkEvent;
       task.OnCancelEvent += HandleSmartKeyEnter;
       task.OnPostedOKEvent += HandleUserDefinedOkEvent;
-      task.OnBackEvent += dlg_OnBack;
+      task.OnBackEvent += HandleWFBackEvent;
       tasks.Add(task);
     }
 
@@ -288,7 +288,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       task.OnOKEvent -= HandleUserDefinedSendOkEvent;
       task.OnCancelEvent -= HandleSmartKeyEnter;
       task.OnPostedOKEvent -= HandleUserDefinedOkEvent;
-      task.OnBackEvent -= dlg_OnBack;
+      task.OnBackEvent -= HandleWFBackEvent;
       tasks.Remove(task);
     }
 
