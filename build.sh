@@ -10,9 +10,10 @@ export MONO_IOMAP=all
 result=tests/bin/Release/net48/TestResults.xml
 status=0
 xvfb-run -a mono "$runner" tests/bin/Release/net48/Brimeto.TELMELIX.Tests.dll -parallel none -xml "$result" "$@" || status=$?
-python3 - "$result" <<'PY'
+(python3 - "$result" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')
 print(f"{a.get('passed')} passed, {int(a.get('failed')) + int(a.get('errors'))} failed, {a.get('skipped')} skipped")
 PY
+) | tee tests/bin/Release/net48/TestSummary.txt
 exit $status
