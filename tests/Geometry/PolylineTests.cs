@@ -50,6 +50,14 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             Assert.Equal(y, loc.y, P);
         }
 
+        private static NLExtents Box(double left, double bottom, double right, double top)
+        {
+            NLExtents box = new NLExtents();
+            box.AddPoint(new NLLocation(left, bottom));
+            box.AddPoint(new NLLocation(right, top));
+            return box;
+        }
+
         [Fact]
         public void LineAndArc_RestationsAndMovesToPob_KeepingShapeAndMetrics()
         {
@@ -97,8 +105,8 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             Assert.Equal(400, perimeter, P);
             Assert.True(poly.IsPointInside(new NLLocation(50, 50)));
             Assert.False(poly.IsPointInside(new NLLocation(150, 50)));
-            Assert.True(poly.IsInView(new NLExtentsBuilder(90, 90, 200, 200).Build()));
-            Assert.False(poly.IsInView(new NLExtentsBuilder(101, 101, 200, 200).Build()));
+            Assert.True(poly.IsInView(Box(90, 90, 200, 200)));
+            Assert.False(poly.IsInView(Box(101, 101, 200, 200)));
         }
 
         [Theory]
@@ -291,22 +299,6 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             // changing the copy leaves the source alone
             copy.RemoveSegmentAt(1);
             Assert.Equal(2, poly.GetHSegmentCount());
-        }
-    }
-
-    internal sealed class NLExtentsBuilder
-    {
-        private readonly NLExtents m_ext = new NLExtents();
-
-        public NLExtentsBuilder(double x1, double y1, double x2, double y2)
-        {
-            m_ext.AddPoint(new NLLocation(x1, y1));
-            m_ext.AddPoint(new NLLocation(x2, y2));
-        }
-
-        public NLExtents Build()
-        {
-            return m_ext;
         }
     }
 }

@@ -216,7 +216,7 @@ namespace Brimeto.TELMELIX.Tests.Geometry
         public void ConditionalSlope_LastSlopeAnswersAndMovesWithTheHinge()
         {
             var hinge = new HingePoint(new NLLocation(0, 10));
-            var cond = new ConditionalXSectionSlope(Name("cond"), hinge, SlopeType.Fill, SlopeDirectionType.Right);
+            var cond = new ConditionalXSectionSlope(Name("cond"), hinge, SlopeType.Fill, SlopeDirectionType.Right, true);
             cond.AddSlope(new SingleNodeXSectionSlope(Name("a"), hinge, -1.0, SlopeType.Fill, SlopeDirectionType.Right));
             cond.AddSlope(new SingleNodeXSectionSlope(Name("b"), hinge, -0.25, SlopeType.Fill, SlopeDirectionType.Right));
 

@@ -162,7 +162,6 @@ namespace Brimeto.TELMELIX.Tests.UI
         {
             Assert.Equal("Auto", CameraHelper.GetCameraWhiteBalanceToDisplayText(5750, true).ToString());
             Assert.Equal("Daylight (5750)", CameraHelper.GetCameraWhiteBalanceToDisplayText(5750, false).ToString());
-            Assert.Equal("Cloudy (7250)", new CameraHelper.WhiteBalanceFormatter { Value = new CameraVideoProperty(7250, false, false) }.ToString());
             Assert.Equal("5000", CameraHelper.GetCameraWhiteBalanceToDisplayText(5000, false).ToString());
             Assert.Equal("640 x 480", new CameraHelper.ResolutionFormatter(false, new CameraResolution(640, 480)).ToString());
 

@@ -11,11 +11,6 @@ namespace Brimeto.TELMELIX.Framework.Data
         /// </summary>
         private List<IXSectionSlope> m_lstSlopes = new List<IXSectionSlope>();
 
-        public ConditionalXSectionSlope(NLSmartString sName, HingePoint hingePoint, SlopeType eType, SlopeDirectionType eDirectionType)
-            : base(sName, hingePoint, eType, eDirectionType)
-        {
-        }
-
         public ConditionalXSectionSlope(NLSmartString sName, HingePoint hingePoint, SlopeType eType, SlopeDirectionType eDirectionType, bool bEnable)
             : base(sName, hingePoint, eType, eDirectionType, bEnable)
         {

@@ -1,3 +1,5 @@
+using Brimeto.Notelib;
+
 namespace Brimeto.TELMELIX.Framework.Position
 {
     /// <summary>
@@ -8,6 +10,6 @@ namespace Brimeto.TELMELIX.Framework.Position
         /// <summary>
         /// The value of a setting that holds no value (the missing value).
         /// </summary>
-        public const double NoValue = -9.99e27;
+        public const double NoValue = NLConstants.MISSING_VALUE;
     }
 }

@@ -19,12 +19,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             try
             {
-                m_blnSuccess = OnExecute();
+                OnExecute(obj);
             }
             finally
             {
-                m_evtCancelFinalized.Set();
-                m_evtFinalized.Set();
                 CloseProgressDialog();
             }
         }

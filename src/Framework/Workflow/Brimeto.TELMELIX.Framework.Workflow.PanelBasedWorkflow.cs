@@ -126,12 +126,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
         }
 
+        private WorkflowPanelTask m_ActiveTask = null;
+
         /// <summary>
         /// Get the active task
         /// </summary>
         /// <returns>The active task</returns>
-        private WorkflowPanelTask m_ActiveTask = null;
-
         protected WorkflowPanelTask GetActiveTask()
         {
             return m_ActiveTask;

@@ -7,6 +7,7 @@ using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.WorkflowArgs;
 using Brimeto.TELMELIX.Resources;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -836,12 +837,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         protected IGCPoint SelectPointFromList(uint pointTypes)
         {
             IWorkflow workflow = WorkflowManager.Instance.CreateWorkflow(WORKFLOW_TYPE.SELECT_POINT_FROM_LIST_WORKFLOW);
-            workflow.Args.SetData(WorkflowArgKeys.POINT_TYPES, pointTypes);
+            workflow.Args.SetData(SelectPointListItemWorkflowArgs.POINT_TYPES, pointTypes);
             if (!ExecuteWorkflow(workflow))
             {
                 return null;
             }
-            return (workflow.Args.GetData(WorkflowArgKeys.INPUT_POINT) as IGCPoint);
+            return (workflow.Args.GetData(SelectPointListItemWorkflowArgs.SELECTED_POINT) as IGCPoint);
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		///   Unloads the current task.
 		/// </summary>
 		private void UnloadCurrentTask() {
-			m_SelectedOption.Unload();
+			m_SelectedOption.DeactivateTaskPanel();
 			m_SelectedOption = null;
 		}
 		#endregion Event Methods
@@ -142,16 +142,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 
 				m_WorkflowDialog.TitleText = SCS900Strings.Wait_Loading;
 				m_WorkflowDialog.TabViewEnabled = false;
-				m_WorkflowDialog.OnActivateTask += dlg_OnActivateTask;
-				m_WorkflowDialog.OnDeactivateTask += dlg_OnDeactivateTask;
-				m_WorkflowDialog.OnAcceptTask += dlg_OnAcceptTask;
+				m_WorkflowDialog.OnActivateTask += OnPreNextPanel;
+				m_WorkflowDialog.OnDeactivateTask += OnStartNextPanel;
+				m_WorkflowDialog.OnAcceptTask += OnAcceptNextTask;
 				m_WorkflowDialog.OnOpenTask += Instance_OnOpenTask;
-				m_WorkflowDialog.OnCancelPopup += dlg_OnCancelPopup;
+				m_WorkflowDialog.OnCancelPopup += CancelDialogEventHandler;
 				m_WorkflowDialog.OnCancel += CancelDialogEventHandler;
 				m_WorkflowDialog.OnOK += dlg_OnOK;
 				m_WorkflowDialog.OnBack += dlg_OnBack;
 				m_WorkflowDialog.OnDialogLoaded += dlg_OnDialogLoaded;
-				m_WorkflowDialog.OnVerifyData += dlg_OnVerifyData;
+				m_WorkflowDialog.OnVerifyData += OnDataVerification;
 
 				if (ShouldUseFallbackTask(taskList[1]))
 					success = false;
@@ -202,16 +202,16 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 						status.SubscribeEvents(false);
 					}
 				}
-				m_WorkflowDialog.OnActivateTask -= dlg_OnActivateTask;
-				m_WorkflowDialog.OnDeactivateTask -= dlg_OnDeactivateTask;
-				m_WorkflowDialog.OnAcceptTask -= dlg_OnAcceptTask;
+				m_WorkflowDialog.OnActivateTask -= OnPreNextPanel;
+				m_WorkflowDialog.OnDeactivateTask -= OnStartNextPanel;
+				m_WorkflowDialog.OnAcceptTask -= OnAcceptNextTask;
 				m_WorkflowDialog.OnOpenTask -= Instance_OnOpenTask;
-				m_WorkflowDialog.OnCancelPopup -= dlg_OnCancelPopup;
+				m_WorkflowDialog.OnCancelPopup -= CancelDialogEventHandler;
 				m_WorkflowDialog.OnCancel -= CancelDialogEventHandler;
 				m_WorkflowDialog.OnOK -= dlg_OnOK;
 				m_WorkflowDialog.OnBack -= dlg_OnBack;
 				m_WorkflowDialog.OnDialogLoaded -= dlg_OnDialogLoaded;
-				m_WorkflowDialog.OnVerifyData -= dlg_OnVerifyData;
+				m_WorkflowDialog.OnVerifyData -= OnDataVerification;
 				m_UIFactory.DestroyWorkflowDialog(m_WorkflowDialog);
 			} finally {
 				if (Logger != null)
@@ -255,27 +255,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 
 		#region Dialog handlers
 		/// <summary>
-		///   The user picked a task panel in the dialog.
-		/// </summary>
-		private void dlg_OnActivateTask(object sender, TaskEventArgs e) {
-			OnPreNextPanel(sender, e);
-		}
-
-		/// <summary>
-		///   The dialog left a task panel.
-		/// </summary>
-		private void dlg_OnDeactivateTask(object sender, TaskEventArgs e) {
-			OnStartNextPanel(sender, e);
-		}
-
-		/// <summary>
-		///   The dialog confirmed the next task of a task.
-		/// </summary>
-		private void dlg_OnAcceptTask(object sender, AcceptTaskEventArgs e) {
-			OnAcceptNextTask(sender, e);
-		}
-
-		/// <summary>
 		///   The user opened a task panel.
 		/// </summary>
 		private void Instance_OnOpenTask(object sender, TaskEventArgs e) {
@@ -283,10 +262,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 				return;
 			e.Task.OpenTaskPanel();
 			DisplayForm(false, false);
-		}
-
-		private void dlg_OnCancelPopup(object sender, EventArgs e) {
-			CancelDialogEventHandler(sender, e);
 		}
 
 		/// <summary>
@@ -338,10 +313,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		/// </summary>
 		private void dlg_OnDialogLoaded(object sender, EventArgs e) {
 			ActivateTask(statusSchedular, NextPanelActionType.None);
-		}
-
-		private void dlg_OnVerifyData(object sender, DataVerificationEventArgs e) {
-			OnDataVerification(sender, e);
 		}
 		#endregion
 

@@ -443,7 +443,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// </summary>
         private bool IsWorkflowTask(WorkflowPanelTask task)
         {
-            return task != null && tasks.Contains(task) && task != statusSchedular && task != primaryStageSchedular;
+            return task != null && tasks.Contains(task) && !IsQuickFormStateTask(task);
         }
 
         /// <summary>

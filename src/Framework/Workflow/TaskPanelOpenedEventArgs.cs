@@ -8,20 +8,12 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     public delegate void TaskPanelOpenedEventHandler(object sender, TaskPanelOpenedEventArgs e);
 
     /// <summary>
-    /// Tells whether the panel was opened after the task's pre command had run.
+    /// Args of a task's TaskPanelOpened event.
     /// </summary>
     public class TaskPanelOpenedEventArgs : EventArgs
     {
-        private readonly bool m_afterPreCommand;
-
         public TaskPanelOpenedEventArgs(bool afterPreCommand)
         {
-            m_afterPreCommand = afterPreCommand;
-        }
-
-        public bool AfterPreCommand
-        {
-            get { return m_afterPreCommand; }
         }
     }
 }

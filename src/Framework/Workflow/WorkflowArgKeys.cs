@@ -1,7 +1,7 @@
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     /// <summary>
-    /// Data keys that tasks use to hand data to the sub-workflows they start.
+    /// Data keys that map tasks use to hand data to the map options workflow.
     /// </summary>
     public static class WorkflowArgKeys
     {
@@ -14,15 +14,5 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// The options of the map options workflow.
         /// </summary>
         public const string OPTIONS = "OPTIONS";
-
-        /// <summary>
-        /// The point types offered by the select point workflow (as SelectPointListItemWorkflowArgs).
-        /// </summary>
-        public const string POINT_TYPES = "PointTypes";
-
-        /// <summary>
-        /// The point chosen in the select point workflow (as SelectPointListItemWorkflowArgs).
-        /// </summary>
-        public const string INPUT_POINT = "SELECT_POINT";
     }
 }

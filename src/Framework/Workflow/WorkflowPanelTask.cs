@@ -491,14 +491,6 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		}
 
 		/// <summary>
-		/// The workflow moves away from this task without finishing it.
-		/// </summary>
-		internal void Unload()
-		{
-			DeactivateTaskPanel();
-		}
-
-		/// <summary>
 		/// Called when the workflow comes back to this task from a sub-workflow.
 		/// </summary>
 		internal virtual void OnTaskResumed()

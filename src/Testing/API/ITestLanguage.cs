@@ -5,10 +5,6 @@ namespace Brimeto.TELMELIX.Testing.API
     /// </summary>
     public interface ITestLanguage
     {
-        string CultureName { get; }
-
         string DisplayName { get; }
-
-        string EnglishName { get; }
     }
 }

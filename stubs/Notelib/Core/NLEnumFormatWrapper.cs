@@ -8,7 +8,7 @@ namespace Brimeto.Notelib
     /// </summary>
     public abstract class NLEnumFormatWrapper<T> : INLFormattableSmartString
     {
-        private T m_value;
+        private readonly T m_value;
 
         protected NLEnumFormatWrapper()
         {
@@ -17,13 +17,6 @@ namespace Brimeto.Notelib
         protected NLEnumFormatWrapper(T value)
         {
             m_value = value;
-        }
-
-        /// <summary>The wrapped value.</summary>
-        public T Value
-        {
-            get { return m_value; }
-            set { m_value = value; }
         }
 
         /// <summary>The display text of a value; by default the value's own text.</summary>

@@ -135,54 +135,24 @@ namespace Brimeto.Notelib
         public bool WriteSetting(string key, string section, Guid value)   { return WriteSetting(key, section, value, typeof(Guid)); }
 
         /// <summary>Reads a value; when it is missing or unreadable, returns false and leaves <paramref name="value"/> alone.</summary>
-        public bool ReadSetting(string key, string section, ref bool value)
-        {
-            object parsed;
-            if (!ReadTyped(key, section, typeof(bool), out parsed))
-                return false;
-            value = (bool)parsed;
-            return true;
-        }
-
-        public bool ReadSetting(string key, string section, ref int value)
-        {
-            object parsed;
-            if (!ReadTyped(key, section, typeof(int), out parsed))
-                return false;
-            value = (int)parsed;
-            return true;
-        }
-
-        public bool ReadSetting(string key, string section, ref double value)
-        {
-            object parsed;
-            if (!ReadTyped(key, section, typeof(double), out parsed))
-                return false;
-            value = (double)parsed;
-            return true;
-        }
+        public bool ReadSetting(string key, string section, ref bool value)   { return ReadTyped(key, section, ref value); }
+        public bool ReadSetting(string key, string section, ref int value)    { return ReadTyped(key, section, ref value); }
+        public bool ReadSetting(string key, string section, ref double value) { return ReadTyped(key, section, ref value); }
+        public bool ReadSetting(string key, string section, ref Guid value)   { return ReadTyped(key, section, ref value); }
 
         public bool ReadSetting(string key, string section, ref string value)
         {
             return ReadSetting(key, section, ref value, typeof(string));
         }
 
-        public bool ReadSetting(string key, string section, ref Guid value)
+        private bool ReadTyped<T>(string key, string section, ref T value)
         {
-            object parsed;
-            if (!ReadTyped(key, section, typeof(Guid), out parsed))
-                return false;
-            value = (Guid)parsed;
-            return true;
-        }
-
-        private bool ReadTyped(string key, string section, Type valueType, out object parsed)
-        {
-            parsed = null;
             string text = null;
-            if (!ReadSetting(key, section, ref text, valueType))
+            object parsed;
+            if (!ReadSetting(key, section, ref text, typeof(T)) || !TryParse(text, typeof(T), out parsed))
                 return false;
-            return TryParse(text, valueType, out parsed);
+            value = (T)parsed;
+            return true;
         }
 
         #endregion

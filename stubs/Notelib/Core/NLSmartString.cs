@@ -79,20 +79,6 @@ namespace Brimeto.Notelib
             return new NLFixedTextSmartString(value.ToString(format, CultureInfo.CurrentCulture));
         }
 
-        public static NLSmartString From(object value)
-        {
-            if (value == null)
-                return Empty;
-            NLSmartString smart = value as NLSmartString;
-            if (!ReferenceEquals(smart, null))
-                return smart;
-            INLFormattableSmartString formattable = value as INLFormattableSmartString;
-            if (formattable != null)
-                return formattable.ToSmartString();
-            IFormattable f = value as IFormattable;
-            return new NLFixedTextSmartString(f != null ? f.ToString(null, CultureInfo.CurrentCulture) : value.ToString());
-        }
-
         public bool Equals(NLSmartString other)
         {
             return !ReferenceEquals(other, null) && string.Equals(ToString(), other.ToString(), StringComparison.Ordinal);
@@ -175,90 +161,25 @@ namespace Brimeto.Notelib
     }
 
     /// <summary>
-    /// A text looked up by name in the application's resources; the name itself is used when the
-    /// resources do not hold it.
+    /// Texts looked up by name in the application's resources.
     /// </summary>
-    [Serializable]
-    public class NLResourceSmartString : NLSmartString
+    public static class NLResourceSmartString
     {
-        private static System.Resources.ResourceManager s_resourceManager;
-        private readonly string m_name;
-
-        public NLResourceSmartString(string name)
-        {
-            m_name = name ?? string.Empty;
-        }
-
         /// <summary>Where the texts are looked up.</summary>
-        public static System.Resources.ResourceManager ResourceManager
-        {
-            get { return s_resourceManager; }
-            set { s_resourceManager = value; }
-        }
-
-        /// <summary>The resource name.</summary>
-        public string Name
-        {
-            get { return m_name; }
-        }
-
-        private string Lookup(CultureInfo culture)
-        {
-            System.Resources.ResourceManager manager = s_resourceManager;
-            string text = null;
-            if (manager != null)
-            {
-                try
-                {
-                    text = manager.GetString(m_name, culture);
-                }
-                catch (System.Resources.MissingManifestResourceException)
-                {
-                    text = null;
-                }
-            }
-            return text ?? m_name;
-        }
-
-        public override string ToString()
-        {
-            return Lookup(CultureInfo.CurrentUICulture);
-        }
-
-        public override string ToUSEnglish()
-        {
-            return Lookup(CultureInfo.GetCultureInfo("en-US"));
-        }
+        public static System.Resources.ResourceManager ResourceManager { get; set; }
     }
 
     /// <summary>
     /// An exception whose message is a display text.
     /// </summary>
-    [Serializable]
     public class NLSmartStringException : Exception
     {
         private readonly NLSmartString m_smartMessage;
-
-        public NLSmartStringException()
-            : this(NLSmartString.Empty, null)
-        {
-        }
-
-        public NLSmartStringException(NLSmartString message)
-            : this(message, null)
-        {
-        }
 
         public NLSmartStringException(NLSmartString message, Exception innerException)
             : base((message ?? NLSmartString.Empty).ToUSEnglish(), innerException)
         {
             m_smartMessage = message ?? NLSmartString.Empty;
-        }
-
-        protected NLSmartStringException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-            : base(info, context)
-        {
-            m_smartMessage = new NLFixedTextSmartString(Message);
         }
 
         /// <summary>The message as display text.</summary>

@@ -20,11 +20,6 @@ namespace Brimeto.Notelib
         {
         }
 
-        public NLSortableBindingList(IList<T> list)
-            : base(list)
-        {
-        }
-
         /// <summary>The tie-break column (null: none).</summary>
         public PropertyDescriptor SecondarySortProperty { get; set; }
 

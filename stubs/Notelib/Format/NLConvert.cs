@@ -8,10 +8,10 @@ namespace Brimeto.Notelib
     public static class NLConvert
     {
         /// <summary>Meters in one international foot.</summary>
-        internal const double MetersPerInternationalFoot = 0.3048;
+        private const double MetersPerInternationalFoot = 0.3048;
 
         /// <summary>Meters in one US survey foot (1200/3937).</summary>
-        internal const double MetersPerUSFoot = 1200.0 / 3937.0;
+        private const double MetersPerUSFoot = 1200.0 / 3937.0;
 
         /// <summary>Meters in one unit.</summary>
         internal static double MetersPerUnit(SurveyUnits unit)

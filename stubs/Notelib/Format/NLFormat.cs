@@ -22,8 +22,6 @@ namespace Brimeto.Notelib
         private const double TwoPi = 2.0 * Math.PI;
         private const double DegreesPerRadian = 180.0 / Math.PI;
         private const double GradsPerRadian = 200.0 / Math.PI;
-        private const double MissingValue = -9.99e27;
-        private const double MissingLimit = -9.99e7;
 
         private const double HectoPascalPerInchMercury = 33.8638866667;
         private const double HectoPascalPerMilliMeterMercury = 1.33322387415;
@@ -31,7 +29,6 @@ namespace Brimeto.Notelib
 
         private const int AngleDecimals = 4;
         private const int SmallAngleDecimals = 5;
-        private const int LatLongDegreeDecimals = 9;
 
         private const string DegreeSign = "°";
         private const string MinuteSign = "'";
@@ -112,7 +109,7 @@ namespace Brimeto.Notelib
         public double AdjustForGridDirection(double dAngle)
         {
             if (m_gridCoordinate == GridCoordinate.SouthAzimuthGrid)
-                return NormalizeCircle(dAngle + Math.PI);
+                return NLMath.Mod2PI(dAngle + Math.PI);
             return dAngle;
         }
 
@@ -120,7 +117,7 @@ namespace Brimeto.Notelib
         public double UnadjustForGridDirection(double dAdjustedAngle)
         {
             if (m_gridCoordinate == GridCoordinate.SouthAzimuthGrid)
-                return NormalizeCircle(dAdjustedAngle - Math.PI);
+                return NLMath.Mod2PI(dAdjustedAngle - Math.PI);
             return dAdjustedAngle;
         }
 
@@ -143,7 +140,7 @@ namespace Brimeto.Notelib
         /// <summary>A north azimuth in radians to the user's azimuth (grid direction, whole circle, user angle unit).</summary>
         public double RadToUserAzimuth(double radians)
         {
-            double azimuth = NormalizeCircle(AdjustForGridDirection(radians));
+            double azimuth = NLMath.Mod2PI(AdjustForGridDirection(radians));
             if (m_azimuthFormat == AzimuthFormats.DecimalDegrees)
                 return azimuth * DegreesPerRadian;
             return RadToUserAngle(azimuth);
@@ -228,7 +225,7 @@ namespace Brimeto.Notelib
         /// </summary>
         public bool TextToDistance(string text, bool bPositiveOnly, out double meters)
         {
-            meters = MissingValue;
+            meters = NLConstants.MISSING_VALUE;
             double value;
             string unit;
             if (!SplitNumberAndUnit(text, out value, out unit))
@@ -247,7 +244,7 @@ namespace Brimeto.Notelib
             }
             if (bPositiveOnly && meters < 0.0)
             {
-                meters = MissingValue;
+                meters = NLConstants.MISSING_VALUE;
                 return false;
             }
             return true;
@@ -323,7 +320,7 @@ namespace Brimeto.Notelib
         /// <summary>Parses a station written in <paramref name="eFormat"/> (or as a plain number) to meters.</summary>
         public bool ParsePlainStation(string text, StationFormats eFormat, out double meters)
         {
-            meters = MissingValue;
+            meters = NLConstants.MISSING_VALUE;
             if (string.IsNullOrEmpty(text))
                 return false;
             string trimmed = text.Trim();
@@ -390,7 +387,7 @@ namespace Brimeto.Notelib
         /// <summary>Parses a grade written as a percentage ("2.5%", "2.5") or as rise:run ("1:40") to rise/run.</summary>
         public bool IsGrade(string text, out double grade)
         {
-            grade = MissingValue;
+            grade = NLConstants.MISSING_VALUE;
             if (string.IsNullOrEmpty(text))
                 return false;
             string trimmed = text.Trim();
@@ -468,7 +465,7 @@ namespace Brimeto.Notelib
             {
                 case AngleTypes.HA:
                 case AngleTypes.VA:
-                    return NLSmartString.FromFixedText(Angle(NormalizeCircle(radians), m_angleUnit, precision, small, true, false));
+                    return NLSmartString.FromFixedText(Angle(NLMath.Mod2PI(radians), m_angleUnit, precision, small, true, false));
                 case AngleTypes.DdS:
                     return NLSmartString.FromFixedText(Angle(radians, AngleUnits.Degrees, precision, small, false, false));
                 case AngleTypes.DMSSigned:
@@ -495,7 +492,7 @@ namespace Brimeto.Notelib
             if (!ParseAngle(text, unit, out radians))
                 return false;
             if (eType == AngleTypes.HA || eType == AngleTypes.VA)
-                radians = NormalizeCircle(radians);
+                radians = NLMath.Mod2PI(radians);
             return true;
         }
 
@@ -534,7 +531,7 @@ namespace Brimeto.Notelib
             if (IsMissing(radians))
                 return NLSmartString.Empty;
             AngleUnits unit = m_angleUnit == AngleUnits.Grads ? AngleUnits.Grads : AngleUnits.DecimalDegrees;
-            return NLSmartString.FromFixedText(DecimalAngle(NormalizeCircle(radians), unit, precision, false, true, true));
+            return NLSmartString.FromFixedText(DecimalAngle(NLMath.Mod2PI(radians), unit, precision, false, true, true));
         }
 
         /// <summary>
@@ -543,7 +540,7 @@ namespace Brimeto.Notelib
         /// </summary>
         public bool TextToBearingOrAzimuth(string text, AngleUnits unit, out double radians)
         {
-            radians = MissingValue;
+            radians = NLConstants.MISSING_VALUE;
             if (string.IsNullOrEmpty(text))
                 return false;
             string trimmed = text.Trim();
@@ -568,13 +565,13 @@ namespace Brimeto.Notelib
                     radians = endsEast ? angle : TwoPi - angle;
                 else
                     radians = endsEast ? Math.PI - angle : Math.PI + angle;
-                radians = NormalizeCircle(radians);
+                radians = NLMath.Mod2PI(radians);
                 return true;
             }
             double azimuth;
             if (!ParseAngle(trimmed, unit, out azimuth))
                 return false;
-            radians = NormalizeCircle(azimuth);
+            radians = NLMath.Mod2PI(azimuth);
             return true;
         }
 
@@ -587,15 +584,15 @@ namespace Brimeto.Notelib
                 case AzimuthFormats.Bearing:
                     return NLSmartString.FromFixedText(Bearing(radians, precision));
                 case AzimuthFormats.DecimalDegrees:
-                    return NLSmartString.FromFixedText(Angle(NormalizeCircle(radians), AngleUnits.DecimalDegrees, precision, false, true, false));
+                    return NLSmartString.FromFixedText(Angle(NLMath.Mod2PI(radians), AngleUnits.DecimalDegrees, precision, false, true, false));
                 default:
-                    return NLSmartString.FromFixedText(Angle(NormalizeCircle(radians), m_angleUnit, precision, false, true, false));
+                    return NLSmartString.FromFixedText(Angle(NLMath.Mod2PI(radians), m_angleUnit, precision, false, true, false));
             }
         }
 
         private string Bearing(double radians, int precision)
         {
-            double azimuth = NormalizeCircle(radians);
+            double azimuth = NLMath.Mod2PI(radians);
             if (TwoPi - azimuth < RoundingStep(m_angleUnit, precision) / 2.0)
                 azimuth = 0.0;
             CompassUnits first;
@@ -667,12 +664,9 @@ namespace Brimeto.Notelib
         /// <summary>Parses a pressure in the user's unit (its suffix may follow) to hectopascals.</summary>
         public bool TextToPressure(string text, out double hectoPascal)
         {
-            hectoPascal = MissingValue;
+            hectoPascal = NLConstants.MISSING_VALUE;
             double value;
-            string unit;
-            if (!SplitNumberAndUnit(text, out value, out unit))
-                return false;
-            if (unit.Length != 0 && !SameText(unit, Resources(r => r.GetPressureSuffix(CultureInfo.CurrentCulture, m_pressureUnit))))
+            if (!TextToUserValue(text, r => r.GetPressureSuffix(CultureInfo.CurrentCulture, m_pressureUnit), out value))
                 return false;
             hectoPascal = value * HectoPascalPer(m_pressureUnit);
             return true;
@@ -693,12 +687,9 @@ namespace Brimeto.Notelib
         /// <summary>Parses a temperature in the user's unit (its suffix may follow) to degrees Celsius.</summary>
         public bool TextToTemperature(string text, out double celsius)
         {
-            celsius = MissingValue;
+            celsius = NLConstants.MISSING_VALUE;
             double value;
-            string unit;
-            if (!SplitNumberAndUnit(text, out value, out unit))
-                return false;
-            if (unit.Length != 0 && !SameText(unit, Resources(r => r.GetTemperatureSuffix(CultureInfo.CurrentCulture, m_temperatureUnit))))
+            if (!TextToUserValue(text, r => r.GetTemperatureSuffix(CultureInfo.CurrentCulture, m_temperatureUnit), out value))
                 return false;
             celsius = m_temperatureUnit == TemperatureUnits.Fahrenheit ? (value - 32.0) * 5.0 / 9.0 : value;
             return true;
@@ -788,7 +779,7 @@ namespace Brimeto.Notelib
 
         private static bool IsMissing(double value)
         {
-            return double.IsNaN(value) || double.IsInfinity(value) || value < MissingLimit;
+            return double.IsInfinity(value) || NLConstants.IsMissingValue(value);
         }
 
         private static double RoundTo(double value, int decimals)
@@ -837,7 +828,7 @@ namespace Brimeto.Notelib
         /// <summary>Parses a number in the current culture (thousands separators allowed), or in the invariant culture.</summary>
         private static bool ParseNumber(string text, out double value)
         {
-            value = MissingValue;
+            value = NLConstants.MISSING_VALUE;
             if (string.IsNullOrEmpty(text))
                 return false;
             string trimmed = text.Trim();
@@ -859,7 +850,7 @@ namespace Brimeto.Notelib
         /// <summary>Splits "12.5 ft" into 12.5 and "ft". The number may have a sign, digits, separators and an exponent.</summary>
         private static bool SplitNumberAndUnit(string text, out double value, out string unit)
         {
-            value = MissingValue;
+            value = NLConstants.MISSING_VALUE;
             unit = string.Empty;
             if (string.IsNullOrEmpty(text))
                 return false;
@@ -931,9 +922,13 @@ namespace Brimeto.Notelib
             return s.Length == 0 ? text : text + " " + s;
         }
 
-        private static bool SameText(string text, NLSmartString suffix)
+        /// <summary>Parses a number in the user's unit, which may be followed by that unit's suffix.</summary>
+        private bool TextToUserValue(string text, Func<INLFormatResource, NLSmartString> suffix, out double value)
         {
-            return string.Equals(text, SuffixText(suffix), StringComparison.OrdinalIgnoreCase);
+            string unit;
+            if (!SplitNumberAndUnit(text, out value, out unit))
+                return false;
+            return unit.Length == 0 || string.Equals(unit, SuffixText(Resources(suffix)), StringComparison.OrdinalIgnoreCase);
         }
 
         private string CompassText(CompassUnits unit, string fallback)
@@ -970,14 +965,6 @@ namespace Brimeto.Notelib
         #endregion
 
         #region Helpers: angles
-
-        private static double NormalizeCircle(double radians)
-        {
-            double result = radians % TwoPi;
-            if (result < 0.0)
-                result += TwoPi;
-            return result >= TwoPi ? 0.0 : result;
-        }
 
         /// <summary>The last written digit of an angle in <paramref name="unit"/>, in radians.</summary>
         private static double RoundingStep(AngleUnits unit, int precision)
@@ -1057,7 +1044,7 @@ namespace Brimeto.Notelib
         /// </summary>
         private bool ParseAngle(string text, AngleUnits unit, out double radians)
         {
-            radians = MissingValue;
+            radians = NLConstants.MISSING_VALUE;
             if (string.IsNullOrEmpty(text))
                 return false;
             string trimmed = text.Trim();

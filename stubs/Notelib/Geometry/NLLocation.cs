@@ -11,9 +11,6 @@ namespace Brimeto.Notelib
     /// </summary>
     public class NLLocation
     {
-        /// <summary>Coordinates closer than this count as the same.</summary>
-        private const double EQUAL_TOLERANCE = 1e-6;
-
         public readonly double x;
         public readonly double y;
         public readonly double z;
@@ -105,15 +102,13 @@ namespace Brimeto.Notelib
             bool otherMissing = NLConstants.IsMissingValue(other.z);
             if (missing || otherMissing)
                 return missing == otherMissing;
-            return Math.Abs(z - other.z) <= EQUAL_TOLERANCE;
+            return NLMath.IsSameDistance(z, other.z);
         }
 
         /// <summary>Same x and y within tolerance.</summary>
         public bool IsEqual2d(NLLocation other)
         {
-            return other != null &&
-                Math.Abs(x - other.x) <= EQUAL_TOLERANCE &&
-                Math.Abs(y - other.y) <= EQUAL_TOLERANCE;
+            return other != null && NLMath.IsSameDistance(x, other.x) && NLMath.IsSameDistance(y, other.y);
         }
 
         private static double AddZ(double z1, double z2, double sign)
