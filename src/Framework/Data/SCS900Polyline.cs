@@ -677,7 +677,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 		/// <param name="dStation">The station along horizontal projection to interpolate</param>
 		/// <param name="location">Return three dimensional location.</param>
-		/// <param name="ux">Return the unit vector direction to the right within the plane</param>
+		/// <param name="ux">Return the unit vector direction to the left within the plane</param>
 		/// <param name="uy">Return the unit vector direction in the vertical</param>
 		public bool Interpolate(
 			double dStation,
@@ -892,7 +892,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 				found = true;
 				locOffset = new NLLocation(locStation.x, locStation.y, locStation.z);
 				// The offset is taken along the unit vector returned by Interpolate, which points
-				// to the right in plan, so a positive dHOffset lies to the right.
+				// to the left in plan, so a positive dHOffset lies to the left.
 				locOffset = locOffset.Offset(dHOffset, dUx, dUy);
 
 				if (bBiSector && !NLMath.IsZeroDistance(dHOffset))

@@ -244,7 +244,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             // With no active workflow the side toolbars are not restored, and the workflow buttons
             // are not updated.
-            if (Pbw == null || Pbw.DisplayedMenus_Softkey == null)
+            if (Pbw == null)
                 return success;
 
             AddLeftbarsWithToolbars(Pbw.DisplayedMenus_Softkey);
@@ -259,7 +259,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             // task without one shows no left toolbars.
             CurrentMapControl.RemoveAllLeftbars();
 
-            if (Pbw == null || Pbw.DisplayedMenus_Softkey == null)
+            if (Pbw == null)
                 return;
 
             AddLeftbarsWithToolbars(Pbw.DisplayedMenus_Softkey);
