@@ -44,6 +44,7 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             private readonly bool m_waitForCancel;
             public int Thread;
             public bool Cancelled;
+            public int Starts;
 
             public AsyncStep(WorkflowPanelTask task, bool waitForCancel)
                 : base(task)
@@ -52,7 +53,7 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             }
 
             public override bool IsCancelEnabled { get { return true; } }
-            protected override bool OnStart() { return true; }
+            protected override bool OnStart() { Starts++; return true; }
             protected override bool OnFinish() { return true; }
             protected override bool OnCancel() { Cancelled = true; return true; }
 
@@ -105,10 +106,24 @@ namespace Brimeto.TELMELIX.Tests.Workflow
                 task.Run(async, () => finished++);
                 Assert.True(async.IsSuccess);
                 Assert.NotEqual(ui, async.Thread);
+                Assert.Equal(1, async.Starts);
 
                 Assert.Equal(3, finished);
                 Assert.Equal(3, host.Progresses.Count);
                 Assert.All(host.Progresses, p => Assert.True(p.Closed));
+            });
+        }
+
+        [Fact]
+        public void AsyncCommandsWhoseWorkEndsAtOnce_AllComplete()
+        {
+            WithLiveTask((host, task) =>
+            {
+                host.StartAtOnce = true;
+                int finished = 0;
+                for (int i = 0; i < 30; i++)
+                    task.Run(new AsyncStep(task, false), () => finished++);
+                Assert.Equal(30, finished);
             });
         }
 

@@ -35,6 +35,8 @@ namespace Brimeto.TELMELIX.Tests.Workflow
         public Func<string, object[], object> Extra;
         public DialogResult Result = DialogResult.None;
         public bool CancelProgressOnStart;
+        /// <summary>The progress dialogs' Start returns at once, not when they are shown.</summary>
+        public bool StartAtOnce;
 
         public Host()
         {
@@ -185,10 +187,11 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             }
         }
 
-        /// <summary>The work starts once the dialog is on screen.</summary>
+        /// <summary>The work starts once the dialog is on screen, unless the host starts it at once.</summary>
         public void Start()
         {
-            m_shown.WaitOne(5000);
+            if (!m_host.StartAtOnce)
+                m_shown.WaitOne(5000);
             m_started = true;
         }
 

@@ -40,6 +40,8 @@ namespace Brimeto.TELMELIX.Tests.Workflow
         public object Data(string name, object value) { return SetData(name, value); }
 
         public void Run(WorkflowCommand command, Action done) { RunCommandUntilFinish(command, done); }
+
+        public void Back() { SendBackEvent(); }
     }
 
     public class StepArgs : BaseWorkflowArgs
@@ -209,6 +211,51 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             Assert.Equal(8, StepArgs.Total.IntValue);
             Assert.True(Stores.AllSite().ReadSetting("Total", StepArgs.Total.Settings.Section, ref stored));
             Assert.Equal(8, stored);
+        }
+
+        [Fact]
+        public void APanelThatTheLinksNowPassOver_IsDropped()
+        {
+            Host host = new Host();
+            ThreeStepWorkflow wf = Create<ThreeStepWorkflow>(THREE_STEPS);
+            host.Script = () =>
+            {
+                host.Raise("OnDialogLoaded");
+                wf.UseB = true;
+                host.Raise("OnOK");
+                host.Raise("OnBack");
+                wf.UseB = false;
+                host.Raise("OnOK");
+                Assert.True(host.PanelOf(wf.C).Active);
+                Assert.Null(host.PanelOf(wf.B));
+
+                host.Raise("OnBack");
+                Assert.True(host.PanelOf(wf.A).Active);
+                host.Raise("OnCancel");
+            };
+
+            Assert.False(host.Run(wf));
+        }
+
+        [Fact]
+        public void ATasksOwnBackEvent_GoesBack()
+        {
+            Host host = new Host();
+            ThreeStepWorkflow wf = Create<ThreeStepWorkflow>(THREE_STEPS);
+            host.Script = () =>
+            {
+                host.Raise("OnDialogLoaded");
+                wf.UseB = true;
+                host.Raise("OnOK");
+                wf.B.Back();
+                Assert.True(host.PanelOf(wf.A).Active);
+                Assert.False(host.PanelOf(wf.B).Active);
+                Assert.False(host.PanelOf(wf.C).Active);
+                host.Raise("OnCancel");
+            };
+
+            Assert.False(host.Run(wf));
+            Assert.Equal(0, wf.B.Actions);
         }
 
         [Fact]

@@ -6,7 +6,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
         /// <summary>
         /// Runs on a thread-pool thread: executes the command, then releases Cancel and
-        /// StartWithUI and closes the progress dialog.
+        /// StartWithUI and has the progress dialog closed on the UI thread.
         /// </summary>
         /// <param name="obj">The progress dialog shown while the command runs.</param>
         private void ExecuteCommand(Object obj)
@@ -23,7 +23,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             finally
             {
-                CloseProgressDialog();
+                Task.SafeInvoker.BeginInvoke(delegate { CloseProgressDialog(); });
             }
         }
     }

@@ -73,6 +73,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             ShowWaitMessageBox(InitMsg, Brimeto.TELMELIX.Resources.SCS900Strings.Btn_Cancel, new CancelCallback(Cancel));
 
+            /// Notify derived class that the command has been started
+            OnStart();
+
             /// Fire off the command to a background thread and pass it the callback
             ThreadPool.QueueUserWorkItem(new WaitCallback(ExecuteCommand), ProgressDialog);            
             ProgressDialog.ShowDialog();

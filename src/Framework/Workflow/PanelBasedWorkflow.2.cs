@@ -284,7 +284,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		}
 
 		/// <summary>
-		///   Back: the current task is left and the visible task before it becomes current again.
+		///   Back, from the dialog or from a task's own back event: the current task is left and the
+		///   visible task before it becomes current again.
 		///   The entry task is never gone back to.
 		/// </summary>
 		private void dlg_OnBack(object sender, EventArgs e) {
@@ -320,7 +321,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		/// <summary>
 		///   A task finished (its OnAction succeeded): the workflow goes on to the task it was sent to,
 		///   or to the first task its links lead to. The panels of a path the links no longer take are
-		///   replaced by those of the new path. The final task accepts the workflow.
+		///   dropped, whether the new path is on screen already or is added. The final task accepts
+		///   the workflow.
 		/// </summary>
 		private void bqy(object sender, EventArgs e) {
 			WorkflowPanelTask finished = sender as WorkflowPanelTask;
@@ -339,9 +341,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 				return;
 			}
 
-			if (!tasks.Contains(next)) {
-				for (int i = tasks.Count - 1; i > tasks.IndexOf(finished); i--)
-					DestroyWorkflowPanel(tasks[i]);
+			int onScreen = tasks.IndexOf(next);
+			for (int i = (onScreen < 0 ? tasks.Count : onScreen) - 1; i > tasks.IndexOf(finished); i--)
+				DestroyWorkflowPanel(tasks[i]);
+			if (onScreen < 0) {
 				List<WorkflowPanelTask> path;
 				GetPendingItems(next, out path);
 				foreach (WorkflowPanelTask task in path) {

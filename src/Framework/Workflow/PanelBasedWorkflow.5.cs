@@ -272,7 +272,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       task.OnOKEvent += HandleUserDefinedSendOkEvent;
       task.OnCancelEvent += HandleSmartKeyEnter;
       task.OnPostedOKEvent += HandleUserDefinedOkEvent;
-      task.OnBackEvent += HandleWFBackEvent;
+      task.OnBackEvent += dlg_OnBack;
       tasks.Add(task);
     }
 
@@ -288,7 +288,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       task.OnOKEvent -= HandleUserDefinedSendOkEvent;
       task.OnCancelEvent -= HandleSmartKeyEnter;
       task.OnPostedOKEvent -= HandleUserDefinedOkEvent;
-      task.OnBackEvent -= HandleWFBackEvent;
+      task.OnBackEvent -= dlg_OnBack;
       tasks.Remove(task);
     }
 
