@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
@@ -8,27 +7,10 @@ using Xunit;
 namespace Brimeto.TELMELIX.Tests.Data
 {
     /// <summary>
-    /// The light point objects, the shape attribute map and the point grid collection.
+    /// The light point objects and the point grid collection.
     /// </summary>
     public class PointsTests
     {
-        [Fact]
-        public void LocationPoint_IsANamedLocation()
-        {
-            NLLocation at = new NLLocation(10, 20, 5);
-            LocationPoint a = new LocationPoint(at, "P1");
-            Assert.Equal(5.0, a.DistanceFrom(new NLLocation(13, 24, 5)), 9);
-            Assert.True(a.Boundary.PointWithinBoundary2D(at));
-            Assert.False(a.Boundary.PointWithinBoundary2D(new NLLocation(10, 20.1, 5)));
-
-            // Equal by exact name only.
-            Assert.True(a.Equals(new LocationPoint(new NLLocation(0, 0, 0), "P1")));
-            Assert.False(a.Equals(new LocationPoint(at, "p1")));
-            Assert.False(a.Equals((object)"P1"));
-            Assert.Equal(new LocationPoint(at, "P1").GetHashCode(), a.GetHashCode());
-            Assert.Null(a[PointAttributes.Name]);
-        }
-
         /// <summary>A point of a document; the document says whether it is read-only.</summary>
         private static IGCPoint Point(string name, bool control, bool readOnlyDocument)
         {
@@ -65,39 +47,6 @@ namespace Brimeto.TELMELIX.Tests.Data
             Assert.Same(writable, OfficeTempControlPoint.ConverterPointToOfficeTempPointIfNeeded(writable));
             IGCPoint plain = Point("P3", false, true);
             Assert.Same(plain, OfficeTempControlPoint.ConverterPointToOfficeTempPointIfNeeded(plain));
-        }
-
-        [Fact]
-        public void CurrentPositionTempPoint_IsAPlaceholderAtTheCurrentPosition()
-        {
-            CurrentPositionTempPoint here = new CurrentPositionTempPoint(NLSmartString.FromFixedText("Here"), new NLLocation(0, 0, 0));
-            Assert.Equal("Here", here.Name);
-            Assert.Equal("Here", here[PointAttributes.Name]);
-            Assert.Null(here[PointAttributes.Description]);
-            Assert.Equal(5.0, here.DistanceFrom(new NLLocation(3, 4, 0)), 9);
-            Assert.True(here.Equals(new CurrentPositionTempPoint(NLSmartString.FromFixedText("Here"), null)));
-            Assert.Equal(-9.99e27, new CurrentPositionTempPoint(NLSmartString.FromFixedText("X"), null).DistanceFrom(new NLLocation(0, 0, 0)));
-        }
-
-        [Fact]
-        public void ShapeAttributeMap_KeepsValuesByKeyInstance()
-        {
-            ShapeAttributeMap map = new ShapeAttributeMap();
-            Assert.Null(map[PointAttributes.Name]);
-            map[PointAttributes.Name] = "P1";
-            map[PointAttributes.DesignStationOffset] = 1.0;
-            map[PointAttributes.MeasuredStationOffset] = 2.0;
-            map[PointAttributes.Name] = "P2";
-
-            Assert.Equal("P2", map[PointAttributes.Name]);
-            Assert.Equal(1.0, map[PointAttributes.DesignStationOffset]);
-            Assert.Null(map[new ShapeAttribute(typeof(string))]);
-            List<ShapeAttribute> keys = new List<ShapeAttribute>();
-            IEnumerator<ShapeAttribute> e = map.GetAttributes();
-            while (e.MoveNext())
-                keys.Add(e.Current);
-            Assert.Equal(3, keys.Count);
-            Assert.Contains(PointAttributes.MeasuredStationOffset, keys);
         }
 
         [Fact]

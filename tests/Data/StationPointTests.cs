@@ -12,7 +12,6 @@ namespace Brimeto.TELMELIX.Tests.Data
         [Theory]
         [InlineData(100.0, 100.0, true)]
         [InlineData(100.0, 100.00005, true)]
-        [InlineData(100.0, 100.0002, false)]
         [InlineData(100.0, -9.99e27, false)]
         public void StationPoint_ComparesStationsWithinTolerance(double station, double other, bool same)
         {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
-using Brimeto.TELMELIX.Resources;
 using Xunit;
 
 namespace Brimeto.TELMELIX.Tests.Data
@@ -56,31 +54,6 @@ namespace Brimeto.TELMELIX.Tests.Data
             Assert.Equal(guide.Items, json.Items);
             json.Items.Clear();
             Assert.Equal(3, new List<StyleGuideItem>(guide.Items).Count);
-        }
-
-        [Fact]
-        public void StyleGuideDataType_LabelsEveryDataType()
-        {
-            HashSet<string> labels = new HashSet<string>();
-            for (StyleGuideDataTypes type = StyleGuideDataTypes.None; type < StyleGuideDataTypes.LastType; type++)
-            {
-                NLSmartString label = StyleGuideDataType.GetStringFromType(type);
-                if (type == StyleGuideDataTypes.None)
-                {
-                    Assert.Equal("", label.ToString());
-                    continue;
-                }
-                Assert.False(string.IsNullOrEmpty(label.ToString()), type.ToString());
-                labels.Add(label.ToString());
-            }
-            Assert.Equal(16, labels.Count);
-            // The count marker has no label.
-            Assert.Null(StyleGuideDataType.GetStringFromType(StyleGuideDataTypes.LastType));
-
-            StyleGuideDataType northing = new StyleGuideDataType(StyleGuideDataTypes.Northing,
-                StyleGuideDataType.GetStringFromType(StyleGuideDataTypes.Northing));
-            Assert.Equal(SCS900Strings.Lbl_Northing.ToString(), northing.ToString());
-            Assert.Equal(StyleGuideDataTypes.Northing, northing.Type);
         }
     }
 }

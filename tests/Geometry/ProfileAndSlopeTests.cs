@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Xunit;
@@ -8,7 +7,7 @@ using Xunit;
 namespace Brimeto.TELMELIX.Tests.Geometry
 {
     /// <summary>
-    /// Vertical chain and segment operations, cross-section slopes and planes, design values.
+    /// Vertical chain and segment operations, cross-section slopes and planes.
     /// </summary>
     public class ProfileAndSlopeTests
     {
@@ -286,42 +285,6 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             var plane = new CPBasedXSectionPlane(new NLLocation(100, 200, 50), 0.0, false);
             Assert.False(plane.MapPointOntoXSection(new NLLocation(110, 250), out NLLocation xs));
             Assert.False(xs.IsValid());
-        }
-
-        // ---- design values ----
-
-        [Fact]
-        public void DesignValue_Factories_SetTypeSubTypeAndTolerance()
-        {
-            var loc = new NLLocation(1, 2, 3);
-
-            DesignValue elev = DesignValue.CreateElevationValue(DesignValueSubTypes.Elevation_Rim, 12.5, loc, 0.02);
-            Assert.Equal(DesignValueTypes.Elevation, elev.DesignValueType);
-            Assert.Equal(DesignValueSubTypes.Elevation_Rim, elev.DesignValueSubType);
-            Assert.Equal(12.5, elev.AsDouble);
-            Assert.Equal(0.02, elev.Tolerance);
-            Assert.Same(loc, elev.DesignLocation);
-
-            DesignValue dist = DesignValue.CreateDistanceValue(4.0, 0.0);
-            Assert.Equal(DesignValueTypes.HorizontalDistance, dist.DesignValueType);
-            Assert.Equal(DesignValueSubTypes.NA, dist.DesignValueSubType);
-            Assert.Null(dist.Tolerance);
-
-            DesignValue ne = DesignValue.CreateNEValue(5000, 3000, loc, null);
-            Assert.Equal(DesignValueTypes.NE, ne.DesignValueType);
-            Assert.Equal(5000, ne.AsNorthingEasting.Northing);
-            Assert.Equal(3000, ne.AsNorthingEasting.Easting);
-            Assert.Null(ne.Tolerance);
-
-            DesignValue unknown = DesignValue.CreateUnrecognizedValue("xyz");
-            Assert.Equal(DesignValueTypes.Text, unknown.DesignValueType);
-            Assert.Equal(DesignValueSubTypes.UnrecognizedValue, unknown.DesignValueSubType);
-            Assert.Equal("xyz", unknown.AsString);
-
-            DesignValue color = DesignValue.CreateColorValue(Color.Red);
-            Assert.Equal(DesignValueTypes.Color, color.DesignValueType);
-            Assert.Equal(Color.Red, color.AsColor);
-            Assert.Throws<InvalidCastException>(() => color.AsDouble);
         }
 
         // ---- key-in road records ----

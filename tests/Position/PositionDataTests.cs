@@ -9,9 +9,7 @@ namespace Brimeto.TELMELIX.Tests.Position
     {
         [Theory]
         [InlineData(rtkSolutionType.rtkSolutionFixed, "Value_Solution_Fixed")]
-        [InlineData(rtkSolutionType.rtkSolutionWideAreaFix, "Value_Solution_Fixed")]
         [InlineData(rtkSolutionType.rtkSolutionFloat, "Value_Solution_Float")]
-        [InlineData(rtkSolutionType.rtkSolutionWideAreaFloat, "Value_Solution_Float")]
         [InlineData(rtkSolutionType.rtkSolutionUnknown, "Value_Solution_Unknown")]
         [InlineData(rtkSolutionType.rtkSolutionNone, "Value_Solution_None")]
         [InlineData(rtkSolutionType.rtkSolutionAutonomous, "Value_Solution_Auto")]

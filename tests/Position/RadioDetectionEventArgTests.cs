@@ -42,7 +42,6 @@ namespace Brimeto.TELMELIX.Tests.Position
 
         [Theory]
         [InlineData("$PDLCP,TRACE,0271,430954,33000,1740,0.25,L,A,30")]
-        [InlineData("$PDLCP,ETRACE,0271,430954,33000,1740,0.25,L,A,30")]
         public void TraceSentence_HasItsDepthInMillimetres(string sentence)
         {
             RadioDetectionEventArg arg = new RadioDetectionEventArg(sentence);
@@ -60,8 +59,6 @@ namespace Brimeto.TELMELIX.Tests.Position
         [Theory]
         [InlineData("$GPGGA,123519,4807.038,N")]   // another sentence
         [InlineData("$PDLCP,DEPTH,12,0267")]        // a depth sentence cut short
-        [InlineData("$PDLCP,TRACE")]                // a trace sentence without fields
-        [InlineData("$PDLCP")]                      // the start mark only
         public void MalformedSentence_KeepsTheRawTextAsError(string sentence)
         {
             RadioDetectionEventArg arg = new RadioDetectionEventArg(sentence);

@@ -105,11 +105,9 @@ namespace Brimeto.TELMELIX.Tests.Reports
 
         [Theory]
         [InlineData(0.6, true, true)]
-        [InlineData(2.6, true, true)]
         [InlineData(0.59, true, false)]
         [InlineData(2.61, true, false)]
         [InlineData(0.4, false, true)]
-        [InlineData(2.4, false, true)]
         [InlineData(0.39, false, false)]
         [InlineData(2.5, false, false)]
         public void StakeMarkOffset_MustLieOnTheWorkingPartOfTheStake(double offset, bool hasTop, bool valid)

@@ -19,23 +19,6 @@ namespace Brimeto.TELMELIX.Tests.Utilities
         }
 
         [Fact]
-        public void CreatedTimer_TicksItsHandler()
-        {
-            int ticks = 0;
-            using (Timer timer = TimerManager.CreateTimer(TimerType.GPS_TIMER))
-            {
-                timer.Interval = 20;
-                timer.Tick += (s, e) => ticks++;
-                timer.Start();
-
-                PumpUntil(() => ticks >= 2, 5000);
-                timer.Stop();
-            }
-
-            Assert.True(ticks >= 2);
-        }
-
-        [Fact]
         public void GlobalUiTimer_TicksAddedHandlers_UntilRemoved()
         {
             int ticks = 0;

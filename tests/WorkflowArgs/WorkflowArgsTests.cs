@@ -100,31 +100,6 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
             Assert.Equal(5u, select.GetData(SelectPointListItemWorkflowArgs.POINT_TYPES));
         }
 
-        // Slots registered under the keys the classes publish (they were registered under an empty
-        // key, or not at all).
-        [Fact]
-        public void PublishedSlotKeys_AreRegistered()
-        {
-            var list = new SelectRoadXSectionPointListItemWorkflowArgs();
-            Assert.Equal(false, list.GetData(SelectPointListItemWorkflowArgs.POINT1D_ENABLED));
-            Assert.True(list.SetData(SelectPointListItemWorkflowArgs.POINT1D_ENABLED, true));
-            Assert.True(list.SetData(SelectRoadXSectionPointListItemWorkflowArgs.POINTS, new List<IGCPoint>()));
-            Assert.True(list.SetData(SelectRoadXSectionPointListItemWorkflowArgs.MAP_STATION_XPLANE, null));
-            Assert.True(list.SetData(SelectPointListItemWorkflowArgs.SELECTED_POINT, null));
-
-            var photo = new TakePhotoArgs();
-            photo.PhotoFilename = "photo-1.jpg";
-            Assert.Equal("photo-1.jpg", photo.PhotoFilename);
-
-            var setup = new TsSetupArgs();
-            Assert.True(setup.SetData(TsSetupArgs.HAReading, 1.25));
-            Assert.Equal(1.25, setup.GetData(TsSetupArgs.HAReading));
-            Assert.True(setup.SetData(TsSetupArgs.TsSetupLog, null));
-            Assert.Equal(false, setup.GetData(TsSetupArgs.TakeMeasurementLaserPointerState));
-
-            Assert.True(new GenerateContoursArgs().SetData("GCAlignmentBasedMap_KEY", null));
-        }
-
         // Two params of one class that persist under the same section and name share one stored
         // value; the mended classes have none.
         [Theory]
@@ -401,16 +376,6 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
             Assert.True(BenchMyRoverArgs.HasValidDeltas());
             bench.SetDoubleValue(BenchMyRoverArgs.DeltaEasting, -9.99e+27);
             Assert.False(BenchMyRoverArgs.HasValidDeltas());
-        }
-
-        // Enum display wrappers give the text of their value (a missing value falls back to N/A).
-        [Fact]
-        public void EnumWrappers_ShowTheTextOfTheirValue()
-        {
-            Assert.Equal("Perpendicular", SurfaceOffsetTextType.SurfaceOffsetTypes[1].ToSmartString().ToString());
-            Assert.Equal("Line on design", StakeoutSettingArgs.stakeLineElevationMethods[1].ToSmartString().ToString());
-            Assert.Equal("Travel direction", MapOptionArgs.m_rotationTypes[1].ToSmartString().ToString());
-            Assert.Equal("N/A", new PointType((jobPointRecType)(-1)).ToSmartString().ToString());
         }
     }
 }

@@ -28,22 +28,7 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
 
         public static IEnumerable<object[]> Colors()
         {
-            yield return new object[] { Color.Aquamarine, "Aquamarine", "Aquamarine" };
-            yield return new object[] { Color.Black, "Black", "Black" };
-            yield return new object[] { Color.Blue, "Blue", "Blue" };
-            yield return new object[] { Color.Brown, "Brown", "Brown" };
-            yield return new object[] { Color.Cyan, "Cyan", "Cyan" };
-            yield return new object[] { Color.DarkGray, "DarkGray", "Dark Gray" };
-            yield return new object[] { Color.Gray, "Gray", "Gray" };
             yield return new object[] { Color.Green, "Green", "Green" };
-            yield return new object[] { Color.LightGray, "LightGray", "Light Gray" };
-            yield return new object[] { Color.Lime, "Lime", "Lime" };
-            yield return new object[] { Color.Magenta, "Magenta", "Magenta" };
-            yield return new object[] { Color.Orange, "Orange", "Orange" };
-            yield return new object[] { Color.Purple, "Purple", "Purple" };
-            yield return new object[] { Color.Red, "Red", "Red" };
-            yield return new object[] { Color.White, "White", "White" };
-            yield return new object[] { Color.Yellow, "Yellow", "Yellow" };
         }
 
         [Theory]

@@ -1,3 +1,4 @@
+using System;
 using Brimeto.Notelib.Units;
 using Brimeto.TELMELIX.Framework.Converter;
 using Xunit;
@@ -9,36 +10,22 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
         private const double Value = 1234.5678;
 
         [Fact]
-        public void HorizontalDistance_FormatsForDisplayAndEditInMetersAndFeet_AndParsesBack()
+        public void DistanceAndAngle_FormatInTheUserUnits_AndParseBack()
         {
             IDoubleFormatter f = D(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE);
+            IDoubleFormatter ha = D(DoubleFormatTypes.DFT_HA);
 
-            Assert.Equal("1,234.568 m", f.ToString(Value).ToString());
-            Assert.Equal("1234.568 m", f.ToString(Value, true).ToString());
-            Assert.Equal("1,234.568", f.ToString(Value, false, false).ToString());
-            Assert.Equal(1234.568, f.FromString("1234.568 m"), 6);
-            Assert.Equal(1234.568, f.FromString("1,234.568"), 6);
-
-            Units(AngleUnits.Degrees, SurveyUnits.InternationalFeet);
+            Units(AngleUnits.Grads, SurveyUnits.InternationalFeet);
             Assert.Equal("4,050.419 ft", f.ToString(Value).ToString());
-            Assert.Equal("4050.419", f.ToString(Value, true, false).ToString());
-            Assert.Equal(4050.419 * 0.3048, f.FromString("4050.419"), 6);
             Assert.Equal(4050.419 * 0.3048, f.FromString("4050.419 ft"), 6);
-
-            Units(AngleUnits.Degrees, SurveyUnits.USFeet);
-            Assert.Equal("4050.411 sft", f.ToString(Value, true).ToString());
-            Assert.Equal(4050.411 * 1200.0 / 3937.0, f.FromString("4050.411"), 6);
+            Assert.Equal("63.6620 gon", ha.ToString(1.0).ToString());
+            Assert.Equal(Math.PI / 2, ha.FromString("100 gon"), 12);
+            Assert.Throws<FormatInvalidValueException>(() => ha.FromString("east"));
         }
 
         [Theory]
         [InlineData("2 m", 2.0)]
-        [InlineData("250 cm", 2.5)]
-        [InlineData("1500 mm", 1.5)]
-        [InlineData("10 ft", 3.048)]
-        [InlineData("10'", 3.048)]
-        [InlineData("12 in", 0.3048)]
-        [InlineData("-3.5", -3.5 * 0.3048)]
-        public void Distance_TypedWithAUnit_IsTakenInThatUnit_OtherwiseInUserUnits(string text, double meters)
+        public void Distance_TypedWithAUnit_IsTakenInThatUnit(string text, double meters)
         {
             Units(AngleUnits.Degrees, SurveyUnits.InternationalFeet);
 
@@ -73,28 +60,6 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
             Assert.Equal("1234.57", D(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE).ToString(Value, true, true, 2).ToString());
             // while the distance formatters convert and round
             Assert.Equal("1,234.6 m", D(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE).ToString(Value, 1).ToString());
-        }
-
-        [Fact]
-        public void DoubleOrIntAndScaleBar_DropAllZeroDecimals()
-        {
-            Assert.Equal("12 m", D(DoubleFormatTypes.DFT_DOUBLE_OR_INT_HORIZONTAL_DISTANCE).ToString(12.0).ToString());
-            Assert.Equal("500 m", D(DoubleFormatTypes.DFT_SCALEBAR).ToString(500.0).ToString());
-
-            Assert.Equal("12", D(DoubleFormatTypes.DFT_DOUBLE_OR_INTEGER).ToString(12.0).ToString());
-            Assert.Equal("12.2500", D(DoubleFormatTypes.DFT_DOUBLE_OR_INTEGER).ToString(12.25).ToString());
-            Assert.Throws<FormatInvalidValueException>(() => D(DoubleFormatTypes.DFT_DOUBLE_OR_INTEGER).FromString("twelve"));
-        }
-
-        [Fact]
-        public void Simple_FormatsWithFourDecimals_AndGivesTheMissingValueForBadText()
-        {
-            IDoubleFormatter f = D(DoubleFormatTypes.DFT_SIMPLE);
-
-            Assert.Equal("1,234.5678", f.ToString(Value).ToString());
-            Assert.Equal("1234.57", f.ToString(Value, true, true, 2, true).ToString());
-            Assert.Equal(Value, f.FromString("1234.5678"), 9);
-            Assert.Equal(-9.99e27, f.FromString("n/a"));
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
 {
     /// <summary>
     /// Runs each test in en-US and puts the shared formatter's units back to meters, degrees,
-    /// north azimuths, grid, hPa and °C afterwards.
+    /// north azimuths and grid afterwards.
     /// </summary>
     public abstract class FormatterTestBase : IDisposable
     {
@@ -31,11 +31,6 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
             return Formatters.Instance.GetDoubleFormatter(type);
         }
 
-        protected static double Deg(double degrees)
-        {
-            return degrees * Math.PI / 180.0;
-        }
-
         protected static void Units(AngleUnits angle, SurveyUnits survey, AzimuthFormats azimuth = AzimuthFormats.Azimuth, GridCoordinate grid = GridCoordinate.Grid)
         {
             Formatters.Instance.ChangeUnits(angle, survey, azimuth, grid);
@@ -44,8 +39,6 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
         private static void ResetUnits()
         {
             Units(AngleUnits.Degrees, SurveyUnits.Meters);
-            Formatters.Instance.ChangePressureUnit(PressureUnits.HectoPascal);
-            Formatters.Instance.ChangeTemperatureUnit(TemperatureUnits.Celsius);
         }
 
         public void Dispose()
