@@ -81,6 +81,35 @@ namespace Brimeto.TELMELIX.Tests.Settings
         }
 
         [Fact]
+        public void SwitchingProject_MovesAllSiteReadsAndWritesToTheNewProjectsFile()
+        {
+            string original = TestProject.EnsureProjectPath();
+            ISettings store = AllSiteSettings.Instance;
+            string section = TestProject.NewName("J3-");
+            try
+            {
+                Assert.True(store.WriteSetting("Old", section, 1));
+                AllSiteSettings.ProjectPath = TestProject.NewTempFolder("J3");
+                Assert.True(store.WriteSetting("New", section, 2));
+
+                int old = 0;
+                Assert.False(store.ReadSetting("Old", section, ref old));
+                using (SettingsReader reader = new SettingsReader(AllSiteSettings.Instance.Filename, AllSiteSettings.Instance.FilePath))
+                {
+                    Assert.Equal("New", reader.GetSettingsForSection(section).Single().Key);
+                }
+                using (SettingsReader reader = new SettingsReader(original + NLSettings.ExtensionWithPeriod, original))
+                {
+                    Assert.Equal("Old", reader.GetSettingsForSection(section).Single().Key);
+                }
+            }
+            finally
+            {
+                AllSiteSettings.ProjectPath = original;
+            }
+        }
+
+        [Fact]
         public void SettingsReader_OnAFileThatIsNotASettingsFile_ReadsNothingAndLeavesTheFileAlone()
         {
             string folder = TestProject.NewTempFolder("bad");

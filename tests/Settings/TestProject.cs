@@ -21,9 +21,6 @@ namespace Brimeto.TELMELIX.Tests.Settings
                 if (!s_isSet)
                 {
                     AllSiteSettings.ProjectPath = NewTempFolder("project");
-                    // AllSiteSettings loads its file once; a store that was loaded before now reads
-                    // and writes the new project's file.
-                    AllSiteSettings.Instance.Initialize();
                     s_isSet = true;
                 }
                 return AllSiteSettings.ProjectPath;

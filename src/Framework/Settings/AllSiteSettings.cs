@@ -97,6 +97,7 @@ namespace Brimeto.TELMELIX.Framework.Settings
           if (!bExists)
             File.Create(sPath + ExtensionWithPeriod).Dispose();
 
+          Instance.Uninitalize();
           projectPath = sPath;
           if (ProjectPathChanged == null)
           {//required check for unit testing only
