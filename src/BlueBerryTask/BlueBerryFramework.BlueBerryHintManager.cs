@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.BlueBerryTask;
 
 namespace Brimeto.TELMELIX.BlueBerryTask
 {

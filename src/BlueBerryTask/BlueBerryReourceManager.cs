@@ -1,5 +1,6 @@
 namespace Brimeto.TELMELIX.BlueBerryTask
 {
+    using System;
     using System.Collections.Generic;
 
     /// <summary>

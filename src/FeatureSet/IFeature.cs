@@ -1,8 +1,18 @@
 using System;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Application;
+using Brimeto.TELMELIX.Framework.Base;
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Messaging;
+using Brimeto.TELMELIX.Framework.Position;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Framework.Utilities;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.WorkflowArgs;
+using Brimeto.TELMELIX.Resources.Strings;
+using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.FeatureSet
 {

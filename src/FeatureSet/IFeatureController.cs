@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Application;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Messaging;

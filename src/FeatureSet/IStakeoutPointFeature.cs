@@ -1,4 +1,5 @@
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Model;
 
 namespace Brimeto.TELMELIX.FeatureSet
 {

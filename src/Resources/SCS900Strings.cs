@@ -43,6 +43,7 @@ namespace Brimeto.TELMELIX.Resources
         public static NLSmartString Color_Red { get { return NLSmartString.FromFixedText("Red"); } }
         public static NLSmartString Color_White { get { return NLSmartString.FromFixedText("White"); } }
         public static NLSmartString Color_Yellow { get { return NLSmartString.FromFixedText("Yellow"); } }
+        public static NLSmartString Err_WorkflowNotLicensed { get { return NLSmartString.FromFixedText("This workflow is not licensed."); } }
         public static NLSmartString Item_All_FXL { get { return NLSmartString.FromFixedText("All"); } }
         public static NLSmartString Item_CameraPropertyAuto { get { return NLSmartString.FromFixedText("Auto"); } }
         public static NLSmartString Item_CameraWbCloudy { get { return NLSmartString.FromFixedText("Cloudy"); } }

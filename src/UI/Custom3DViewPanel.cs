@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Application;

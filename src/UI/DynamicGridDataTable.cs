@@ -1,5 +1,8 @@
+using System;
+using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Resources;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Utilities;
+using Brimeto.TELMELIX.Resources;
 namespace Brimeto.TELMELIX.UI
 {
   public class EmulatedCamera : IDisposable, IGCCamera

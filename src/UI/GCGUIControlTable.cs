@@ -1,5 +1,6 @@
 namespace Brimeto.TELMELIX.UI
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -1,4 +1,6 @@
+using System;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Resources.Strings;
 
 
 

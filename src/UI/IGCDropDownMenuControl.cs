@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,4 +1,6 @@
+using System.Data;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Testing.API;
 
 
 namespace Brimeto.TELMELIX.UI

@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,6 +1,7 @@
 using System;
 using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {    

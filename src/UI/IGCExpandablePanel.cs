@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Testing.API;
 using System;
 using Brimeto.Notelib;
 

@@ -1,3 +1,4 @@
+using System;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Testing.API;
 namespace Brimeto.TELMELIX.UI

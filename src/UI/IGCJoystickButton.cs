@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Testing.API;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.FeatureSet;
 

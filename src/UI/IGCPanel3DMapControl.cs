@@ -1,4 +1,7 @@
+using System.Windows.Forms;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Framework.Map;
+using Brimeto.TELMELIX.Testing.API;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.Notelib;
 

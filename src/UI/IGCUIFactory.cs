@@ -1,14 +1,19 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
+using System.Linq;
 
 using Brimeto.Notelib;
 
+using Brimeto.TELMELIX.Resources.Strings;
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Application;
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
+using Brimeto.TELMELIX.Testing.API;
 
 namespace Brimeto.TELMELIX.UI
 {

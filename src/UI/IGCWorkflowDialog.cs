@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 using Brimeto.Notelib;
 
+using Brimeto.TELMELIX.Framework;
+using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Testing.API;
 using Brimeto.TELMELIX.Framework.Workflow;
 

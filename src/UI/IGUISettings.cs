@@ -4,6 +4,7 @@ using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Application;
 
 namespace Brimeto.TELMELIX.UI
 {

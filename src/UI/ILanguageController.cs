@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Resources.Strings;
 
+using Brimeto.TELMELIX.Framework;
 
 namespace Brimeto.TELMELIX.UI
 {

@@ -1,5 +1,7 @@
 using System;
+using System.Windows.Forms;
 
+using Brimeto.Notelib;
 
 using Brimeto.TELMELIX.Testing.API;
 

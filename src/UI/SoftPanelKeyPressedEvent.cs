@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Framework.Position;
 
 namespace Brimeto.TELMELIX.UI
 {

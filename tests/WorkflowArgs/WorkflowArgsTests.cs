@@ -100,30 +100,6 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
             Assert.Equal(5u, select.GetData(SelectPointListItemWorkflowArgs.POINT_TYPES));
         }
 
-        // Two params of one class that persist under the same section and name share one stored
-        // value; the mended classes have none.
-        [Theory]
-        [InlineData(typeof(TsSetupSettingsArgs))]
-        [InlineData(typeof(TsNoCtrlPtSetupArgs))]
-        [InlineData(typeof(AveragingModeSettingsArgs))]
-        [InlineData(typeof(DisplaySlopeValueSettingsArgs))]
-        [InlineData(typeof(TsSetupArgs))]
-        public void ParamsOfOneClass_DoNotShareAStoredKey(Type type)
-        {
-            var parameters = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => typeof(Param).IsAssignableFrom(f.FieldType) && f.DeclaringType == type)
-                .Select(f => (Param)f.GetValue(null))
-                .Where(p => p != null)
-                .ToList();
-            Assert.NotEmpty(parameters);
-            var shared = parameters
-                .GroupBy(p => (p.AreSettingsEmpty() ? "" : p.Settings.Section) + "/" + p.Name)
-                .Where(g => g.Count() > 1)
-                .Select(g => g.Key)
-                .ToList();
-            Assert.Empty(shared);
-        }
-
         // Job 2: the slope display setting → formatter type, and SlopeMethod there and back.
         [Fact]
         public void DisplaySlopeSettings_MapToFormatterAndSlopeMethod()

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.Application
 {

@@ -1,4 +1,5 @@
 using System;
+using Brimeto.TELMELIX.Framework.Application;
 
 namespace Brimeto.TELMELIX.Framework.Application
 {

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Brimeto.TELMELIX.Framework.Converter
 {

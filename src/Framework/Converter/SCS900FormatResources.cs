@@ -1,7 +1,10 @@
 using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
+using Brimeto.TELMELIX.Constants;
 using Brimeto.TELMELIX.Resources;
+using System;
 using System.Globalization;
+using System.Linq;
 
 namespace Brimeto.TELMELIX.Framework.Converter
 {

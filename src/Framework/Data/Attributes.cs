@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using Brimeto.TELMELIX.Data;
+using Brimeto.TELMELIX.Data.JobData;
+using Brimeto.TELMELIX.Resources;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Position;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

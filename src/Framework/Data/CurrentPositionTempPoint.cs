@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

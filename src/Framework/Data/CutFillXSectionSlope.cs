@@ -1,5 +1,7 @@
 namespace Brimeto.TELMELIX.Framework.Data
 {
+	using System;
+
 	using Brimeto.Notelib;
 
 	/// <summary>

@@ -1,6 +1,8 @@
 using System.Drawing;
 using Brimeto.Notelib;
 
+using Brimeto.TELMELIX.Resources.Strings;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	///<summary>

@@ -1,3 +1,4 @@
+using System;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data

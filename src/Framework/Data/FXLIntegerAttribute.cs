@@ -1,3 +1,6 @@
+using System;
+using Brimeto.Notelib;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

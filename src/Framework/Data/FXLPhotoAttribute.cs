@@ -1,3 +1,5 @@
+using System;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	public class FXLPhotoAttribute : FXLFileAttribute

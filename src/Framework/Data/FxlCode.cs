@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Xml;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,5 +1,6 @@
 #region System Using Directives
 
+using System;
 using System.Linq;
 using System.Collections.Generic;
 #endregion

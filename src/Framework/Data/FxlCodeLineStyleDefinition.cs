@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
     //! \class FXLFILE_CODE_LINESTYLE_DEFINITION

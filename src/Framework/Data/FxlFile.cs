@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml;
+using System.Windows.Forms;
 
 using Brimeto.TELMELIX.Framework.Data.Serialization;
 

@@ -1,5 +1,6 @@
 using System;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
 using Brimeto.TELMELIX.UI;
 

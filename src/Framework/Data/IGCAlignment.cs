@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Map;
+using Brimeto.TELMELIX.Framework.Model;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

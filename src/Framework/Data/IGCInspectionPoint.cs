@@ -1,4 +1,5 @@
 using System;
+using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 using Brimeto.TELMELIX.Data.JobData.IssueReports;
 using Brimeto.TELMELIX.Framework.Services;

@@ -1,3 +1,4 @@
+using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,3 +1,5 @@
+using System.Drawing;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

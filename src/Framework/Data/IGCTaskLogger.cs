@@ -1,4 +1,5 @@
 using System;
+using Brimeto.TELMELIX.UI;
 using Brimeto.Notelib;
 using Brimeto.Notelib.Units;
 

@@ -1,4 +1,6 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

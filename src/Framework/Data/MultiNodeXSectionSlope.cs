@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using Brimeto.TELMELIX.Testing.API;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 
+using Brimeto.TELMELIX.Data;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Data

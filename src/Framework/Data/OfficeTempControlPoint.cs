@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

@@ -1,4 +1,6 @@
 using System;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Resources;
 
 #pragma warning disable 1591
 

@@ -1,4 +1,5 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

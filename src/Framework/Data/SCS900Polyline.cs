@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Resources;
+using Brimeto.TELMELIX.Framework.Utilities;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

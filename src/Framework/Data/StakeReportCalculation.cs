@@ -1,5 +1,6 @@
 using System;
 using Brimeto.Notelib;
+using System.Windows.Forms;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.WorkflowArgs;
 

@@ -1,3 +1,6 @@
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Resources;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

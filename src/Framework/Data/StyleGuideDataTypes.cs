@@ -1,3 +1,6 @@
+using System.Xml.Serialization;
+
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

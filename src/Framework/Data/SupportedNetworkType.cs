@@ -1,3 +1,6 @@
+using System;
+
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
 	/// <summary>

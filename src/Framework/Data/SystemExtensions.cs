@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
     public class ColorHelper
@@ -74,6 +77,9 @@ namespace Brimeto.TELMELIX.Framework.Data
 }
 namespace Brimeto.TELMELIX.Framework.Data
 {
+    using System;
+    using System.Collections.Generic;
+
     public class Tuple<T1>
     {
         public Tuple(T1 item1)
@@ -144,6 +150,8 @@ internal class BooleanEventArgs : System.EventArgs
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
     using Brimeto.TELMELIX.UI;
 
     /// <summary>
@@ -197,6 +205,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 }
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
+    using System;
     using System.Collections.Generic;
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Data
 {

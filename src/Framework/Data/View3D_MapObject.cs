@@ -1,3 +1,5 @@
+using Brimeto.Notelib;
+
 namespace Brimeto.TELMELIX.Framework.Data
 {
     public class View3D_MapObject

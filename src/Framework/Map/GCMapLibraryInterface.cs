@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections;
 using System.Drawing;
+using System.Windows.Forms;
 using Brimeto.Notelib;
 
 

@@ -1,3 +1,6 @@
+using Brimeto.Notelib;
+using System.Drawing;
+
 namespace Brimeto.TELMELIX.Framework.Map
 {
     public class MapCustomPoint : MapPoint, IMapObject, IMapCustomObject

@@ -1,3 +1,5 @@
+using Brimeto.Notelib;
+
 namespace Brimeto.TELMELIX.Framework.Map
 {
 	/// <summary>

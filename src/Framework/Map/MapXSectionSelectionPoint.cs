@@ -1,5 +1,6 @@
 using System.Drawing;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.Map
 {

@@ -1,6 +1,8 @@
 using System;
 
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Resources;
 
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;

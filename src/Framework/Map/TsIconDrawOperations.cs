@@ -2,6 +2,7 @@
 using System.Drawing;
 
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.UI;
 #endregion
 
 namespace Brimeto.TELMELIX.Framework.Map

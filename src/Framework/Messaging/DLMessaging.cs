@@ -1,6 +1,7 @@
 using Brimeto.TELMELIX.Framework.Map;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.FeatureSet;
 
 namespace Brimeto.TELMELIX.Framework.Messaging
 {

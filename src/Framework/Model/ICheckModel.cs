@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 

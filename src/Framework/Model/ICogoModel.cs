@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.Model

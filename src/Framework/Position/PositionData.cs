@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Constants;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Position
 {

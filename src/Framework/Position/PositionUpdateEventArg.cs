@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Messaging;
 

@@ -1,3 +1,7 @@
+using System;
+using Brimeto.TELMELIX.Resources;
+using Brimeto.Notelib;
+
 namespace Brimeto.TELMELIX.Framework.Position
 {
     public class gpsRtkStatusData

@@ -1,4 +1,7 @@
+using System.Data;
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Constants;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Settings
 {

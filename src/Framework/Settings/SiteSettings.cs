@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using Brimeto.TELMELIX.Framework.Workflow;
 

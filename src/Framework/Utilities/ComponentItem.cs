@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
 using System.IO;
+using Microsoft.Win32;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Resources;
 

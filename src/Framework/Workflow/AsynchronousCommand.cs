@@ -1,8 +1,13 @@
 using System;
+using System.Linq;
 using System.Threading;
 
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Workflow;
 
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework;
+using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.UI;
 
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.FeatureSet;
+using Brimeto.TELMELIX.Framework;
+using Brimeto.TELMELIX.Framework.Settings;
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     public class BaseWorkflowArgs : IWorkflowArgs

@@ -1,4 +1,5 @@
 using System;
+using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {

@@ -1,3 +1,4 @@
+using Brimeto.Notelib;
 using System;
 using System.Collections.Generic;
 

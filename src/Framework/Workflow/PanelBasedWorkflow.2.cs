@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Brimeto.TELMELIX;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Resources;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.UI;

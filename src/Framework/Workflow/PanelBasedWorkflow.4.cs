@@ -1,6 +1,7 @@
 #region Using Directives
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Utilities;
@@ -200,8 +201,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// </summary>
     public bool Execute()
     {
-      // The licensing check comes first so an unlicensed workflow is never pushed onto the
-      // WorkflowManager stack.
+      // The licensing check comes first so the WorkflowManager never holds a snapshot of an
+      // unlicensed workflow's involved params.
       bool bOK = WorkflowManager.Instance.CheckIndexLicensingAndInformUser((BaseWorkflowArgs)Args, m_UIFactory);
       if (false == bOK)
       {
@@ -211,8 +212,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
       // Both flags are reset on each run so state from a previous execution does not carry over.
       bnk = false;
       bnl = false;
-      // The workflow is pushed before OnInit; if OnInit or GetPendingItems fails, false is returned
-      // and this method does not pop it.
+      // The WorkflowManager takes a snapshot of the involved params before OnInit; if OnInit or
+      // GetPendingItems fails, false is returned and this method does not drop the snapshot.
       WorkflowManager.Instance.AddAllInvolvedParams(this);
       if (OnInit() == false)
       {

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Framework;
+using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow

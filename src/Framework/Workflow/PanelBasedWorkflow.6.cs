@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Resources;
+using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Brimeto.TELMELIX.UI;
 using Brimeto.TELMELIX.Framework.Utilities;

@@ -1,3 +1,6 @@
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.UI;
+
 namespace Brimeto.TELMELIX.Framework.Workflow
 {
     /// <summary>

@@ -1,9 +1,14 @@
 using System;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 
+using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.UI;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
 {

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Resources;

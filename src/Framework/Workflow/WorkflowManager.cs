@@ -4,6 +4,7 @@ using System.Linq;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Application;
 using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.UI;
 
 namespace Brimeto.TELMELIX.Framework.Workflow
@@ -441,7 +442,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             if (uiFactory != null)
             {
-                uiFactory.ShowMessageBox(NLSmartString.FromFixedText("This workflow is not licensed."), MessageBoxType.Error);
+                uiFactory.ShowMessageBox(SCS900Strings.Err_WorkflowNotLicensed, MessageBoxType.Error);
             }
             return false;
         }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
-using static Brimeto.TELMELIX.Framework.Data.Logs;
 using Brimeto.TELMELIX.Framework.Utilities;
 using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.UI;
@@ -225,7 +224,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 		{
 			get
 			{
-				return (Pbw == null ? new EmptyLogger() : Pbw.Logger);
+				return (Pbw == null ? new Logs.EmptyLogger() : Pbw.Logger);
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

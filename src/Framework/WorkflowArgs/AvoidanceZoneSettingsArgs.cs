@@ -1,3 +1,4 @@
+using System;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -3,6 +3,7 @@ using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;
+using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

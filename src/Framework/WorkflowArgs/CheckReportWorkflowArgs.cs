@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;

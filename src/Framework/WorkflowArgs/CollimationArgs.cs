@@ -1,5 +1,8 @@
 #region Namespaces
+using Microsoft.Win32;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Resources;
+using Brimeto.Notelib;
 #endregion Namespaces
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

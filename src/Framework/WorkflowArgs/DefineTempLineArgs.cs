@@ -1,4 +1,5 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Resources;
 using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -1,4 +1,6 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,4 +1,8 @@
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
+using System.Windows.Forms;
+using Brimeto.TELMELIX.UI;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

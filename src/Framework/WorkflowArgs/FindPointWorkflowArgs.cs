@@ -1,4 +1,7 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using System.Xml.Serialization;
+using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

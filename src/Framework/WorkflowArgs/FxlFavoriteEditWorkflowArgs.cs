@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Settings;
+using Brimeto.TELMELIX.Resources;
 using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -2,6 +2,7 @@ using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Model;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,5 +1,6 @@
 #region
 
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 #endregion

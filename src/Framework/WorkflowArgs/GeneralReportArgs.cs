@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Forms;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;

@@ -1,5 +1,9 @@
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Map;
+using Brimeto.TELMELIX.Data;
+using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.UI;
+using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

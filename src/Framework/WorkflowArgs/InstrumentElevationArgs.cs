@@ -1,5 +1,7 @@
 using System;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Resources.Strings;
+using Brimeto.Notelib;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

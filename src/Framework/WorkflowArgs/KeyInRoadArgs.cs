@@ -1,4 +1,5 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Settings;

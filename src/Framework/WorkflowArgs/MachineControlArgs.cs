@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Position;
 using Brimeto.TELMELIX.Framework.Workflow;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

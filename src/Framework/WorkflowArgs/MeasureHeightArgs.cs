@@ -1,4 +1,5 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 

@@ -1,5 +1,7 @@
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Resources;
+using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,6 +1,7 @@
 using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Utilities;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 #endregion

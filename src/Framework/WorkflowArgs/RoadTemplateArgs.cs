@@ -1,5 +1,7 @@
 using Brimeto.TELMELIX.Framework.Data;
+using Brimeto.TELMELIX.Framework.Model;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Settings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,4 +1,6 @@
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Resources;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,4 +1,6 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,5 +1,6 @@
 #region Namespaces
 using System.Collections.Generic;
+using Brimeto.TELMELIX.Framework.Workflow;
 #endregion
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Resources.Strings;
 
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

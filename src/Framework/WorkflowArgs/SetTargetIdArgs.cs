@@ -1,6 +1,7 @@
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
     using Brimeto.TELMELIX.Framework.Workflow;
+    using Brimeto.TELMELIX.Resources.Strings;
 
     public class SetTargetIdArgs : BaseWorkflowArgs
     {

@@ -1,4 +1,5 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Model;
 using Brimeto.TELMELIX.Framework.Settings;

@@ -1,6 +1,8 @@
 using Brimeto.Notelib;
+using Brimeto.TELMELIX.Framework.Converter;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Model;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs

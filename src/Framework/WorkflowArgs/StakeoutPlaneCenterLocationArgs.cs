@@ -1,6 +1,7 @@
 #region
 
 using Brimeto.TELMELIX.Framework.Converter;
+using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 #endregion

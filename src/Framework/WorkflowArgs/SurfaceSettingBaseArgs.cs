@@ -5,6 +5,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     using Brimeto.TELMELIX.Framework.Converter;
     using Brimeto.TELMELIX.Framework.Position;
     using Brimeto.TELMELIX.Resources;
+    using Brimeto.Notelib;
 
     /// <summary>
     /// This class serves as the base class for Surface Free Traverse Points and the MachineMeasurement workflow args classes. 

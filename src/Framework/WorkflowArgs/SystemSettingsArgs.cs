@@ -4,6 +4,8 @@ using Brimeto.TELMELIX.Framework.Utilities;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 using FA = Brimeto.TELMELIX.Resources.Strings.FieldAssist;
+using Brimeto.TELMELIX.Framework.Configuration;
+using Brimeto.TELMELIX.Resources.Strings;
 
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {

@@ -1,3 +1,4 @@
+using System;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Settings;
 using Brimeto.TELMELIX.Framework.Workflow;

@@ -1,3 +1,4 @@
+using System;
 using Brimeto.TELMELIX.Framework.Workflow;
 using Brimeto.TELMELIX.Framework.Settings;
 

@@ -1,4 +1,5 @@
 using Brimeto.TELMELIX.Framework.Workflow;
+using Brimeto.TELMELIX.Framework.Converter;
 namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 {
 

@@ -1,3 +1,4 @@
+using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Workflow;
 
 using Brimeto.Notelib;
