@@ -19,6 +19,15 @@ namespace Brimeto.TELMELIX.Framework.Data
         private readonly NLLocation _location;
 
         /// <summary>
+        /// A placeholder point with the given name at the given location
+        /// </summary>
+        public CurrentPositionTempPoint(NLSmartString name, NLLocation location)
+        {
+            _name = name;
+            _location = location;
+        }
+
+        /// <summary>
         /// Get point name
         /// </summary>
         /// <returns></returns>
