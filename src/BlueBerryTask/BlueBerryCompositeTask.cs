@@ -51,24 +51,29 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         /// <summary>
         /// Add, insert and remove calls made while this runs are queued and applied by
         /// SummarizeTasks. The counter allows nested enumerations: changes are applied only when
-        /// the outermost one has run to its end.
+        /// the outermost one has ended, early or not.
         /// </summary>
         public IEnumerable<IBlueBerryTask> GetTasks()
         {
             CounterOnEnumerateTasks++;
 
-            foreach (var task in Tasks.Select(a => a.Target as IBlueBerryTask).Where(a => a != null))
+            try
             {
-                yield return task;
+                foreach (var task in Tasks.Select(a => a.Target as IBlueBerryTask).Where(a => a != null))
+                {
+                    yield return task;
+                }
             }
-
-            CounterOnEnumerateTasks--;
-
-            // Applying queued changes here, after the loop, keeps the list unchanged while any
-            // enumerator is reading it.
-            if (CounterOnEnumerateTasks == 0)
+            finally
             {
-                SummarizeTasks();
+                CounterOnEnumerateTasks--;
+
+                // Applying queued changes here, after the loop, keeps the list unchanged while any
+                // enumerator is reading it.
+                if (CounterOnEnumerateTasks == 0)
+                {
+                    SummarizeTasks();
+                }
             }
         }
 
@@ -512,11 +517,14 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 return;
             }
 
-            foreach (var task in Tasks.Select(a => a.Target as IBlueBerryTask).Where(a => a != null))
+            if (isDisposing)
             {
-                BlueBerryReourceManager.GetInstance().UnLockTaskResources(task);
-                BlueBerryHintManager.GetInstance().UnregisterTask(task);
-                task.Dispose();
+                foreach (var task in Tasks.Select(a => a.Target as IBlueBerryTask).Where(a => a != null))
+                {
+                    BlueBerryReourceManager.GetInstance().UnLockTaskResources(task);
+                    BlueBerryHintManager.GetInstance().UnregisterTask(task);
+                    task.Dispose();
+                }
             }
             Tasks.Clear();
             // The composite releases its own registrations after those of its children.

@@ -413,6 +413,11 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
                 }
             }
             Assert.Equal(new IBlueBerryTask[] { a, c }, new List<IBlueBerryTask>(composite.GetTasks()).ToArray());
+            // an enumeration that ends early leaves no later change queued
+            foreach (IBlueBerryTask t in composite.GetTasks())
+                break;
+            composite.RemoveTask(c);
+            Assert.Equal(new IBlueBerryTask[] { a }, new List<IBlueBerryTask>(composite.GetTasks()).ToArray());
 
             // a sequence cancelled during its loop step reports idle, so FinishNow of its composite ends
             CountingLoop endless = new CountingLoop { Target = int.MaxValue };
