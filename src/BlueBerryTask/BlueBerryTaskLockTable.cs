@@ -125,6 +125,21 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         }
 
         /// <summary>
+        /// Unlocks every resource in the list and keeps the requests recorded
+        /// </summary>
+        /// <param name="list">The list of lock requests.</param>
+        private void UnlockKeepingRequests(SortedList<uint, TasksOnBlueBerryResource.ResourceLockType> list)
+        {
+            lock (list)
+            {
+                foreach (KeyValuePair<uint, TasksOnBlueBerryResource.ResourceLockType> o in list)
+                {
+                    BlueBerryReourceManager.GetInstance().UnLockResource(_task, o.Key);
+                }
+            }
+        }
+
+        /// <summary>
         /// Gets all locks.
         /// </summary>
         /// <returns></returns>
@@ -132,17 +147,17 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         {
             bool result = false;
             // Monitor is used instead of lock so the list can be let go before
-            // ReleaseTemporaryLocks takes the same monitor again on failure.
+            // UnlockKeepingRequests takes the same monitor again on failure.
             Monitor.Enter(_listOfTemporaryLock);
             foreach (KeyValuePair<uint, TasksOnBlueBerryResource.ResourceLockType> o in _listOfTemporaryLock)
             {
-                // On the first refusal the remaining requests are not tried; the temporary list is
-                // cleared as well, so those requests are lost, not only the locks.
+                // On the first refusal the remaining requests are not tried; the temporary requests
+                // stay recorded, so a later call tries them again.
                 if (!BlueBerryReourceManager.GetInstance().LockResource(_task, o.Key, o.Value))
                 {
                     // failed to get lock, release all temporary locks and return failure
                     Monitor.Exit(_listOfTemporaryLock);
-                    ReleaseTemporaryLocks();
+                    UnlockKeepingRequests(_listOfTemporaryLock);
                     result = false;
                     return result;
                 }
@@ -150,7 +165,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
             Monitor.Exit(_listOfTemporaryLock);
 
             // Reached only once every temporary lock is held; a permanent failure clears the
-            // permanent list but keeps the temporary locks already taken.
+            // permanent list and lets go of the temporary locks already taken.
             Monitor.Enter(_listOfPermanentLock);
             foreach (KeyValuePair<uint, TasksOnBlueBerryResource.ResourceLockType> o in _listOfPermanentLock)
             {
@@ -159,6 +174,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                     // failed to get lock, release all permanent locks and return failure
                     Monitor.Exit(_listOfPermanentLock);
                     ReleasePermanentLocks();
+                    UnlockKeepingRequests(_listOfTemporaryLock);
                     result = false;
                     return result;
                 }

@@ -317,6 +317,27 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
             BlueBerryReourceManager.GetInstance().UnLockTaskResources(other);
         }
 
+        [Fact]
+        public void RefusedLockRequests_AreTriedAgain_AndARefusalHoldsNoLocks()
+        {
+            BlueBerryReourceManager rm = BlueBerryReourceManager.GetInstance();
+            uint held = rm.GetNewResourceID(), free = rm.GetNewResourceID();
+            LoggingTask other = new LoggingTask(null, "other"), task = new LoggingTask(null, "task");
+            Assert.True(rm.LockResource(other, held, LockType.WriteLock));
+            task.Start();
+            task.Locks.SetTemporaryLockRequest(held, LockType.WriteLock);
+            Assert.False(task.FinishNow());
+            Assert.False(task.FinishNow());   // the refused request is still asked for
+
+            task.Locks.Unlock(held);
+            task.Locks.SetTemporaryLockRequest(free, LockType.WriteLock);
+            task.Locks.SetPermanentLockRequest(held, LockType.WriteLock);
+            Assert.False(task.FinishNow());
+            Assert.True(rm.LockResource(other, free, LockType.WriteLock));   // the temporary lock was let go
+            rm.UnLockTaskResources(other);
+            rm.UnLockTaskResources(task);
+        }
+
         [Theory]
         [InlineData(LockType.ReadLock, LockType.ReadLock, true)]
         [InlineData(LockType.ReadLock, LockType.WriteLock, false)]
