@@ -77,12 +77,13 @@ namespace Brimeto.TELMELIX.Framework.Data
 
     public virtual void SetUserValue(int userItemValue, string userStringValue)
     {
-      // This overload never sets m_bValueChanged, and userItemValue is stored without a range
+      // userItemValue is stored without a range
       // check against m_items.
       if (userItemValue != this.m_nUserItemValue || this.m_sUserValue != userStringValue)
       {
         this.m_sUserValue = userStringValue;
         this.m_nUserItemValue = userItemValue;
+        this.m_bValueChanged = true;
       }
       this.m_bUserSetValueAvailable = true;
     }
