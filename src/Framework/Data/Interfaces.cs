@@ -1824,7 +1824,6 @@ namespace Brimeto.TELMELIX.Framework.Data
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
     public struct JOB_INSPECTION_ID
     {
-        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
         public System.Guid gInspectionID;
     }
 
@@ -1835,7 +1834,6 @@ namespace Brimeto.TELMELIX.Framework.Data
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
     public struct JOB_INSPECTION_INFO
     {
-        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
         public System.Guid gInspectionDesignPointID;
 
         /// <summary>
