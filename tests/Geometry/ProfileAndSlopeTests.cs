@@ -55,6 +55,8 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             Assert.Equal(-0.1, g, P);
             Assert.False(road.ElevationAndGradeAtStation(1200, out z, out g));
             Assert.True(NLConstants.IsMissingValue(z));
+            // a plan segment without elevations has no elevation to give
+            Assert.False(new NLLineSegment(new NLLocation(0, 0), new NLLocation(150, 0), false, 1000, 1150).ElevationAndGradeAtStation(1025, out z, out g));
 
             // 150 m in plan from z 100 to z 105
             Assert.Equal(Math.Sqrt(150 * 150 + 5 * 5), road.GetSlopeLength(), P);

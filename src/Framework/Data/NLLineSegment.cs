@@ -416,6 +416,12 @@ namespace Brimeto.TELMELIX.Framework.Data
                 return false;
             }
 
+            // Elevation and grade need an elevation at both ends.
+            if (NLConstants.IsMissingValue(V1.z) || NLConstants.IsMissingValue(V2.z))
+            {
+                return false;
+            }
+
             // compute distance
             double dist = (dStation - m_dStartStation) / tmpLen;
 
