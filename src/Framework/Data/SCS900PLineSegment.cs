@@ -555,11 +555,13 @@ namespace Brimeto.TELMELIX.Framework.Data
 							line.Point1.Location.IsEqual2d(arcSegment.Point2.Location))
 						{
 							intersection1 = line.Point1.Location;
+							numberOfIntersections = 1;
 						}
 						else if (line.Point2.Location.IsEqual2d(arcSegment.Point1.Location) ||
 							line.Point2.Location.IsEqual2d(arcSegment.Point2.Location))
 						{
 							intersection1 = line.Point2.Location;
+							numberOfIntersections = 1;
 						}
 						break;
 
@@ -573,8 +575,8 @@ namespace Brimeto.TELMELIX.Framework.Data
 						break;
 
 				}
-				// In the zero case a shared end point may be stored in intersection1 while the
-				// count stays 0, so callers must go by the count, not by a non-null point.
+				// In the zero case a shared end point is stored in intersection1 and counted as
+				// one crossing, as in the arc-arc case.
 				numIntersects = numberOfIntersections;
 			}
 			else
