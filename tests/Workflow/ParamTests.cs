@@ -30,10 +30,11 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             public static readonly DoubleParam Child = new DoubleParam("Child", s_settings, 2.0, Parent);
             public static readonly IntParam Twin1 = new IntParam("Twin", s_settings, 0);
             public static readonly IntParam Twin2 = new IntParam("Twin", s_settings, 0);
+            public static readonly IntParam Unstored = new IntParam("Unstored", new ArgSettings(null, "None"), 0);
 
             public TypedArgs()
             {
-                foreach (Param p in new Param[] { Flag, Count, Height, Name, Id, HeightUpper, Parent, Child, Twin1, Twin2 })
+                foreach (Param p in new Param[] { Flag, Count, Height, Name, Id, HeightUpper, Parent, Child, Twin1, Twin2, Unstored })
                     AddParam(p);
             }
         }
@@ -65,6 +66,7 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             modifier.SetValue(TypedArgs.Height, NLSmartString.From(2.25));
             modifier.SetFixedTextValue(TypedArgs.Name, "north pad");
             modifier.SetFixedTextValue(TypedArgs.Id, id.ToString());
+            modifier.SetIntValue(TypedArgs.Unstored, 2);   // a param without stores takes values too
             modifier.QuickSaveSetting();
 
             Assert.True(TypedArgs.Flag.BoolValue);
@@ -72,6 +74,7 @@ namespace Brimeto.TELMELIX.Tests.Workflow
             Assert.Equal(2.25, TypedArgs.Height.DoubleValue);
             Assert.Equal("north pad", TypedArgs.Name.StringValue);
             Assert.Equal(id, TypedArgs.Id.GuidValue);
+            Assert.Equal(2, TypedArgs.Unstored.IntValue);
             foreach (ISettings store in s_settings.Settings)
             {
                 Assert.True(Read(store, "Flag", false));

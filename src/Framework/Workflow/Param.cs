@@ -137,7 +137,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
       // Values are written back only while the param is valid. Observers are notified every time,
       // even when there are no settings or the param is invalid.
-      if (m_settings != null && m_bValid)
+      if (m_settings != null && m_settings.Settings != null && m_bValid)
       {
         ISettings[] settings = m_settings.Settings;
         for (int i = 0; i < settings.Length; i++)
