@@ -108,7 +108,7 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 		if (bRC)
 		{
 			dLen = Length;
-			if (dLen == 0.0)
+			if (dLen == 0.0 || NLConstants.IsMissingValue(V1.z) || NLConstants.IsMissingValue(V2.z))
 			{
 				bRC = false;
 				return (bRC);
