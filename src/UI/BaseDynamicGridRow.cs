@@ -92,7 +92,7 @@ namespace Brimeto.TELMELIX.UI
             if (c != null)
                 return c.Value;
             else
-                return -9.99e+27;
+                return NLConstants.MISSING_VALUE;
         }
 
         protected DataGridDoubleTextBoxCell GetDoubleCell(NLSmartString sHeaderText)

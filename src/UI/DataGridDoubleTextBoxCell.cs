@@ -15,7 +15,7 @@ namespace Brimeto.TELMELIX.UI
 		/// Reserved null value: a cell holding it counts as invalid unless it is read-only or the
 		/// value is mapped to a display text.
 		/// </summary>
-		private const double BEST_VALUE_DEFAULT = -9.99e+27;
+		private const double BEST_VALUE_DEFAULT = NLConstants.MISSING_VALUE;
 
 		private bool m_bReadOnly;
 		private double m_dValue;

@@ -526,7 +526,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
                 }
                 else
                 {
-                    result2 = -9.99e+27;
+                    result2 = NLConstants.MISSING_VALUE;
                 }
                 return result2;
             }
@@ -886,7 +886,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
 
             public override NLSmartString ToString(double from, bool forEdit, bool appendUnits) => FormatX.FormatRunRise(from, 2, false);
 
-            public override double FromString(string from) => -9.99e+27;
+            public override double FromString(string from) => NLConstants.MISSING_VALUE;
         }
 
         private class RunToRiseFormatter : DoubleFormatterBase
@@ -895,7 +895,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
 
             public override NLSmartString ToString(double from, bool forEdit, bool appendUnits) => FormatX.FormatRunRise(from, 2, true);
 
-            public override double FromString(string from) => -9.99e+27;
+            public override double FromString(string from) => NLConstants.MISSING_VALUE;
         }
 
         private class BearingFormatter : DoubleFormatterBase

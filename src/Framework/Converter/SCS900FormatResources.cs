@@ -280,7 +280,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
 		{
 			// default
 			bool retval = false;
-			metricDistance = -9.99e+27;
+			metricDistance = NLConstants.MISSING_VALUE;
 			if( !string.IsNullOrEmpty( units ) )
 			{
 				if( string.Compare( units , SCS900Strings.Unit_Inch_ShortAbbr.ToString()  , true ) == 0
@@ -317,7 +317,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
 				}
 				else
 				{
-					metricDistance = -9.99e+27 ;
+					metricDistance = NLConstants.MISSING_VALUE ;
 					retval = false;
 				}
 			}

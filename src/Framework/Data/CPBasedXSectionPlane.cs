@@ -38,7 +38,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             Boolean bRetVal = false;
             if (mCenterPlanLoc.IsValid())
             {
-                if (mdAzimuth != -9.99e+27)
+                if (mdAzimuth != NLConstants.MISSING_VALUE)
                 {
                     if (mapPt.Is3d())
                     {

@@ -146,7 +146,7 @@ namespace Brimeto.TELMELIX.Framework.Data
         /// <returns>Distance</returns>
         public double DistanceFrom(NLLocation loc)
         {
-            return _location != null ? _location.Inverse(loc) : -9.99e+27;
+            return _location != null ? _location.Inverse(loc) : NLConstants.MISSING_VALUE;
         }
 
         /// <summary>

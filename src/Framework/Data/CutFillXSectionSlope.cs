@@ -226,7 +226,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 					// the method returns false, so callers must check the return value before
 					// using dSlope.
 					xSlopeHinge = NLLocation.GetInvalidLoc();
-					dSlope = -9.99e+27;
+					dSlope = NLConstants.MISSING_VALUE;
 					eType = SlopeType.None;
 				}
 			}
@@ -237,7 +237,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 				else
 				{
 					xSlopeHinge = NLLocation.GetInvalidLoc();
-					dSlope = -9.99e+27;
+					dSlope = NLConstants.MISSING_VALUE;
 					eType = SlopeType.None;
 				}
 			}

@@ -18,10 +18,10 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 		public FXLDoubleAttribute()
 		{
-			m_dMinValue = -9.99e+27;
-			m_dMaxValue = -9.99e+27;
-			m_dDefaultValue = -9.99e+27;
-			m_dUserValue = -9.99e+27;
+			m_dMinValue = NLConstants.MISSING_VALUE;
+			m_dMaxValue = NLConstants.MISSING_VALUE;
+			m_dDefaultValue = NLConstants.MISSING_VALUE;
+			m_dUserValue = NLConstants.MISSING_VALUE;
 			m_nPrecision = -1;
 			m_nDefaultPrecision = -1;
 		}
@@ -69,7 +69,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 		public override void DeleteUserValue()
 		{
-			m_dUserValue = -9.99e+27;
+			m_dUserValue = NLConstants.MISSING_VALUE;
 			base.DeleteUserValue();
 		}
 

@@ -44,11 +44,11 @@ namespace Brimeto.TELMELIX.Framework.Data
 
 		public FxlCodeSymbol()
 		{
-			dRotationValue = -9.99E+27;
-			dScaleValue = -9.99E+27;
-			dDimensionOneValue = -9.99E+27;
-			dDimensionTwoValue = -9.99E+27;
-			dDimensionThreeValue = -9.99E+27;
+			dRotationValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+			dScaleValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+			dDimensionOneValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+			dDimensionTwoValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+			dDimensionThreeValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
 		}
 	}
 }

@@ -130,7 +130,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 		{
 			XmlNode attribNode;
 
-			attributeValue = -9.99e+27;
+			attributeValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
 			if( ( attribNode = featureAttributesMap.GetNamedItem( attributeName ) ) == null )
 										return false;
 
@@ -164,7 +164,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 		{
 			XmlNode attribNode;
 
-			attributeValue = -9.99e+27;
+			attributeValue = Brimeto.Notelib.NLConstants.MISSING_VALUE;
 			nPrecision = -1;
 			if( ( attribNode = featureAttributesMap.GetNamedItem( attributeName ) ) == null )
 										return false;

@@ -53,7 +53,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                     if (cache.Count != 0 && cache.ContainsKey(index))
                         return cache[index];
                     else
-                        return -9.99E27;
+                        return Brimeto.Notelib.NLConstants.MISSING_VALUE;
                 }
             }
 

@@ -131,7 +131,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             // NaN is replaced by a fixed sentinel, so NorthAzimuth never returns NaN once a
             // calculated azimuth is set.
             if (Double.IsNaN(dCalculatedAzimuth))
-                dCalculatedAzimuth = -9.99e+27;
+                dCalculatedAzimuth = Brimeto.Notelib.NLConstants.MISSING_VALUE;
 
             mCalculatedAzimuth = dCalculatedAzimuth;
             mUseCalculatedAzimuth = true;

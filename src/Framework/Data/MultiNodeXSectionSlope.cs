@@ -136,7 +136,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
             bool bInter = false;
 		    // This sentinel slope is returned when no slope intersects the location.
-		    dSlope = -9.99e+27;
+		    dSlope = NLConstants.MISSING_VALUE;
 
 		    eType = SlopeType.None;
             s1 = NLLocation.GetInvalidLoc();

@@ -100,8 +100,8 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 		bool bRC = false;
 		double dLen;
 
-		dElevation = -9.99e+27;
-		dGrade = -9.99e+27;
+		dElevation = NLConstants.MISSING_VALUE;
+		dGrade = NLConstants.MISSING_VALUE;
 		if (ContainsStation(dStation))
 			bRC = true;
 
@@ -444,7 +444,7 @@ public class NLArcSegment : SCS900PLineSegment, IGCSegment, IGCArcSegment
 
 			dStation = (m_dRadius * dAngle) + m_dStartStation;
 
-			dStationNEZ = -9.99e+27;
+			dStationNEZ = NLConstants.MISSING_VALUE;
 
 			if (V1.Is3d() && V2.Is3d())
 			{

@@ -293,7 +293,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             double dStationMid = m_dStartStation + (m_dEndStation - m_dStartStation) * dRatio;
 
             // Determine the start location of new segment
-            double elev1 = -9.99E+27;
+            double elev1 = NLConstants.MISSING_VALUE;
             // Elevation is interpolated only when both ends have one. Otherwise the new point
             // carries the missing-value marker.
             bool hasCand3D = (!NLConstants.IsMissingValue(V1.z) && !NLConstants.IsMissingValue(V2.z));
@@ -401,8 +401,8 @@ namespace Brimeto.TELMELIX.Framework.Data
             out double dElevation, out double dGrade)
         {
             // initialize out parameters
-            dElevation = -9.99E+27;
-            dGrade = -9.99E+27;
+            dElevation = NLConstants.MISSING_VALUE;
+            dGrade = NLConstants.MISSING_VALUE;
 
             // position in segment
             if (!ContainsStation(dStation))

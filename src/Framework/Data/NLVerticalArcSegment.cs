@@ -72,7 +72,7 @@ namespace Brimeto.TELMELIX.Framework.Data
         {
             // initialization
             bool bRetVal = false;
-            dElevation = -9.99e+27;
+            dElevation = Brimeto.Notelib.NLConstants.MISSING_VALUE;
             dGrade = dElevation;
 
             // check is station in boundaries

@@ -49,11 +49,11 @@ namespace Brimeto.TELMELIX.Framework.Data
         public double Grade()
         {
             if (!ContainsStation(m_dStartStation))
-                return -9.99e+27;
+                return Brimeto.Notelib.NLConstants.MISSING_VALUE;
 
             double dRun = Length;
             if (dRun == 0.0)
-                return -9.99e+27;
+                return Brimeto.Notelib.NLConstants.MISSING_VALUE;
 
             double dRise = V2.z - V1.z;
             return dRise/dRun;
@@ -70,7 +70,7 @@ namespace Brimeto.TELMELIX.Framework.Data
         {
             // initialization
             bool bRetVal = false;
-            dElevation = -9.99e+27;
+            dElevation = Brimeto.Notelib.NLConstants.MISSING_VALUE;
             dGrade = dElevation;
 
             // check is station in boundaries

@@ -19,7 +19,7 @@ namespace Brimeto.TELMELIX.Framework.Data
             afe = dCutFill;
         }
         public double Slope { get { return afe; } }
-        public bool IsSlopeDefined() { return !(afe == (-9.99e27)); }
+        public bool IsSlopeDefined() { return !(afe == NLConstants.MISSING_VALUE); }
         public bool IsCut() { return NLMath.IsCut(afe); }
         public bool IsFill() { return NLMath.IsFill(afe); }
 
@@ -77,7 +77,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                 xSlopeHinge = NLLocation.GetInvalidLoc();
                 // On failure the slope gets the same -9.99e27 sentinel that IsSlopeDefined checks
                 // for.
-                dSlope = (-9.99e27);
+                dSlope = NLConstants.MISSING_VALUE;
                 eType = SlopeType.None;
                 return false;
             }

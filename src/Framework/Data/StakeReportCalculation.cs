@@ -9,7 +9,7 @@ namespace Brimeto.TELMELIX.Framework.Data
     public static class StakeReportCalculation
     {
         // value used to flag a stake mark that could not be computed
-        private const double MissingValue = -9.99e27;
+        private const double MissingValue = NLConstants.MISSING_VALUE;
 
         /// <summary>
         /// Compute the values used and shown in the Stake Mark Values panel of the Stakeout report window.

@@ -5,7 +5,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 {
     public class StationPoint
     {
-        private static readonly StationPoint s_invalidStationPoint = new StationPoint(null, -9.99e+27);
+        private static readonly StationPoint s_invalidStationPoint = new StationPoint(null, NLConstants.MISSING_VALUE);
 
         public static StationPoint InvalidStationPoint
         {
@@ -16,7 +16,7 @@ namespace Brimeto.TELMELIX.Framework.Data
         public static double GetStationAsDouble(StationPoint station)
         {
             return (station != null && NLConstants.AreAnyMissingValue(station.Station) == false) ?
-                station.Station: -9.99e+27;
+                station.Station: NLConstants.MISSING_VALUE;
         }
 
 

@@ -50,18 +50,18 @@ namespace Brimeto.TELMELIX.Framework.Position
             m_bValidData = false;
 
             // shot data in convenient units
-            m_dAngleRight = -9.99e27;                                                   // right angle, unit: degree
-            m_dZenithAngle = -9.99e27;                                                  // zenith angle, unit: degree (ISO format)
-            m_dSlopeDistance = -9.99e27;                                                // slope distance, unit: m
-            m_dHorizontalDistance = -9.99e27;                                   // horizontal distance, unit: m
-            m_dVerticalDistance = -9.99e27;                                             // vertical distance, unit: m
+            m_dAngleRight = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                                   // right angle, unit: degree
+            m_dZenithAngle = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                                  // zenith angle, unit: degree (ISO format)
+            m_dSlopeDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                                // slope distance, unit: m
+            m_dHorizontalDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                   // horizontal distance, unit: m
+            m_dVerticalDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                             // vertical distance, unit: m
 
             // raw shot data expressed in seconds or millimeters
-            m_dRawAngleRight = -9.99e27;                                                // raw right angle value, unit: a second
-            m_dRawZenithAngle = -9.99e27;                                               // raw zenith angle valie, unit: a second
-            m_dRawSlopeDistance = -9.99e27;                                             // raw slope distance, unit: mm
-            m_dRawHorizontalDistance = -9.99e27;                                    // raw horizontal distance, unit: mm
-            m_dRawVerticalDistance = -9.99e27;                                      // raw vertical distance, unit: mm
+            m_dRawAngleRight = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                                // raw right angle value, unit: a second
+            m_dRawZenithAngle = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                               // raw zenith angle valie, unit: a second
+            m_dRawSlopeDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                             // raw slope distance, unit: mm
+            m_dRawHorizontalDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                    // raw horizontal distance, unit: mm
+            m_dRawVerticalDistance = Brimeto.Notelib.NLConstants.MISSING_VALUE;                                      // raw vertical distance, unit: mm
 
             m_bAngleOnly = false;
         }

@@ -19,12 +19,12 @@ namespace Brimeto.TELMELIX.Framework.Position
             m_shotData.Invalidate();
             m_iSet = 0;
             m_iTotalSet = 0;
-            m_dAveragedHA = -9.99e27;
-            m_dAveragedVA = -9.99e27;
-            m_dAveragedSD = -9.99e27;
-            m_dErrorHA = -9.99e27;
-            m_dErrorVA = -9.99e27;
-            m_dErrorSD = -9.99e27;
+            m_dAveragedHA = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+            m_dAveragedVA = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+            m_dAveragedSD = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+            m_dErrorHA = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+            m_dErrorVA = Brimeto.Notelib.NLConstants.MISSING_VALUE;
+            m_dErrorSD = Brimeto.Notelib.NLConstants.MISSING_VALUE;
         }
     }
 }

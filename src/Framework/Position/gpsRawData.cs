@@ -56,17 +56,17 @@ namespace Brimeto.TELMELIX.Framework.Position
         public void Invalidate()
         {
             m_bValidData = false;
-            m_dLat = -9.99e27;
-            m_dLng = -9.99e27;
-            m_dHt = -9.99e27;
-            m_dHRms = -9.99e27;
-            m_dVRms = -9.99e27;
-            m_dHdop = -9.99e27;
-            m_dVdop = -9.99e27;
-            m_dPdop = -9.99e27;
-            m_dEcefX = -9.99e27;
-            m_dEcefY = -9.99e27;
-            m_dEcefZ = -9.99e27;
+            m_dLat = NLConstants.MISSING_VALUE;
+            m_dLng = NLConstants.MISSING_VALUE;
+            m_dHt = NLConstants.MISSING_VALUE;
+            m_dHRms = NLConstants.MISSING_VALUE;
+            m_dVRms = NLConstants.MISSING_VALUE;
+            m_dHdop = NLConstants.MISSING_VALUE;
+            m_dVdop = NLConstants.MISSING_VALUE;
+            m_dPdop = NLConstants.MISSING_VALUE;
+            m_dEcefX = NLConstants.MISSING_VALUE;
+            m_dEcefY = NLConstants.MISSING_VALUE;
+            m_dEcefZ = NLConstants.MISSING_VALUE;
         }
 
         /// <summary>

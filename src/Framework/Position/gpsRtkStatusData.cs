@@ -49,14 +49,14 @@ namespace Brimeto.TELMELIX.Framework.Position
         public void Invalidate()
         {
             m_bValidData = false;
-            m_dLat = -9.99e27;
-            m_dLng = -9.99e27;
-            m_dHt = -9.99e27;
-            m_dHRms = -9.99e27;
-            m_dVRms = -9.99e27;
-            m_dHdop = -9.99e27;
-            m_dVdop = -9.99e27;
-            m_dPdop = -9.99e27;
+            m_dLat = NLConstants.MISSING_VALUE;
+            m_dLng = NLConstants.MISSING_VALUE;
+            m_dHt = NLConstants.MISSING_VALUE;
+            m_dHRms = NLConstants.MISSING_VALUE;
+            m_dVRms = NLConstants.MISSING_VALUE;
+            m_dHdop = NLConstants.MISSING_VALUE;
+            m_dVdop = NLConstants.MISSING_VALUE;
+            m_dPdop = NLConstants.MISSING_VALUE;
         }
 
 
@@ -184,9 +184,9 @@ namespace Brimeto.TELMELIX.Framework.Position
         /// </summary>
         public gpsSvInfo()
         {
-            m_dAzi = -9.99e27;
-            m_dElev = -9.99e27;
-            m_dSnr = -9.99e27;
+            m_dAzi = NLConstants.MISSING_VALUE;
+            m_dElev = NLConstants.MISSING_VALUE;
+            m_dSnr = NLConstants.MISSING_VALUE;
             m_bUsedInPos = false;
             m_bUsedInFix = false;
             m_bHealthy = false;

@@ -84,7 +84,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             else
             {
-                _dblValue = -9.99e+27;
+                _dblValue = NLConstants.MISSING_VALUE;
                 m_bOnlyWithDefaultValue = false;
             }
         }
@@ -151,7 +151,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 if (m_bValid)
                     return _dblValue;
-                return -9.99e+27;
+                return NLConstants.MISSING_VALUE;
             }
         }
 
@@ -188,7 +188,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 if (m_bDefaultValid)
                     return _dblDefaultValue;
-                return -9.99e+27;
+                return NLConstants.MISSING_VALUE;
             }
         }
 
@@ -209,7 +209,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 return;
 
             bool bPerformConvert = false;
-            double dblValueTmp = -9.99e+27;
+            double dblValueTmp = NLConstants.MISSING_VALUE;
 
             ISettings[] setteings = m_settings.Settings;
 
@@ -280,7 +280,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
 
             public double FromString(string sFrom)
             {
-                double dblRes = -9.99e+27;
+                double dblRes = NLConstants.MISSING_VALUE;
                 try
                 {
                     dblRes = Convert.ToDouble(sFrom);

@@ -35,9 +35,9 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
         public static bool HasValidDeltas()
         {
-            return !(DeltaNorthing.DoubleValue == -9.99e+27 ||
-                     DeltaEasting.DoubleValue == -9.99e+27 ||
-                     DeltaElevation.DoubleValue == -9.99e+27);
+            return !(DeltaNorthing.DoubleValue == NLConstants.MISSING_VALUE ||
+                     DeltaEasting.DoubleValue == NLConstants.MISSING_VALUE ||
+                     DeltaElevation.DoubleValue == NLConstants.MISSING_VALUE);
         }
 
         #endregion
@@ -55,9 +55,9 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         static BenchMyRoverArgs()
         {
             m_settings = new ArgSettings(new ISettings[] { SiteSettings.Instance }, "SiteSettings");
-            DeltaNorthing = new DoubleParam(L.GetElement("LS3048_Delta_Northing", "Delta Northing"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_NORTHING));
-            DeltaEasting = new DoubleParam(L.GetElement("LS3049_Delta_Easting", "Delta Easting"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_EASTING));
-            DeltaElevation = new DoubleParam(L.GetElement("LS3050_Delta_Elevation", "Delta Elevation"), m_settings, -9.99e+27, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_ELEVATION));
+            DeltaNorthing = new DoubleParam(L.GetElement("LS3048_Delta_Northing", "Delta Northing"), m_settings, NLConstants.MISSING_VALUE, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_NORTHING));
+            DeltaEasting = new DoubleParam(L.GetElement("LS3049_Delta_Easting", "Delta Easting"), m_settings, NLConstants.MISSING_VALUE, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_EASTING));
+            DeltaElevation = new DoubleParam(L.GetElement("LS3050_Delta_Elevation", "Delta Elevation"), m_settings, NLConstants.MISSING_VALUE, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_ELEVATION));
             BenchPointName = new StringParam(L.GetElement("LS9538_Bench_Point_Name", "Bench Point Name"), m_settings);
 }
     }

@@ -102,7 +102,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
                 string changeTargetXMLData = ChangeTargetXML.StringValue;
                 if (string.IsNullOrEmpty(changeTargetXMLData))
                 {
-                    return -9.99e+27;
+                    return Brimeto.Notelib.NLConstants.MISSING_VALUE;
                 }
 
                 CustomTargetDataSet ctTrgDS = new CustomTargetDataSet();
@@ -114,13 +114,13 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
                 if (ctTrgDS.CustomTargetTable == null)
                 {
-                    return -9.99e+27;
+                    return Brimeto.Notelib.NLConstants.MISSING_VALUE;
                 }
 
                 var ctTrgRow = ctTrgDS.CustomTargetTable.FirstOrDefault(row => row.Name == targetName);
                 if (ctTrgRow == null)
                 {
-                    return -9.99e+27;
+                    return Brimeto.Notelib.NLConstants.MISSING_VALUE;
                 }
 
                 return ctTrgRow.PrismConstant;

@@ -50,8 +50,8 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 			argSettings = new ArgSettings(new ISettings[1] { SiteSettings.Instance }, "SCANNING_PARAMS");
 			StartPointName = new StringParam("StartPointName", null, "");
 			StartPointCode = new StringParam("StartPointCode", null, "");
-			ScanMinDistance = new DoubleParam("ScanMinDistance", argSettings, -9.99E+27, m_dbleFormatter);
-			ScanMaxDistance = new DoubleParam("ScanMaxDistance", argSettings, -9.99E+27, m_dbleFormatter);
+			ScanMinDistance = new DoubleParam("ScanMinDistance", argSettings, Brimeto.Notelib.NLConstants.MISSING_VALUE, m_dbleFormatter);
+			ScanMaxDistance = new DoubleParam("ScanMaxDistance", argSettings, Brimeto.Notelib.NLConstants.MISSING_VALUE, m_dbleFormatter);
 			ScanTimeOut = new IntParam("ScanTimeOut", argSettings, 3);
 			ScanHInterval = new DoubleParam("ScanHInterval", argSettings, 0.1, m_dbleFormatter);
 			ScanVInterval = new DoubleParam("ScanVInterval", argSettings, 0.1, m_dbleFormatter);
