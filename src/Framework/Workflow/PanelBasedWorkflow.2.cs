@@ -325,7 +325,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		///   dropped, whether the new path is on screen already or is added. The final task accepts
 		///   the workflow.
 		/// </summary>
-		private void bqy(object sender, EventArgs e) {
+		private void OnTaskFinished(object sender, EventArgs e) {
 			WorkflowPanelTask finished = sender as WorkflowPanelTask;
 			if (m_isDisposed || finished == null)
 				return;
@@ -360,7 +360,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 		///   A pre or post command failed: a failing entry task cancels the workflow, any other task
 		///   stays where it is.
 		/// </summary>
-		private void bqs(object sender, EventArgs e) {
+		private void OnCommandFailed(object sender, EventArgs e) {
 			if (sender == statusSchedular) {
 				CancelWorkflowTask();
 				return;
@@ -368,7 +368,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow {
 			DisplayForm(false, false);
 		}
 
-		private void bqt(object sender, TaskPanelOpenedEventArgs e) {
+		private void OnTaskPanelOpened(object sender, TaskPanelOpenedEventArgs e) {
 			DisplayForm(false, false);
 		}
 		#endregion

@@ -270,9 +270,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="task">the workflow panel task</param>
     private void AddStepTask(WorkflowPanelTask task)
     {
-      task.TaskFinished += bqy;
-      task.CommandFailed += bqs;
-      task.TaskPanelOpened += bqt;
+      task.TaskFinished += OnTaskFinished;
+      task.CommandFailed += OnCommandFailed;
+      task.TaskPanelOpened += OnTaskPanelOpened;
       task.OnOKEvent += HandleUserDefinedSendOkEvent;
       task.OnCancelEvent += HandleSmartKeyEnter;
       task.OnPostedOKEvent += HandleUserDefinedOkEvent;
@@ -286,9 +286,9 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     /// <param name="task">the workflow panel task</param>
     private void RemoveStepTask(WorkflowPanelTask task)
     {
-      task.TaskFinished -= bqy;
-      task.CommandFailed -= bqs;
-      task.TaskPanelOpened -= bqt;
+      task.TaskFinished -= OnTaskFinished;
+      task.CommandFailed -= OnCommandFailed;
+      task.TaskPanelOpened -= OnTaskPanelOpened;
       task.OnOKEvent -= HandleUserDefinedSendOkEvent;
       task.OnCancelEvent -= HandleSmartKeyEnter;
       task.OnPostedOKEvent -= HandleUserDefinedOkEvent;
