@@ -42,9 +42,9 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 
 		public const string SHOWMESSAGE_ONCREATE_MUSTBE2D = "ShowMessageOnCreate_MustBe2d";
 
-		private static ArgSettings avx;
+		private static ArgSettings allSiteSettings;
 
-		private static ArgSettings avy;
+		private static ArgSettings siteSettings;
 
 		public static IntParam HasBeenShown;
 
@@ -188,31 +188,31 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 		{
 			ISettings[] settings = new ISettings[1];
 			settings[0] = AllSiteSettings.Instance;
-			avx = new ArgSettings(settings, CHECK_SETTINGS_GROUP);
+			allSiteSettings = new ArgSettings(settings, CHECK_SETTINGS_GROUP);
 			settings = new ISettings[1];
 			settings[0] = SiteSettings.Instance;
-			avy = new ArgSettings(settings, CHECK_SETTINGS_GROUP);
-			HasBeenShown = new IntParam("HasBeenShown", avx, 0);
-			HorizontalTolerance = new DoubleParam("HorizontalTolerance", avx, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			VerticalTolerance = new DoubleParam("VerticalTolerance", avx, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			StakePlacement = new IntParam("StakePlacement", avx, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
-			WorkingStakeLength = new DoubleParam("WorkingStakeLength", avx, 3d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			CutFillInterval = new DoubleParam("CutFillInterval", avx, 1d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			BottomOfStake = new DoubleParam("BottomOfStake", avx, 0.5, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			TopOfStake = new DoubleParam("TopOfStake", avx, 0.5, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			TopOfStakePoleHt = new DoubleParam("TopOfStakePoleHt", avy, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			CheckLineElevation = new IntParam("CheckLineElevation", avy, 0, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
-			UserEnteredLineElev = new DoubleParam(LINE_ELEV, avy, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			LineStartStation = new DoubleParam(LINE_START_STATION, avy, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_SIGNED_DISTANCE));
-			LineHOffset = new DoubleParam(LINE_HOFFSET, avy, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			LineIsLeft = new BoolParam(LINE_IS_LEFT, avy, false);
-			LineVOffset = new DoubleParam(LINE_VOFFSET, avy, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			LineIsBelow = new BoolParam(LINE_IS_BELOW, avy, false);
-			LineGenerateTangents = new IntParam(LINE_GENERATE_TANGENTS, avy, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
-			StationInterval = new DoubleParam("StationInterval", avy, 10d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			StationAdvanceMethod = new IntParam("StationAdvanceMethod", avy, 1, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
+			siteSettings = new ArgSettings(settings, CHECK_SETTINGS_GROUP);
+			HasBeenShown = new IntParam("HasBeenShown", allSiteSettings, 0);
+			HorizontalTolerance = new DoubleParam("HorizontalTolerance", allSiteSettings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			VerticalTolerance = new DoubleParam("VerticalTolerance", allSiteSettings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			StakePlacement = new IntParam("StakePlacement", allSiteSettings, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
+			WorkingStakeLength = new DoubleParam("WorkingStakeLength", allSiteSettings, 3d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			CutFillInterval = new DoubleParam("CutFillInterval", allSiteSettings, 1d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			BottomOfStake = new DoubleParam("BottomOfStake", allSiteSettings, 0.5, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			TopOfStake = new DoubleParam("TopOfStake", allSiteSettings, 0.5, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			TopOfStakePoleHt = new DoubleParam("TopOfStakePoleHt", siteSettings, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			CheckLineElevation = new IntParam("CheckLineElevation", siteSettings, 0, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
+			UserEnteredLineElev = new DoubleParam(LINE_ELEV, siteSettings, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LineStartStation = new DoubleParam(LINE_START_STATION, siteSettings, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_SIGNED_DISTANCE));
+			LineHOffset = new DoubleParam(LINE_HOFFSET, siteSettings, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LineIsLeft = new BoolParam(LINE_IS_LEFT, siteSettings, false);
+			LineVOffset = new DoubleParam(LINE_VOFFSET, siteSettings, 0d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LineIsBelow = new BoolParam(LINE_IS_BELOW, siteSettings, false);
+			LineGenerateTangents = new IntParam(LINE_GENERATE_TANGENTS, siteSettings, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
+			StationInterval = new DoubleParam("StationInterval", siteSettings, 10d, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			StationAdvanceMethod = new IntParam("StationAdvanceMethod", siteSettings, 1, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
 			ShowCheckMarkingDiagramIndex = new IntParam(SHOW_CHECK_MARKING_INDEX, null, 0);
-			TangentPointMethod = new IntParam("TangentPointMethod", avy, 0, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
+			TangentPointMethod = new IntParam("TangentPointMethod", siteSettings, 0, Formatters.Instance.GetIntFormatter(IntFormatTypes.IFT_SIMPLE));
 			settings = new ISettings[1];
 			settings[0] = WOSettings.Instance;
 			measureSettings = new ArgSettings(settings, "MeasureSettings");

@@ -23,12 +23,12 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// <summary>
     /// Workflow arg settings for gps connect
     /// </summary>
-    private static ArgSettings sr;
+    private static ArgSettings siteSettings;
 
     /// <summary>
     /// Workflow arg settings for tacheometer connect args.
     /// </summary>
-    private static ArgSettings ss;
+    private static ArgSettings allSiteSettings;
     #endregion
 
     #region public Static Data Members
@@ -94,7 +94,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// <summary>
     /// Connect Instrument Setting
     /// </summary>
-    private static ArgSettings st;
+    private static ArgSettings allSiteAndWOSettings;
     #endregion
 
     #region Public Static Fields
@@ -161,7 +161,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// Static class constructor
     /// </summary>
     static ConnectInstrumentArgs()
-    {sr = new ArgSettings(new ISettings[1]{SiteSettings.Instance},"ConnectInstrumentArgs");ss = new ArgSettings(new ISettings[1]{AllSiteSettings.Instance},"ConnectInstrumentArgs");LastInstrumentModel = new GuidParam("LastInstrumentModel", sr);LastConnectionTypeParam = new IntParam("LastConnectionType", sr, LastInstrumentModel);LastRadioChannel = new IntParam("LastRadioChannel", ss);LastNetworkID = new IntParam("LastNetworkID", ss);LastRadioChannelSet = new BoolParam("LastRadioChannelSet", sr, LastConnectionTypeParam);LastNetworkIDSet = new BoolParam("LastNetworkIDSet", sr, LastConnectionTypeParam);LastBtDeviceName = new StringParam("LastBtDeviceName", sr, LastConnectionTypeParam);LastBtDeviceAddress = new StringParam("LastBtDeviceAddress", sr, LastConnectionTypeParam);LastBtDevicePin = new StringParam("LastBtDevicePin", sr, "1234", LastConnectionTypeParam);HasLastConnectInfo = new BoolParam("HasLastConnectInfo", sr, false);HAAdjust = new DoubleParam("HAAdjust", ss, 0.0);st = new ArgSettings(new ISettings[2]{AllSiteSettings.Instance,WOSettings.Instance},"ConnectInstrumentArgs");StandingShotEdmMode = new IntParam("StandingShotEdmMode", st, 1);WalkingShotEdmMode = new IntParam("WalkingShotEdmMode", st, 1);VehicleShotEdmMode = new IntParam("VehicleShotEdmMode", st, 1);DrSingleShotEdmMode = new IntParam("DrSingleShotEdmMode", st, 1);TracklightState = new IntParam("TracklightState", ss, 0);ActivePlusFreezingModeTimeout = new IntParam("ActivePlusFreezingModeTimeout", sr, 5);}
+    {siteSettings = new ArgSettings(new ISettings[1]{SiteSettings.Instance},"ConnectInstrumentArgs");allSiteSettings = new ArgSettings(new ISettings[1]{AllSiteSettings.Instance},"ConnectInstrumentArgs");LastInstrumentModel = new GuidParam("LastInstrumentModel", siteSettings);LastConnectionTypeParam = new IntParam("LastConnectionType", siteSettings, LastInstrumentModel);LastRadioChannel = new IntParam("LastRadioChannel", allSiteSettings);LastNetworkID = new IntParam("LastNetworkID", allSiteSettings);LastRadioChannelSet = new BoolParam("LastRadioChannelSet", siteSettings, LastConnectionTypeParam);LastNetworkIDSet = new BoolParam("LastNetworkIDSet", siteSettings, LastConnectionTypeParam);LastBtDeviceName = new StringParam("LastBtDeviceName", siteSettings, LastConnectionTypeParam);LastBtDeviceAddress = new StringParam("LastBtDeviceAddress", siteSettings, LastConnectionTypeParam);LastBtDevicePin = new StringParam("LastBtDevicePin", siteSettings, "1234", LastConnectionTypeParam);HasLastConnectInfo = new BoolParam("HasLastConnectInfo", siteSettings, false);HAAdjust = new DoubleParam("HAAdjust", allSiteSettings, 0.0);allSiteAndWOSettings = new ArgSettings(new ISettings[2]{AllSiteSettings.Instance,WOSettings.Instance},"ConnectInstrumentArgs");StandingShotEdmMode = new IntParam("StandingShotEdmMode", allSiteAndWOSettings, 1);WalkingShotEdmMode = new IntParam("WalkingShotEdmMode", allSiteAndWOSettings, 1);VehicleShotEdmMode = new IntParam("VehicleShotEdmMode", allSiteAndWOSettings, 1);DrSingleShotEdmMode = new IntParam("DrSingleShotEdmMode", allSiteAndWOSettings, 1);TracklightState = new IntParam("TracklightState", allSiteSettings, 0);ActivePlusFreezingModeTimeout = new IntParam("ActivePlusFreezingModeTimeout", siteSettings, 5);}
     #endregion
   }
 }

@@ -67,7 +67,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// <summary>
     /// Argument settings
     /// </summary>
-    private static ArgSettings rx;
+    private static ArgSettings woSettings;
 
 
 
@@ -149,7 +149,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// Static class constructor
     /// </summary>
     static Define2DObjectElevationArgs()
-    {rx = new ArgSettings(new ISettings[1]{WOSettings.Instance}, "Define2DObjectElevationArgs");ElevationOption = new IntParam("ElevationOption", rx, 0);EnteredElevation = new DoubleParam("EnteredElevation", rx, 0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));ExtractFromPointName = new StringParam("ExtractFromPointName", rx);define2DObjectElevationMethods = new Define2DObjectElevationMethod[6]{
+    {woSettings = new ArgSettings(new ISettings[1]{WOSettings.Instance}, "Define2DObjectElevationArgs");ElevationOption = new IntParam("ElevationOption", woSettings, 0);EnteredElevation = new DoubleParam("EnteredElevation", woSettings, 0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));ExtractFromPointName = new StringParam("ExtractFromPointName", woSettings);define2DObjectElevationMethods = new Define2DObjectElevationMethod[6]{
                                                                                     new Define2DObjectElevationMethod(Define2DObjectElevationArgs.Define2DObjectElevations.DesignSurfaceAtOffset),
                                                                                     new Define2DObjectElevationMethod(Define2DObjectElevationArgs.Define2DObjectElevations.ExtractFromPoint),
                                                                                     new Define2DObjectElevationMethod(Define2DObjectElevationArgs.Define2DObjectElevations.ExtrapolateFromLine1),

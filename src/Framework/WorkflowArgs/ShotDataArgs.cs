@@ -25,7 +25,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         public const string CancelEvent = "CancelEvent";
         public const string ShouldPlaySound = "ShouldPlaySound";
 
-        private static readonly ArgSettings ri;
+        private static readonly ArgSettings shotSettings;
 
         public static readonly DoubleParam LastManualHA;
         public static readonly DoubleParam LastManualVA;
@@ -47,10 +47,10 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
         static ShotDataArgs()
         {
             ISettings[] settingsArray1 = new ISettings[] { SiteSettings.Instance };
-            ri = new ArgSettings(settingsArray1, DataCollectionConstants.SHOT_SETTINGS);
-            LastManualHA = new DoubleParam(DataCollectionConstants.SHOT_HA, ri, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
-            LastManualVA = new DoubleParam(DataCollectionConstants.SHOT_VA, ri, 1.5707963267948966, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VA));
-            LastManualSD = new DoubleParam(DataCollectionConstants.SHOT_SD, ri, 10.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+            shotSettings = new ArgSettings(settingsArray1, DataCollectionConstants.SHOT_SETTINGS);
+            LastManualHA = new DoubleParam(DataCollectionConstants.SHOT_HA, shotSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
+            LastManualVA = new DoubleParam(DataCollectionConstants.SHOT_VA, shotSettings, 1.5707963267948966, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VA));
+            LastManualSD = new DoubleParam(DataCollectionConstants.SHOT_SD, shotSettings, 10.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
         }
     }
 }

@@ -55,11 +55,11 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 		/// <summary>
 		/// ArgSettings with all site level settings
 		/// </summary>
-		private static ArgSettings hr;
+		private static ArgSettings allSiteSettings;
 		/// <summary>
 		/// ArgSettings with site level settings
 		/// </summary>
-		private static ArgSettings hs;
+		private static ArgSettings siteSettings;
 		#endregion
 
 		#region Memory Parameters
@@ -129,56 +129,56 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
 		{
 			ISettings[] settings = new ISettings[] { AllSiteSettings.Instance };
 
-			hr = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
+			allSiteSettings = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
 
-			LastStationPt = new StringParam("LastStationPt", hr);
-			LastStationPtCode = new StringParam("LastStationPtCode", hr);
+			LastStationPt = new StringParam("LastStationPt", allSiteSettings);
+			LastStationPtCode = new StringParam("LastStationPtCode", allSiteSettings);
 
 			settings = new ISettings[] { SiteSettings.Instance };
 
-			hs = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
+			siteSettings = new ArgSettings(settings, ResourceStrings.Default.Command_SetupTS);
 
-			LastSetupMethod = new IntParam("LastSetupMethod", hs);
-			LastStationN = new DoubleParam("LastStationN", hr);
-			LastStationE = new DoubleParam("LastStationE", hr);
-			LastStationZ = new DoubleParam("LastStationZ", hr);
+			LastSetupMethod = new IntParam("LastSetupMethod", siteSettings);
+			LastStationN = new DoubleParam("LastStationN", allSiteSettings);
+			LastStationE = new DoubleParam("LastStationE", allSiteSettings);
+			LastStationZ = new DoubleParam("LastStationZ", allSiteSettings);
 
-			LastRefPt = new StringParam("LastRefPt", hr, LastStationPt);
-			LastReferenceN = new DoubleParam("LastReferenceN", hr);
-			LastReferenceE = new DoubleParam("LastReferenceE", hr);
-			LastReferenceZ = new DoubleParam("LastReferenceZ", hr);
+			LastRefPt = new StringParam("LastRefPt", allSiteSettings, LastStationPt);
+			LastReferenceN = new DoubleParam("LastReferenceN", allSiteSettings);
+			LastReferenceE = new DoubleParam("LastReferenceE", allSiteSettings);
+			LastReferenceZ = new DoubleParam("LastReferenceZ", allSiteSettings);
 
-			LastSetupTsSerialNumber = new StringParam("LastSetupTsSerialNumber", hr);
-			LastSetupSiteName = new StringParam("LastSetupSiteName", hr);
-			LastHI = new DoubleParam("LastHI", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
-			LastHR = new DoubleParam("LastHR", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastSetupTsSerialNumber = new StringParam("LastSetupTsSerialNumber", allSiteSettings);
+			LastSetupSiteName = new StringParam("LastSetupSiteName", allSiteSettings);
+			LastHI = new DoubleParam("LastHI", siteSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
+			LastHR = new DoubleParam("LastHR", siteSettings, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
 
-			LastIsAngleOnly = new BoolParam("LastIsAngleOnly", hs, false);
+			LastIsAngleOnly = new BoolParam("LastIsAngleOnly", siteSettings, false);
 
-			UseAveragingMode = new BoolParam("UseAveragingMode", hs, false);
+			UseAveragingMode = new BoolParam("UseAveragingMode", siteSettings, false);
 
-			LastWalkingTargetHt = new DoubleParam("LastWalkingTargetHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			LastVehicleTargetHt = new DoubleParam("LastVehicleTargetHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			LastAveragingModeHt = new DoubleParam("LastAveragingModeHt", hs, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastWalkingTargetHt = new DoubleParam("LastWalkingTargetHt", siteSettings, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastVehicleTargetHt = new DoubleParam("LastVehicleTargetHt", siteSettings, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastAveragingModeHt = new DoubleParam("LastAveragingModeHt", siteSettings, 2.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
 
-			LastDRTargetHt = new DoubleParam("LastDRTargetHt", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
-			LastDRAveragingOffset = new DoubleParam("LastDRAveragingOffset", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0.0, 5.00)));
+			LastDRTargetHt = new DoubleParam("LastDRTargetHt", siteSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE));
+			LastDRAveragingOffset = new DoubleParam("LastDRAveragingOffset", siteSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0.0, 5.00)));
 
-			UseWeakSignal = new BoolParam("UseWeakSignal", hs, false);
-			LastDrMaxDist = new DoubleParam("LastDrMaxDist", hs, 600.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			LastDrMinDist = new DoubleParam("LastDrMinDist", hs, 1.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			LastDrStdDev = new DoubleParam("LastDrStdDev", hs, 0.003, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
-			LastDrOffset = new DoubleParam("LastDrOffset", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0, 5)));
+			UseWeakSignal = new BoolParam("UseWeakSignal", siteSettings, false);
+			LastDrMaxDist = new DoubleParam("LastDrMaxDist", siteSettings, 600.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrMinDist = new DoubleParam("LastDrMinDist", siteSettings, 1.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrStdDev = new DoubleParam("LastDrStdDev", siteSettings, 0.003, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+			LastDrOffset = new DoubleParam("LastDrOffset", siteSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_VERTICAL_DISTANCE, new MinMaxValidator<double>(0, 5)));
 
 			CheckAnotherPt = new BoolParam("CheckAnotherPt", null, false);
 
 			LastZoomExtent = new BoolParam("LastZoomExtent", null, false);
 
-			LastMeasureMode = new StringParam("LastMeasureMode", hs);
+			LastMeasureMode = new StringParam("LastMeasureMode", siteSettings);
 
-			StandingModeUseAutolock = new BoolParam("StandingModeUseAutolock", hs, true);
+			StandingModeUseAutolock = new BoolParam("StandingModeUseAutolock", siteSettings, true);
 
-			MeasureBenchmarkHI = new DoubleParam("MeasureBenchmarkHI", hs, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
+			MeasureBenchmarkHI = new DoubleParam("MeasureBenchmarkHI", siteSettings, 0.0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_POSITIVE_VERTICAL_DISTANCE));
 
 			TraverseStationSetupRecordIndex = new IntParam("TraverseStationSetupRecordIndex", null);
 
