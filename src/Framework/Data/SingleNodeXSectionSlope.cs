@@ -5,29 +5,29 @@ namespace Brimeto.TELMELIX.Framework.Data
 {
     public class SingleNodeXSectionSlope : BasedXSectionSlope
     {
-        private readonly double afe;
+        private readonly double _dSlope;
         public SingleNodeXSectionSlope(NLSmartString sName, HingePoint hingePoint,
             double dCutFill, SlopeType eType, SlopeDirectionType eDirectionType)
             : base(sName, hingePoint, eType, eDirectionType)
         {
-            afe = dCutFill;
+            _dSlope = dCutFill;
         }
         public SingleNodeXSectionSlope(NLSmartString sName, HingePoint hingePoint,
             double dCutFill, SlopeType eType, SlopeDirectionType eDirectionType, bool bEnable)
                 : base(sName, hingePoint, eType, eDirectionType, bEnable)
         {
-            afe = dCutFill;
+            _dSlope = dCutFill;
         }
-        public double Slope { get { return afe; } }
-        public bool IsSlopeDefined() { return !(afe == NLConstants.MISSING_VALUE); }
-        public bool IsCut() { return NLMath.IsCut(afe); }
-        public bool IsFill() { return NLMath.IsFill(afe); }
+        public double Slope { get { return _dSlope; } }
+        public bool IsSlopeDefined() { return !(_dSlope == NLConstants.MISSING_VALUE); }
+        public bool IsCut() { return NLMath.IsCut(_dSlope); }
+        public bool IsFill() { return NLMath.IsFill(_dSlope); }
 
         public double GetSlopeAzimuth()
         {
             // An undefined slope (-9.99e27 sentinel) is treated as vertical, PI/2. Otherwise the
             // azimuth comes from rise over a unit run, e.g. slope 0.5 gives atan2(0.5, 1).
-            double dAzimuth = IsSlopeDefined() ? NLMath.RobustAtan2(afe, 1) : NLMath.PI / 2;
+            double dAzimuth = IsSlopeDefined() ? NLMath.RobustAtan2(_dSlope, 1) : NLMath.PI / 2;
 
             // Left slopes mirror the angle about the vertical: PI minus the right-hand azimuth,
             // wrapped to 0..2PI.
