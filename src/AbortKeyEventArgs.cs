@@ -1,9 +1,9 @@
 using System;
 
 /// <summary>
-/// Arguments of an abort key event; bzc tells whether the abort is to be carried out.
+/// Arguments of an abort key event; Abort tells whether the abort is to be carried out.
 /// </summary>
-public class ct : EventArgs
+public class AbortKeyEventArgs : EventArgs
 {
-    public bool bzc;
+    public bool Abort;
 }

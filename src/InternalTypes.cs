@@ -1,7 +1,7 @@
 /// <summary>
 /// Used with the two-value state below.
 /// </summary>
-internal delegate void InternalEventHandler(object sender, ct args);
+internal delegate void InternalEventHandler(object sender, AbortKeyEventArgs args);
 
 internal enum InternalState : int
 {

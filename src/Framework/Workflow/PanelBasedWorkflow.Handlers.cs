@@ -96,7 +96,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             WorkflowPanelTask prevTaskMgr = null;
             bool bIsFirstTask = false;
 
-            for (int taskCnt = 0; taskCnt < m_lstTaskManagerCount(); ++taskCnt)
+            for (int taskCnt = 0; taskCnt < GetTaskManagerCount(); ++taskCnt)
             {
                 if (tasks[taskCnt] == curTaskMgr)
                 {
@@ -133,7 +133,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// Gets the number of task managers
         /// </summary>
         /// <returns>The task manager count</returns>
-        private int m_lstTaskManagerCount()
+        private int GetTaskManagerCount()
         {
             return tasks.Count;
         }
@@ -143,10 +143,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// </summary>
         /// <param name="sender">Not used</param>
         /// <param name="args">The abort event arguments</param>
-        private void HandleAbortKeyUp(object sender, ct args)
+        private void HandleAbortKeyUp(object sender, AbortKeyEventArgs args)
         {
-            // Only an abort with bzc set goes on to DisplayForm.
-            if (!args.bzc)
+            // Only an abort with Abort set goes on to DisplayForm.
+            if (!args.Abort)
                 return;
 
             DisplayForm(false, false);
