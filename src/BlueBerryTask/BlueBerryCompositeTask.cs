@@ -410,14 +410,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 }
             }
 
-            bool result = false;
-
-            if (!result)
-            {
-                result = true;
-            }
-
-            return result;
+            return true;
         }
 
         public virtual void Reset()

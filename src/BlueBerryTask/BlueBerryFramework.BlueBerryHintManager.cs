@@ -120,8 +120,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                     {
                         BlueBerryHint current = enumerator.Current;
                         index++;
-                        bool flag = index < this.TaskKnowledges[task].Value;
-                        if (!flag)
+                        if (index >= this.TaskKnowledges[task].Value)
                         {
                             this.TaskKnowledges[task].Value = index;
                             task.OnHint(current);
@@ -129,8 +128,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                     }
                 }
                 this.CounterOnEnumerateHints--;
-                bool flag3 = this.CounterOnEnumerateHints == 0;
-                if (flag3)
+                if (this.CounterOnEnumerateHints == 0)
                 {
                     this.SummarizeHints();
                 }
@@ -146,15 +144,13 @@ namespace Brimeto.TELMELIX.BlueBerryTask
             {
                 while (enumerator.MoveNext())
                 {
-                    bool flag = enumerator.Current.Value.Value < num;
-                    if (flag)
+                    if (enumerator.Current.Value.Value < num)
                     {
                         num = enumerator.Current.Value.Value;
                     }
                 }
             }
-            bool flag2 = num >= 0;
-            if (flag2)
+            if (num >= 0)
             {
                 this.Hints.RemoveRange(0, num + 1);
                 using (Dictionary<IBlueBerryTask, BlueBerryHintKnowledgeWrapper>.Enumerator enumerator = this.TaskKnowledges.GetEnumerator())
@@ -169,15 +165,13 @@ namespace Brimeto.TELMELIX.BlueBerryTask
 
         public void RegisterTask(IBlueBerryTask task)
         {
-            bool flag = this.CounterOnEnumerateTasks > 0;
-            if (flag)
+            if (this.CounterOnEnumerateTasks > 0)
             {
                 this.RegisterTasks.Add(task);
             }
             else
             {
-                bool flag2 = !this.TaskKnowledges.TryGetValue(task, out _);
-                if (flag2)
+                if (!this.TaskKnowledges.TryGetValue(task, out _))
                 {
                     this.TaskKnowledges[task] = new BlueBerryHintKnowledgeWrapper
                     {
@@ -190,8 +184,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
 
         public void UnregisterTask(IBlueBerryTask task)
         {
-            bool flag = this.CounterOnEnumerateTasks > 0;
-            if (flag)
+            if (this.CounterOnEnumerateTasks > 0)
             {
                 this.UnregisterTasks.Add(task);
             }

@@ -64,16 +64,14 @@ namespace Brimeto.TELMELIX.Framework.Map
 
 		public override bool IsSelected(double x, double y, double srchRadius)
 		{
-			bool flag = false;
-			return flag;
+			return false;
 		}
 
 		public override bool UpdateExtents(NLExtents extents)
 		{
 			// Only the start point widens the extents; the azimuth adds nothing.
 			extents.AddPoint(_startLocation);
-			bool flag = _startLocation.IsValid();
-			return flag;
+			return _startLocation.IsValid();
 		}
 
 		public override MapObjectType GetMapObjectType()

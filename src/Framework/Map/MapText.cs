@@ -88,8 +88,7 @@ namespace Brimeto.TELMELIX.Framework.Map
 			// The point is added before the validity check, so the result reports only whether the
 			// anchor was valid.
 			extents.AddPoint(_textLocation);
-			bool flag = _textLocation.IsValid();
-			return flag;
+			return _textLocation.IsValid();
 		}
 
 		public override MapObjectType GetMapObjectType()

@@ -816,8 +816,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                 }
 
                 newSimpleChoiceDialog.ShowDialog(UIFactory.GetActiveForm().WinForm);
-                bool flag = newSimpleChoiceDialog.Choice is OfficeTempControlPoint;
-                if (flag)
+                if (newSimpleChoiceDialog.Choice is OfficeTempControlPoint)
                 {
                     result = ((OfficeTempControlPoint)newSimpleChoiceDialog.Choice).Point;
                 }
