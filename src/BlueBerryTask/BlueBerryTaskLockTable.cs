@@ -100,10 +100,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
             // GetAllLocks has nothing temporary to take.
             lock (_listOfTemporaryLock)
             {
-                foreach (KeyValuePair<uint, TasksOnBlueBerryResource.ResourceLockType> o in _listOfTemporaryLock)
-                {
-                    BlueBerryReourceManager.GetInstance().UnLockResource(_task, o.Key);
-                }
+                UnlockKeepingRequests(_listOfTemporaryLock);
                 _listOfTemporaryLock.Clear();
             }
         }
@@ -116,10 +113,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         {
             lock (_listOfPermanentLock)
             {
-                foreach (KeyValuePair<uint, TasksOnBlueBerryResource.ResourceLockType> o in _listOfPermanentLock)
-                {
-                    BlueBerryReourceManager.GetInstance().UnLockResource(_task, o.Key);
-                }
+                UnlockKeepingRequests(_listOfPermanentLock);
                 _listOfPermanentLock.Clear();
             }
         }
