@@ -120,7 +120,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                     {
                         BlueBerryHint current = enumerator.Current;
                         index++;
-                        if (index >= this.TaskKnowledges[task].Value)
+                        if (index > this.TaskKnowledges[task].Value)
                         {
                             this.TaskKnowledges[task].Value = index;
                             task.OnHint(current);

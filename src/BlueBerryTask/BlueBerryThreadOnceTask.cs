@@ -20,6 +20,9 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         private Notelib.NLManualResetEvent _eventForThreadStart = new Notelib.NLManualResetEvent(false);
         private Notelib.NLManualResetEvent _eventForThreadTerminate = new Notelib.NLManualResetEvent(false);
         private Notelib.NLManualResetEvent _eventForThreadEnd = new Notelib.NLManualResetEvent(false);
+        // Held by the worker from its finish signal until it has cleared its start state, and by
+        // CreateThread, so a restart seen at the finish signal is not cleared by the worker.
+        private readonly object _threadStateLock = new object();
         #endregion
         public override bool IsUpdatedAtLowFrequency()
         {
@@ -299,21 +302,24 @@ namespace Brimeto.TELMELIX.BlueBerryTask
 
         protected virtual void CreateThread()
         {
-            // Set before the thread is woken or queued, so ExecuteOneStep and the waiters treat
-            // the task as running from this point.
-            _isStarted = true;
+            lock (_threadStateLock)
+            {
+                // Set before the thread is woken or queued, so ExecuteOneStep and the waiters treat
+                // the task as running from this point.
+                _isStarted = true;
 
-            // The pooled thread is queued only once per object; later runs reuse the parked thread
-            // through _eventForThreadStart.
-            if (_isThreadCreated)
-            {
-                // wake up the waiting background thread
-                _eventForThreadStart.Set();
-            }
-            else
-            {
-                System.Threading.ThreadPool.QueueUserWorkItem(ThreadPoolCallback);
-                _isThreadCreated = true;
+                // The pooled thread is queued only once per object; later runs reuse the parked thread
+                // through _eventForThreadStart.
+                if (_isThreadCreated)
+                {
+                    // wake up the waiting background thread
+                    _eventForThreadStart.Set();
+                }
+                else
+                {
+                    System.Threading.ThreadPool.QueueUserWorkItem(ThreadPoolCallback);
+                    _isThreadCreated = true;
+                }
             }
             // Stops ExecuteOneStep and FinishNow from starting the work again until Reset clears
             // this flag.
@@ -335,13 +341,16 @@ namespace Brimeto.TELMELIX.BlueBerryTask
                 {
                     ThreadExecute();
                 }
-                // Finish must be signalled before _isStarted goes false; waiters that poll
-                // _isStarted would otherwise stop waiting without seeing the finish signal.
-                _eventForFinish.Set();
-                _isStarted = false;
-                // Clears a start signal left from before this run, so the thread does not begin a
-                // second run straight away.
-                _eventForThreadStart.Reset();
+                lock (_threadStateLock)
+                {
+                    // Finish must be signalled before _isStarted goes false; waiters that poll
+                    // _isStarted would otherwise stop waiting without seeing the finish signal.
+                    _eventForFinish.Set();
+                    _isStarted = false;
+                    // Clears a start signal left from before this run, so the thread does not begin a
+                    // second run straight away.
+                    _eventForThreadStart.Reset();
+                }
 
                 Notelib.NLManualResetEvent[] eventsForWaitExecute = new Notelib.NLManualResetEvent[2];
                 eventsForWaitExecute[0] = _eventForThreadStart;

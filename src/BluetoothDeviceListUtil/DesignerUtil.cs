@@ -16,7 +16,7 @@ namespace BluetoothDeviceListUtil
             {
                 return false;
             }
-            bool isDevEnvUsed = assembly.FullName.ToUpper().EndsWith("DEVENV.EXE");
+            bool isDevEnvUsed = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
             return isDevEnvUsed ? true : false;
         }
 
@@ -31,7 +31,7 @@ namespace BluetoothDeviceListUtil
             {
                 return false;
             }
-            bool isRunTime = !assembly.FullName.ToUpper().EndsWith("DEVENV.EXE");
+            bool isRunTime = !System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
             return isRunTime ? true : false;
         }
     }

@@ -40,7 +40,7 @@ namespace Brimeto.TELMELIX.UI
         {
             return value >= MinRange
                 && value <= MaxRange
-                && value % SteppingDelta == 0;
+                && (value - MinRange) % SteppingDelta == 0;
         }
 
         /// <summary>

@@ -398,6 +398,7 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
             {
                 source.SetHint(42, message);
                 Assert.Same(message, hints.FindHint(42).HintMessage);
+                Assert.True(hints.ProcessHintTask(b));   // b takes the hint early and not again below
                 hints.BroadcastHints();
                 hints.BroadcastHints();
 

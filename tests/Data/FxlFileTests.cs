@@ -25,9 +25,9 @@ namespace Brimeto.TELMELIX.Tests.Data
         {
             m_dir = Path.Combine(Path.GetTempPath(), "fxl-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_dir);
-            // The reader parses numbers with the current culture.
+            // Comma decimals: the reader still takes the file's dot decimals.
             m_culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             FxlFile.IssueFXLCode = null;
         }
 

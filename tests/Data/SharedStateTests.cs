@@ -126,9 +126,9 @@ namespace Brimeto.TELMELIX.Tests.Data
             Assert.False(GlobalData.GetBatteryState(out one, out two));
             Assert.Equal(new[] { -1, -1 }, new[] { one, two });
 
-            GlobalData.SetGetBatteryStateMethod(delegate (out int a, out int b) { a = 80; b = 35; return true; });
+            GlobalData.SetGetBatteryStateMethod(delegate (out int remaining, out int full) { remaining = 1500; full = 2000; return true; });
             Assert.True(GlobalData.GetBatteryState(out one, out two));
-            Assert.Equal(new[] { 80, 35 }, new[] { one, two });
+            Assert.Equal(new[] { 75, -1 }, new[] { one, two });
         }
 
         [Fact]

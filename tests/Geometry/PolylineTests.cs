@@ -223,6 +223,10 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             AssertLoc(50, 160, off.FinalHLocation());            // arc radius grows to 60
             Assert.Equal(110 + 110 + 30 * Math.PI, off.GetHLength(), P);
             Assert.Equal(0, off.StationOrigin, P);
+
+            // a line/arc join whose two crossings both lie off the line takes the one nearer the arc's start
+            Assert.Equal(2, SCS900PLineSegment.ExtendedSegmentIntersect(Line(0, 0, 1, 0), Arc(14, 3, 10, 0, 5, 0, true), NLMath.SideType.Right, out NLLocation join));
+            AssertLoc(15, 0, join);
         }
 
         [Fact]

@@ -211,6 +211,11 @@ namespace Brimeto.TELMELIX.Tests.Geometry
             var moved = (MultiNodeXSectionSlope)slope.ComputeNewXSectionSlope(new HingePoint(new NLLocation(20, 50)));
             Assert.True(moved.SlopeXGround(new NLLocation(40, 47), out catchPt));
             AssertLoc(24, 47, catchPt);
+
+            // a left slope's nodes stay left of the new hinge
+            var left = new MultiNodeXSectionSlope(Name("left"), new HingePoint(new NLLocation(10, 100)), -0.5, SlopeType.Fill, SlopeDirectionType.Left, new List<NLLocation> { new NLLocation(8, 99) });
+            var movedLeft = (MultiNodeXSectionSlope)left.ComputeNewXSectionSlope(new HingePoint(new NLLocation(20, 50)));
+            AssertLoc(18, 49, new List<NLLocation>(movedLeft.GetSlopeNodeLocations())[1]);
         }
 
         [Fact]

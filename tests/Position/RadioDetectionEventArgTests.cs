@@ -38,6 +38,9 @@ namespace Brimeto.TELMELIX.Tests.Position
             Assert.Equal("90", arg.Phase);
             Assert.Equal("78", arg.SignalStrength);
             Assert.Equal("30", arg.Gain);
+
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");   // comma decimals: the sentence's dot still reads as one
+            Assert.Equal("1,4", new RadioDetectionEventArg(sentence).Depth);
         }
 
         [Theory]

@@ -172,6 +172,9 @@ namespace Brimeto.TELMELIX.Tests.UI
             Assert.False(range.IsValueInRange(8));
             Assert.Equal(50, range.GetValueAsPercentage(0));
             Assert.Equal(0, new CameraVideoPropertyRange(1, 1, 1, 1, false).GetValueAsPercentage(1));
+            CameraVideoPropertyRange odd = new CameraVideoPropertyRange(1, 7, 2, 3, false);
+            Assert.All(odd.Values, v => Assert.True(odd.IsValueInRange(v)));
+            Assert.False(odd.IsValueInRange(4));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using Brimeto.Notelib;
 using Brimeto.TELMELIX.Framework.Data;
 using Brimeto.TELMELIX.Framework.Map;
@@ -164,6 +165,7 @@ namespace Brimeto.TELMELIX.Tests.Workflow
                 host.Raise("OnDialogLoaded");
                 wf.Task.Redraw();
                 drawnOnScreen = new List<object>(drawn);
+                typeof(MapBasedWorkflowTask).GetMethod("BeginRefreshPanel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wf.Task, null);
                 host.Raise("OnCancel");
             };
             host.Run(wf);
@@ -192,6 +194,12 @@ namespace Brimeto.TELMELIX.Tests.Workflow
 
             Assert.Same(segments[1], wf.Task.Closest(here, polyline));
             Assert.Null(wf.Task.Closest(null, polyline));
+
+            // a refresh posted while the panel was open runs after the panel is gone
+            Assert.False(host.UiQueue.IsEmpty);
+            Action posted;
+            while (host.UiQueue.TryDequeue(out posted))
+                posted();
         }
 
         [Fact]

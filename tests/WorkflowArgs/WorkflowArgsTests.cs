@@ -98,6 +98,14 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
             Assert.Equal(5u, select.GetData(SelectPointListItemWorkflowArgs.POINT_TYPES));
             Assert.False(select.SetData(SelectPointListItemWorkflowArgs.POINT_TYPES, "five"));
             Assert.Equal(5u, select.GetData(SelectPointListItemWorkflowArgs.POINT_TYPES));
+
+            // the distance-ranging averaging params are stored under names of their own
+            List<Param> averaging = ParamsOf(new AveragingModeSettingsArgs());
+            Assert.Equal(averaging.Count, averaging.Select(p => p.Name).Distinct().Count());
+            var connect = new ConnectInstrumentArgs();
+            IGCTaskLogger logger = Fake<IGCTaskLogger>.Of((name, a) => null);
+            Assert.True(connect.SetData(ConnectInstrumentArgs.TASK_LOGGER, logger));
+            Assert.Same(logger, connect.GetData(ConnectInstrumentArgs.TASK_LOGGER));
         }
 
         // Job 2: the slope display setting → formatter type, and SlopeMethod there and back.
@@ -120,6 +128,13 @@ namespace Brimeto.TELMELIX.Tests.WorkflowArgs
             Assert.True(DisplaySlopeValueSettingsArgs.GetDisplayMethod(SlopeMethod.RunToRise, out display, out ratio, out vdist));
             Assert.Equal(SlopeDisplayMethodType.Ratio, display);
             Assert.Equal(DisplayRatioType.RunToRise, ratio);
+
+            // the general ratio setting is stored apart from the stake report one
+            modifier.SetIntValue(DisplaySlopeValueSettingsArgs.DisplaySlopeRatioType, (int)DisplayRatioType.RiseToRun);
+            modifier.QuickSaveSetting();
+            int stored = -1;
+            Assert.True(((ISettings)AllSiteSettings.Instance).ReadSetting("StakeReportDisplaySlopeRatioType", "DisplaySlopeValueSettings", ref stored));
+            Assert.Equal((int)DisplayRatioType.RunToRise, stored);
         }
 
         // The vertical-distance choices go to their own slope methods and back.

@@ -792,7 +792,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
                     {
                         // trailing hemisphere letter
                         hemisphere = last;
-                        from = from.Substring(0, from.Length - 2);
+                        from = from.Substring(0, from.Length - 1);
                     }
                 }
 
@@ -833,7 +833,7 @@ namespace Brimeto.TELMELIX.Framework.Converter
                     {
                         // trailing hemisphere letter
                         hemisphere = last;
-                        from = from.Substring(0, from.Length - 2);
+                        from = from.Substring(0, from.Length - 1);
                     }
                 }
 

@@ -120,7 +120,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                 {
                     DateTime stCur;
 
-                    stCur = DateTime.Parse(sDate);
+                    stCur = DateTime.Parse(sDate, CultureInfo.InvariantCulture);
                     SetUserValue(stCur);
                 }
                 else

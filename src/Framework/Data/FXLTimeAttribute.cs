@@ -107,7 +107,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 				var dateTime = m_stTime;
 				if (sTime.Length != 0 || m_eKeyinProperties != KeyinProperties.Normal)
 				{
-					dateTime = DateTime.Parse(sTime);
+					dateTime = DateTime.Parse(sTime, CultureInfo.InvariantCulture);
 					SetUserValue(dateTime);
 				}
 				else

@@ -137,7 +137,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 			if( ( attribNode.Value == fa.bxr("", 60198) ) || ( attribNode.Value == fa.bxr("", 58073) ) )
 				return true;
 			try
-			{ attributeValue = double.Parse( attribNode.Value ); }
+			{ attributeValue = double.Parse( attribNode.Value, System.Globalization.CultureInfo.InvariantCulture ); }
 			catch( Exception )
 			{ return false; }
 			return true;
@@ -177,7 +177,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 			if( ( attribNode.Value == fa.bxr("", 60198) ) || ( attribNode.Value == fa.bxr("", 58073) ) )
 				return true;
 			try
-			{ attributeValue = double.Parse( attribNode.Value ); }
+			{ attributeValue = double.Parse( attribNode.Value, System.Globalization.CultureInfo.InvariantCulture ); }
 			catch( Exception )
 			{ return false; }
 			return true;
@@ -570,7 +570,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                                                                 SymbolInfo.bDimensionOneValueFixed = true;
                                                                 try
                                                                 {
-                                                                    SymbolInfo.dDimensionOneValue = double.Parse(param_node.InnerText);
+                                                                    SymbolInfo.dDimensionOneValue = double.Parse(param_node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                                                 }
                                                                 catch (Exception)
                                                                 {
@@ -596,7 +596,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                                                                 SymbolInfo.bDimensionTwoValueFixed = true;
                                                                 try
                                                                 {
-                                                                    SymbolInfo.dDimensionTwoValue = double.Parse(param_node.InnerText);
+                                                                    SymbolInfo.dDimensionTwoValue = double.Parse(param_node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                                                 }
                                                                 catch (Exception)
                                                                 {
@@ -622,7 +622,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                                                                 SymbolInfo.bDimensionThreeValueFixed = true;
                                                                 try
                                                                 {
-                                                                    SymbolInfo.dDimensionThreeValue = double.Parse(param_node.InnerText);
+                                                                    SymbolInfo.dDimensionThreeValue = double.Parse(param_node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                                                 }
                                                                 catch (Exception)
                                                                 {
@@ -647,7 +647,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                                                                 SymbolInfo.bScaleValueFixed = true;
                                                                 try
                                                                 {
-                                                                    SymbolInfo.dScaleValue = double.Parse(param_node.InnerText);
+                                                                    SymbolInfo.dScaleValue = double.Parse(param_node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                                                 }
                                                                 catch (Exception)
                                                                 {
@@ -672,7 +672,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                                                                 SymbolInfo.bRotationValueFixed = true;
                                                                 try
                                                                 {
-                                                                    SymbolInfo.dRotationValue = double.Parse(param_node.InnerText);
+                                                                    SymbolInfo.dRotationValue = double.Parse(param_node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                                                 }
                                                                 catch (Exception)
                                                                 {

@@ -252,9 +252,12 @@ namespace Brimeto.TELMELIX.Framework.Data
 
             if (m_batteryStateMethod != null)
             {
-                // Whatever the registered method writes overwrites the -1 defaults, even if it
-                // returns false.
-                result = m_batteryStateMethod(out iBattery1LifePercent, out iBattery2LifePercent);
+                // The registered method gives the remaining and full-charge capacities; their
+                // ratio is the life percentage of battery 1, so battery 2 stays -1.
+                int remainingCapacity, fullChargeCapacity;
+                result = m_batteryStateMethod(out remainingCapacity, out fullChargeCapacity);
+                if (result && fullChargeCapacity > 0)
+                    iBattery1LifePercent = remainingCapacity * 100 / fullChargeCapacity;
             }
 
             return result;

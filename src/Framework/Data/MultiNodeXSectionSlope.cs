@@ -233,7 +233,7 @@ namespace Brimeto.TELMELIX.Framework.Data
 
         /// <summary>
         /// Creates a copy of this slope moved to the given hinge point. Each node after
-        /// the hinge keeps its offset from the hinge; for a left slope the x offset is mirrored.
+        /// the hinge keeps its offset from the hinge.
         /// </summary>
         /// <param name="hinge"></param>
         /// <returns></returns>
@@ -243,8 +243,8 @@ namespace Brimeto.TELMELIX.Framework.Data
 		    var prismNodes = new List<NLLocation>();
 
 		    // The loop starts at 1 to skip the old hinge, because the constructor inserts the new
-		    // hinge itself. For example, with old hinge (10,5), node (13,3) and new hinge (0,0),
-		    // the result is (3,-2) for a right slope and (-3,-2) for a left slope.
+		    // hinge itself. For example, with old hinge (10,5) and new hinge (0,0), the node (13,3)
+		    // of a right slope gives (3,-2) and the node (7,3) of a left slope gives (-3,-2).
 		    for (int i = 1; i < m_SegmentPts.Count; i++)
 		    {
                 if (SlopeDirection == SlopeDirectionType.Left)
@@ -253,7 +253,7 @@ namespace Brimeto.TELMELIX.Framework.Data
                     dDeltaY = m_SegmentPts[i].y - m_SegmentPts[0].y;
 
                 if (SlopeDirection == SlopeDirectionType.Left)
-                dDeltaX = m_SegmentPts[i].x - m_SegmentPts[0].x;
+                dDeltaX = m_SegmentPts[0].x - m_SegmentPts[i].x;
                 else
                     dDeltaX = m_SegmentPts[i].x - m_SegmentPts[0].x;
 

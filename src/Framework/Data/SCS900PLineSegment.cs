@@ -719,10 +719,9 @@ namespace Brimeto.TELMELIX.Framework.Data
 						return(numberOfIntersections);
 					}
 
-					// If neither crossing alone lies within the line span, pick by distance: the
-					// first crossing measured from the second segment's start against the second
-					// crossing measured from its end.
-					if (pSeg2.Point1.Location.Inverse(intersection1) < pSeg2.Point2.Location.Inverse(intersection2))
+					// If neither crossing alone lies within the line span, pick the one nearer to
+					// the second segment's start.
+					if (pSeg2.Point1.Location.Inverse(intersection1) < pSeg2.Point1.Location.Inverse(intersection2))
 					{
 						locIntersection = intersection1;
 					}

@@ -189,7 +189,7 @@ namespace Brimeto.TELMELIX.Framework.Position
             double fValue = 0;
             try
             {
-                fValue = double.Parse(strValue);
+                fValue = double.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch { }
             switch (outValueType)

@@ -746,6 +746,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
         /// <param name="e">e</param>
         private void OnRefreshPanel(object sender, EventArgs e)
         {
+            if (this.m_mapControl == null)
+                return;
             this.OnInitMap(this.m_mapControl.Map);
             if (CurrentMap == null)
                 return;

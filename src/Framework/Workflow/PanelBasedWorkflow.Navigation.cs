@@ -338,7 +338,7 @@ namespace Brimeto.TELMELIX.Framework.Workflow
                     ResetTask(tasks[i]);
                 }
             }
-            else if (m_SelectedOption.IsOpenable)
+            else if (m_SelectedOption != null && m_SelectedOption.IsOpenable)
             {
                 m_SelectedOption.CloseTaskPanel();
             }

@@ -147,11 +147,11 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
             InTolerance = new BoolParam(Language.WORKFLOW_PARAM_INTOLERANCE,
                         (ArgSettings)null);
 
-            DRAveragingModeMeasurementSets = new IntParam(Language.WORKFLOW_PARAM_AVERAGEMODEMEASUREMENTSETS, settings, 3);
+            DRAveragingModeMeasurementSets = new IntParam(TotalStationSettingKeys.DRAveragingModeMeasurementSets, settings, 3);
 
-            DRAveragingModeAngleTolerance = new DoubleParam(Language.WORKFLOW_PARAM_AVERAGEMODEANGLETOLERANCE, settings, 2.42406840554768e-05, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
+            DRAveragingModeAngleTolerance = new DoubleParam(TotalStationSettingKeys.DRAveragingModeAngleTolerance, settings, 2.42406840554768e-05, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HA));
 
-            DRAveragingModeDistanceTolerance = new DoubleParam(Language.WORKFLOW_PARAM_AVERAGEMODEDISTTOLERANCE, settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
+            DRAveragingModeDistanceTolerance = new DoubleParam(TotalStationSettingKeys.DRAveragingModeDistanceTolerance, settings, 0.025, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_HORIZONTAL_DISTANCE));
         }
     }
 }

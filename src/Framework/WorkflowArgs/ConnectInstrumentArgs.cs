@@ -152,7 +152,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
     /// Default Constructor
     /// </summary>
     public ConnectInstrumentArgs()
-    {AddParam(ConnectGPSArgs.LastConnectionGps);AddParam(LastInstrumentModel);AddParam(LastConnectionTypeParam);AddParam(LastRadioChannel);AddParam(LastRadioChannelSet);AddParam(LastNetworkID);AddParam(LastNetworkIDSet);AddParam(LastBtDeviceName);AddParam(LastBtDeviceAddress);AddParam(LastBtDevicePin);AddParam(HasLastConnectInfo);AddParam(HAAdjust);AddParam(StandingShotEdmMode);AddParam(WalkingShotEdmMode);AddParam(VehicleShotEdmMode);AddParam(DrSingleShotEdmMode);AddParam(TracklightState);AddParam(ActivePlusFreezingModeTimeout);AddParam(AtmosphericCorrectionsArgs.RawDataOutputEnabled);AddDataType("LastInstrumentBrand", typeof(NLSmartString));AddDataType("ProvideTLAccess", typeof(IGCTaskLogger));}
+    {AddParam(ConnectGPSArgs.LastConnectionGps);AddParam(LastInstrumentModel);AddParam(LastConnectionTypeParam);AddParam(LastRadioChannel);AddParam(LastRadioChannelSet);AddParam(LastNetworkID);AddParam(LastNetworkIDSet);AddParam(LastBtDeviceName);AddParam(LastBtDeviceAddress);AddParam(LastBtDevicePin);AddParam(HasLastConnectInfo);AddParam(HAAdjust);AddParam(StandingShotEdmMode);AddParam(WalkingShotEdmMode);AddParam(VehicleShotEdmMode);AddParam(DrSingleShotEdmMode);AddParam(TracklightState);AddParam(ActivePlusFreezingModeTimeout);AddParam(AtmosphericCorrectionsArgs.RawDataOutputEnabled);AddDataType("LastInstrumentBrand", typeof(NLSmartString));AddDataType(TASK_LOGGER, typeof(IGCTaskLogger));}
     #endregion
 
     #region Structure Initializers

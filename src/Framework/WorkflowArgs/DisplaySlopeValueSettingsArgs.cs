@@ -26,7 +26,7 @@ namespace Brimeto.TELMELIX.Framework.WorkflowArgs
                 0, Formatters.Instance.GetDoubleFormatter(DoubleFormatTypes.DFT_GRADE));
             StakeReportDisplaySlopeRatioType = new IntParam("StakeReportDisplaySlopeRatioType", _ArgSettings, (int)DisplayRatioType.RiseToRun);
             DisplaySlopeFormatType = new IntParam("DisplaySlopeFormatType", _ArgSettings, 0);
-            DisplaySlopeRatioType = new IntParam("StakeReportDisplaySlopeRatioType", _ArgSettings, (int)DisplayRatioType.RiseToRun);
+            DisplaySlopeRatioType = new IntParam("DisplaySlopeRatioType", _ArgSettings, (int)DisplayRatioType.RiseToRun);
             DisplayVDistanceMethodType = new IntParam("DisplayVDistanceMethodType", _ArgSettings, 0);
         }
 

@@ -25,6 +25,15 @@ namespace Brimeto.TELMELIX.Tests.Framework.Converter
         }
 
         [Fact]
+        public void LatitudeAndLongitude_TakeTheHemisphereLetterBeforeOrAfterTheDegrees()
+        {
+            double rad = System.Math.PI / 180.0;
+            Assert.Equal(45.25 * rad, D(DoubleFormatTypes.DFT_LATITUDE).FromString("45.25N"), 12);
+            Assert.Equal(-45.25 * rad, D(DoubleFormatTypes.DFT_LATITUDE).FromString("S45.25"), 12);
+            Assert.Equal(-12.75 * rad, D(DoubleFormatTypes.DFT_LONGITUDE).FromString("12.75W"), 12);
+        }
+
+        [Fact]
         public void RoadName_ShowsTheSubgrade_AndIsCutAtItsSign()
         {
             IStringFormatter f = F.GetStringFormatter(StringFormatTypes.SFT_ROAD_NAME);
