@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 namespace BluetoothDeviceListUtil
 {
@@ -11,11 +10,6 @@ namespace BluetoothDeviceListUtil
         /// <returns>Returns true if under the design environment</returns>
         public static bool IsDesignTime()
         {
-            Assembly assembly = typeof(int).Assembly;
-            if (assembly == null)
-            {
-                return false;
-            }
             bool isDevEnvUsed = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
             return isDevEnvUsed ? true : false;
         }
@@ -26,11 +20,6 @@ namespace BluetoothDeviceListUtil
         /// <returns>Returns true if under the production environment</returns>
         public static bool IsRunTime()
         {
-            Assembly assembly = typeof(int).Assembly;
-            if (assembly == null)
-            {
-                return false;
-            }
             bool isRunTime = !System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
             return isRunTime ? true : false;
         }
