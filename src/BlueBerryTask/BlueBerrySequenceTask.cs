@@ -230,8 +230,7 @@ namespace Brimeto.TELMELIX.BlueBerryTask
         {
             if (_isCancelRequested)
             {
-                // Only the hint registration is undone here; the step's locked resources are not
-                // released on cancel.
+                BlueBerryReourceManager.GetInstance().UnLockTaskResources(_nextStep.Task);
                 BlueBerryHintManager.GetInstance().UnregisterTask(_nextStep.Task); //Disable hints process for curreent step
                 _nextStep = null; // no step runs any more, so Status reports idle
                 _isCancelled = true;

@@ -1,4 +1,3 @@
-using System.Reflection;
 namespace CustomTargetDataSetUtil
 {
     
@@ -6,15 +5,11 @@ namespace CustomTargetDataSetUtil
     {
         public static bool IsDesignTime()
         {
-            Assembly kernel32 = typeof(int).Assembly;
             bool bRetVal = false;
-            if (kernel32 != null)
+            bool endsWith = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
+            if (endsWith)
             {
-                bool endsWith = kernel32.FullName.ToUpper().EndsWith("BUILD.FX.CS");
-                if (endsWith)
-                {
-                    bRetVal = true;
-                }
+                bRetVal = true;
             }
 
             return bRetVal;
@@ -22,15 +17,11 @@ namespace CustomTargetDataSetUtil
 
         public static bool IsRunTime()
         {
-            Assembly kernel32 = typeof(int).Assembly;
             bool bRetVal = false;
-            if (kernel32 != null)
+            bool endsWith = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.ToUpper().EndsWith("DEVENV.EXE");
+            if (!endsWith)
             {
-                bool endsWith = kernel32.FullName.ToUpper().EndsWith("BUILD.FX.CS");
-                if (!endsWith)
-                {
-                    bRetVal = true;
-                }
+                bRetVal = true;
             }
 
             return bRetVal;

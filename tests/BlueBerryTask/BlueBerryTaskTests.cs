@@ -441,14 +441,19 @@ namespace Brimeto.TELMELIX.Tests.BlueBerryTask
             composite.RemoveTask(c);
             Assert.Equal(new IBlueBerryTask[] { a }, new List<IBlueBerryTask>(composite.GetTasks()).ToArray());
 
-            // a sequence cancelled during its loop step reports idle, so FinishNow of its composite ends
+            // a sequence cancelled during its loop step reports idle, so FinishNow of its composite ends,
+            // and a lock that the step took is let go
+            uint resource = BlueBerryReourceManager.GetInstance().GetNewResourceID();
             CountingLoop endless = new CountingLoop { Target = int.MaxValue };
             ChainSequence seq = new ChainSequence { Steps = new IBlueBerryTask[] { endless } };
             composite.AppendTask(seq, null);
             composite.Start();
             composite.ExecuteOneStep(BlueBerryTaskFrequency.low);
+            Assert.True(BlueBerryReourceManager.GetInstance().LockResource(endless, resource, LockType.WriteLock));
             composite.Cancel();
             Assert.True(seq.IsCancelled);
+            Assert.True(BlueBerryReourceManager.GetInstance().LockResource(c, resource, LockType.WriteLock));
+            BlueBerryReourceManager.GetInstance().UnLockTaskResources(c);
             Assert.Equal(BlueBerryTaskStatus.idle, seq.Status);
             Assert.Equal(BlueBerryTaskStatus.idle, composite.Status);
             Assert.True(composite.IsCancelled);

@@ -115,6 +115,24 @@ namespace Brimeto.TELMELIX.Tests.Workflow
         }
 
         [Fact]
+        public void Commands_OnATaskWhoseWorkflowHasEnded_RunAndCloseTheirDialogs()
+        {
+            Host host = null;
+            StepTask task = null;
+            WithLiveTask((h, t) => { host = h; task = t; });
+            // the ended workflow took the task's invoker away
+            SyncStep late = new SyncStep(task, "late", true, new List<string>());
+            AsyncStep lateAsync = new AsyncStep(task, false);
+            int finished = 0;
+            task.Run(late, () => finished++);
+            task.Run(lateAsync, () => finished++);
+            Assert.Equal(2, finished);
+            Assert.True(late.IsSuccess);
+            Assert.True(lateAsync.IsSuccess);
+            Assert.All(host.Progresses, p => Assert.True(p.Closed));
+        }
+
+        [Fact]
         public void AsyncCommandsWhoseWorkEndsAtOnce_AllComplete()
         {
             WithLiveTask((host, task) =>

@@ -173,8 +173,11 @@ namespace Brimeto.TELMELIX.Tests.Workflow
         public void ShowDialog()
         {
             m_shown.Set();
+            DateTime deadline = DateTime.UtcNow.AddSeconds(20);
             while (!m_closed)
             {
+                if (DateTime.UtcNow > deadline)
+                    throw new TimeoutException("the progress dialog was never closed");
                 Action action;
                 while (m_host.UiQueue.TryDequeue(out action))
                     action();

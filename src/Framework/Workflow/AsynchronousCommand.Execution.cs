@@ -6,7 +6,8 @@ namespace Brimeto.TELMELIX.Framework.Workflow
     {
         /// <summary>
         /// Runs on a thread-pool thread: executes the command, then releases Cancel and
-        /// StartWithUI and has the progress dialog closed on the UI thread.
+        /// StartWithUI and has the progress dialog closed on the UI thread (at once when the task
+        /// has no invoker).
         /// </summary>
         /// <param name="obj">The progress dialog shown while the command runs.</param>
         private void ExecuteCommand(Object obj)
@@ -23,7 +24,14 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             }
             finally
             {
-                Task.SafeInvoker.BeginInvoke(delegate { CloseProgressDialog(); });
+                if (Task.SafeInvoker != null)
+                {
+                    Task.SafeInvoker.BeginInvoke(delegate { CloseProgressDialog(); });
+                }
+                else
+                {
+                    CloseProgressDialog();
+                }
             }
         }
     }

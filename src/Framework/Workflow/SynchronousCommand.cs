@@ -88,6 +88,10 @@ namespace Brimeto.TELMELIX.Framework.Workflow
             {
                 Task.SafeInvoker.BeginInvoke(new EventHandler(OnStartExecute));
             }
+            else
+            {
+                OnStartExecute(null, EventArgs.Empty);
+            }
         }
 
         private void OnStartExecute(object sender, EventArgs e)
